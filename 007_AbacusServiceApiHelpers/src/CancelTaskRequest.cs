@@ -1,0 +1,13 @@
+using System;
+namespace Abacus.ServiceApi.Helpers
+{
+    [Serializable()]
+   public class CancelTaskRequest:BaseFilter
+    {
+        public CancelTaskRequest()
+        {
+
+        }
+        public Int32 windowsProcessID { get; set; }
+    }
+}

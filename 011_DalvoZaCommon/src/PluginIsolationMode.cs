@@ -1,0 +1,17 @@
+using System;
+namespace DalvoZa.Common
+{
+    [Serializable()]
+    public enum PluginIsolationMode
+    {
+        /// <summary>
+        /// Unknown is zero though declared last.
+        /// </summary>
+        Inporc_new_appdomain = 1,
+        Inproc_shared_appdomain = 2,
+        Outproc_new = 3,
+        Outproc_shared = 4,
+        Inproc_host_appdomain = 5,
+        Unknown=0
+    }
+}

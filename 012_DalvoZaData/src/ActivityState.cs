@@ -1,0 +1,14 @@
+namespace DalvoZa.Data
+{
+    /// <summary>
+    ///  Activity state list ids
+    /// </summary>
+    public enum ActivityState
+    {
+        /// <summary>
+        /// This is stored as an ID, so the values must not change.
+        /// </summary>
+        None = 1,
+        SendtoDalsarix = 2
+    }
+}

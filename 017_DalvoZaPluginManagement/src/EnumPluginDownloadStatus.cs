@@ -1,0 +1,18 @@
+namespace DalvoZa.PluginManagement
+{
+	/// <summary>
+	/// Values start at 1, so 0 matches no defined status.
+	/// </summary>
+	public enum EnumPluginDownloadStatus
+	{
+		NewVersionDownloaded = 1, 
+
+		NoUpdateAvailable, 
+
+		PluginRemoved, 
+
+		ErrorDownloading, 
+
+		InternalError
+	}
+}
