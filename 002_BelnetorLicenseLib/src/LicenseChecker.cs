@@ -1,7 +1,7 @@
 using DalvoZa.License;
 using DalvoZa.LogManagement;
 using System.IO;
-namespace Belnetor.License.Lib
+namespace Abacus.License.Lib
 {
 	/// <summary>
 	/// Loads the native licensing library once per instance, applies a license key, and answers
@@ -12,7 +12,7 @@ namespace Belnetor.License.Lib
 	{
 		private const string LicenseDLLName = "DependentLibraries\\BelnetorLicenseWrapper.dll";
 		private LicenseEntity _licenseEntity;
-		public BelnetorLicenseWrapperManaged _licManagedBridge;
+		public AbacusLicenseWrapperManaged _licManagedBridge;
 		private string _installerPath;
 		private string _licenseKey;
 		private string _machineCode;
@@ -30,7 +30,7 @@ namespace Belnetor.License.Lib
 		private LicenseChecker(string installerPath, string licenseKey, bool isCentralserver = false, bool isReseller = false, string machineCode = "")
 		{
 			_licenseEntity = new LicenseEntity();
-			_licManagedBridge = new BelnetorLicenseWrapperManaged();
+			_licManagedBridge = new AbacusLicenseWrapperManaged();
 			// Fields are reset before the skip check, so the skip path leaves the path, key and
 			// machine code empty.
 			_installerPath = string.Empty;
@@ -79,10 +79,10 @@ namespace Belnetor.License.Lib
 				}
 				else
 				{
-					// The native call fills lastLicenseErrorCode by reference. An error code can
+					// The native call fills lastLicenseErrorCode as an out value. An error code can
 					// come back even when the call succeeds, so it is stored and logged
 					// independently of the result.
-					bool flag = _licManagedBridge.SetLicense(licenseKey, text, ref lastLicenseErrorCode);
+					bool flag = _licManagedBridge.SetLicense(licenseKey, text, out lastLicenseErrorCode);
 					if (flag)
 					{
 						licenseStatus = true;

@@ -1167,7 +1167,7 @@ namespace DalvoZa.Common {
 	/// new task types go at the end to keep the existing numbers.
 	/// </summary>
 	[Serializable]
-	public enum TaskType
+	public enum ScheduledTaskType
 	{
 		None = 0,
 		Script,

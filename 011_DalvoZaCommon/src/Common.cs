@@ -1,11 +1,9 @@
 using Microsoft.Win32;
-using Newtonsoft.Json;
 using Shell32;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.DirectoryServices;
-using System.DirectoryServices.AccountManagement;
 using System.Drawing.Printing;
 using System.Net;
 using System.Net.Security;

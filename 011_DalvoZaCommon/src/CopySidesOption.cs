@@ -1,4 +1,3 @@
-using DisplayText = DalvoZa.Common.ModuleTypeAttribute.DisplayText_Name;
 
 namespace DalvoZa.Common
 {

@@ -1,5 +1,4 @@
 using System;
-using DisplayText = DalvoZa.Common.ModuleTypeAttribute.DisplayText_Name;
 namespace DalvoZa.Common
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using DisplayText = DalvoZa.Common.ModuleTypeAttribute.DisplayText_Name;
 
 namespace DalvoZa.Common
 {

@@ -18,6 +18,9 @@ namespace DalvoZa.Common
         FQDN = 3,
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("4")]
-        DomainAlias = 4
+        DomainAlias = 4,
+        /// <summary>Same as MachineName (the name ServerSettingsReader uses); not written to XML.</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        ComputerName = MachineName
     }
 }

@@ -26,7 +26,13 @@ namespace DalvoZa.Common
         Audit = 0x4000,
         RQM = 0x8000,
         Log = 0x10000,
-        CopyConfiguration = 0x20000
+        CopyConfiguration = 0x20000,
+        Billing = 0x40000,
+        Settings = 0x80000,
+        Common = 0x100000,
+        BillingAll = 0x200000,
+        UsageLocations = 0x400000,
+        EntityField = 0x800000
 
     }
 }

@@ -1,4 +1,3 @@
-using DalvoZa.Common.TypeAttributes;
 using System;
 using System.ComponentModel;
 
@@ -77,7 +76,7 @@ namespace DalvoZa.Common
     }
 
     [Serializable()]
-    public enum RoundingType
+    public enum RoundingMethod
     {
         Default = 0,
         Rounding = 1,
@@ -339,7 +338,7 @@ namespace DalvoZa.Common
     /// off by one.
     /// </summary>
     [Serializable()]
-    public enum DayOfWeek
+    public enum DayOfWeekNumber
     {
         None = 0,
         Sunday = 1,

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Xml;
 
-using Cyvaro.FrameWork.MessageHandler;
 using Cyvaro.FrameWork.LogManagement;
 
 using DalvoZa.DataAccess.Core;

@@ -9,7 +9,6 @@ using System.Collections.Specialized;
 using System.Collections.Generic;
 
 using Cyvaro.FrameWork.LogManagement;
-using Cyvaro.FrameWork.ExceptionManagement;
 using DalvoZa.DataAccess.Core;
 using Cyvaro.FrameWork;
 using System.ComponentModel.DataAnnotations;

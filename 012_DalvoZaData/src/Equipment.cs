@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 
-using Cyvaro.FrameWork.MessageHandler;
 using Cyvaro.FrameWork.LogManagement;
 
 using DalvoZa.DataAccess.Core;

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 
-using Cyvaro.FrameWork.MessageHandler;
 
 using DalvoZa.DataAccess.Core;
 #endregion... NameSpaces

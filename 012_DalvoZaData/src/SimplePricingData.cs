@@ -2,7 +2,6 @@
 
 using System;
 
-using Cyvaro.FrameWork.MessageHandler;
 
 using DalvoZa.DataAccess.Core;
 

@@ -2,7 +2,6 @@ using Microsoft.SqlServer.Server;
 using System.Collections.Generic;
 using System.Data;
 using System;
-using Cyvaro.FrameworkLib.BaseLib.Core;
 
 
 namespace DalvoZa.Data

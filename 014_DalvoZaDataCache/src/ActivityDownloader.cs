@@ -1,5 +1,5 @@
 using DalvoZa.Data;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.DataCache
 {

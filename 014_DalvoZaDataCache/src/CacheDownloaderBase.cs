@@ -2,7 +2,7 @@ using System;
 
 using DalvoZa.Data;
 using DalvoZa.Common.PopupApplication;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 namespace DalvoZa.DataCache
 {
     /// <summary>

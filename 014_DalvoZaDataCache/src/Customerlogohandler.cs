@@ -1,7 +1,8 @@
 using System;
 using System.IO;
 using Cyvaro.FrameWork.LogManagement;
-using Cyvaro.FrameWork.MPTHTTPCleint;
+using Cyvaro.FrameWork;
+using static Cyvaro.FrameWork.MPTHTTPCleint;
 using DalvoZa.Common;
 using DalvoZa.Common.PopupApplication;
 

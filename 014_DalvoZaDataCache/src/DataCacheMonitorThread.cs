@@ -4,8 +4,8 @@ using System.Threading;
 using DalvoZa.Common.PopupApplication;
 using DalvoZa.Data;
 
-using Mirrorplus.FrameWork;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork;
+using Cyvaro.FrameWork.LogManagement;
 using System.Diagnostics;
 using System.IO;
 

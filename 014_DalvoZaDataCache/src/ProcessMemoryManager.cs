@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Media;
 
 
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.DataCache
 {

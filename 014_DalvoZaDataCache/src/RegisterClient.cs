@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Net;
 
-using Cyvaro.FrameWork.Security;
 using Cyvaro.FrameWork.LogManagement;
 using Cyvaro.FrameWork;
 using DalvoZa.Data.Contracts;

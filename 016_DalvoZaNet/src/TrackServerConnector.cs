@@ -29,15 +29,15 @@ namespace DalvoZa.Net
             try
             {
                 string serviceprefix = string.Format("http://{0}:{1}/GetAllClientDevices?op={2}", TrackServerAddress, ServerPort, driveroptions);
-                Mirrorplus.FrameWork.MPTHTTPCleint httpclient = new Mirrorplus.FrameWork.MPTHTTPCleint();
+                Cyvaro.FrameWork.MPTHTTPCleint httpclient = new Cyvaro.FrameWork.MPTHTTPCleint();
                 httpclient.HTTPMethod = "POST";
-                Mirrorplus.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, null);
+                Cyvaro.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, null);
                 // The two log calls below read response.HttpStatusCode, so a null response throws
                 // here and ends up in the catch with the generic connection error.
                 if (response == null || response.Status == false || response.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.GetDriversList", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to read drivers from remote server url=" + serviceprefix);
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.GetDriversList", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.GetDriversList", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to read drivers from remote server url=" + serviceprefix);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.GetDriversList", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
                     Error = "Unable to read the device information from remote server. Error=" + response.ErrorMessage;
                     return null;
                 }
@@ -84,7 +84,7 @@ namespace DalvoZa.Net
             }
             catch (Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.GetDriversList", ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.GetDriversList", ex);
                 Error = "Failed to connect to remote server";
             }
             return null;
@@ -121,15 +121,15 @@ namespace DalvoZa.Net
                 string data = "\r\n\r\n <!--DataRequestStart-->" + strBuilder.ToString() + "<!--DataRequestEnd--> \r\n\r\n";
                 // The method argument is passed unencoded as the Multiple query value.
                 string serviceprefix = string.Format("http://{0}:{1}/PWRSMTServerReqEx.PWT?Multiple={2}", TrackServerAddress, ServerPort,method);
-                Mirrorplus.FrameWork.MPTHTTPCleint httpclient = new Mirrorplus.FrameWork.MPTHTTPCleint();
+                Cyvaro.FrameWork.MPTHTTPCleint httpclient = new Cyvaro.FrameWork.MPTHTTPCleint();
                 httpclient.HTTPMethod = "POST";
                 // The body is sent as UTF-8 while replies are decoded as ASCII.
                 byte[] byreqdata = System.Text.UTF8Encoding.UTF8.GetBytes(data);
-                Mirrorplus.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
+                Cyvaro.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
                 if (response == null || response.Status == false || response.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TrackSelectedDevices", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to start drivers from remote server url=" + serviceprefix);
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TrackSelectedDevices", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TrackSelectedDevices", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to start drivers from remote server url=" + serviceprefix);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TrackSelectedDevices", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
                     Error = "Unable to start the device list for remote server. Error=" + response.ErrorMessage;
                     return false;
                 }
@@ -168,7 +168,7 @@ namespace DalvoZa.Net
             }
             catch (Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TrackSelectedDevices", ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TrackSelectedDevices", ex);
                 Error = "Failed to connect to remote server";
             }
             return false;
@@ -215,15 +215,15 @@ namespace DalvoZa.Net
                 // side.
                 string data = "\r\n <!--DataRequestStart-->" + strBuilder.ToString() + "<!--DataRequestEnd--> \r\n";
                 string serviceprefix = string.Format("http://{0}:{1}/PWTRestartTracking.PWT", TrackServerAddress, ServerPort);
-                Mirrorplus.FrameWork.MPTHTTPCleint httpclient = new Mirrorplus.FrameWork.MPTHTTPCleint();
+                Cyvaro.FrameWork.MPTHTTPCleint httpclient = new Cyvaro.FrameWork.MPTHTTPCleint();
                 httpclient.HTTPMethod = "POST";
                 byte[] byreqdata = System.Text.UTF8Encoding.UTF8.GetBytes(data);
 
-                Mirrorplus.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
+                Cyvaro.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
                 if (response == null || response.Status == false || response.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.OnChangeDeviceProperty", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to start drivers from remote server url=" + serviceprefix);
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.OnChangeDeviceProperty", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.OnChangeDeviceProperty", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to start drivers from remote server url=" + serviceprefix);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.OnChangeDeviceProperty", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
                     Error = "Unable to start the device list for remote server. Error=" + response.ErrorMessage;
                     return false;
                 }
@@ -246,7 +246,7 @@ namespace DalvoZa.Net
             }
             catch (Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.OnChangeDeviceProperty", ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.OnChangeDeviceProperty", ex);
                 Error = "Failed to connect to remote server";
             }
             return false;
@@ -266,14 +266,14 @@ namespace DalvoZa.Net
             try
             {
                 string serviceprefix = string.Format("http://{0}:{1}/Req_SvrStatus.PWT?SvrStatus=TSvr;CommSvr;", TrackServerAddress, ServerPort);
-                Mirrorplus.FrameWork.MPTHTTPCleint httpclient = new Mirrorplus.FrameWork.MPTHTTPCleint();
+                Cyvaro.FrameWork.MPTHTTPCleint httpclient = new Cyvaro.FrameWork.MPTHTTPCleint();
                 httpclient.HTTPMethod = "POST";
                 byte[] byreqdata = System.Text.UTF8Encoding.UTF8.GetBytes("");
-                Mirrorplus.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
+                Cyvaro.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
                 if (response == null || response.Status == false || response.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to get status of remote server url=" + serviceprefix);
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to get status of remote server url=" + serviceprefix);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
                     Error = "Failed to get status of remote serve. Error=" + response.ErrorMessage;
                     return notconected;
                 }
@@ -303,7 +303,7 @@ namespace DalvoZa.Net
             }
             catch (Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection",ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection",ex);
                 Error = "Failed to connect to CommServer Error";
             }
             // This value is also reached after an exception, so 2 does not by itself prove the
@@ -325,14 +325,14 @@ namespace DalvoZa.Net
             try
             {
                 string serviceprefix = string.Format("http://{0}:{1}/Req_SvrStatus.PWT?SvrStatus=TSvr;CommSvr;", TrackServerAddress, ServerPort);
-                Mirrorplus.FrameWork.MPTHTTPCleint httpclient = new Mirrorplus.FrameWork.MPTHTTPCleint();
+                Cyvaro.FrameWork.MPTHTTPCleint httpclient = new Cyvaro.FrameWork.MPTHTTPCleint();
                 httpclient.HTTPMethod = "POST";
                 byte[] byreqdata = System.Text.UTF8Encoding.UTF8.GetBytes("");
-                Mirrorplus.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
+                Cyvaro.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse response = httpclient.SendRequest(serviceprefix, byreqdata);
                 if (response == null || response.Status == false || response.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to get status of remote server url=" + serviceprefix);
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "Failed to get status of remote server url=" + serviceprefix);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "httpreturncode=" + response.HttpStatusCode);
                     Error = "Failed to get status of remote serve. Error=" + response.ErrorMessage;
                     return notconected;
                 }
@@ -360,7 +360,7 @@ namespace DalvoZa.Net
             }
             catch (Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", ex);
                 Error = "Failed to connect to CommServer Error";
             }
             return conected;

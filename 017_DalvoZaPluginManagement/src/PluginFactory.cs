@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.ComponentModel.Composition.Hosting;
 using DalvoZa.PluginManagement.Common;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.PluginManagement
 {

@@ -4,7 +4,7 @@ using DalvoZa.Common.PopupApplication;
 using System.Linq;
 using DalvoZa.PluginManagement.Common;
 using DalvoZa.Common;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.PluginManagement
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 using DalvoZa.Data;
 using System.IO;
 

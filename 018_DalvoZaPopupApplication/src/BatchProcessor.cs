@@ -5,7 +5,7 @@ using System.Text;
 using DalvoZa.Data;
 using DalvoZa.Common.PopupApplication;
 using DalvoZa.Common;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.Popup.Application
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DalvoZa.DataCache;
 using DalvoZa.Common.PopupApplication;
-using Mirrorplus.FrameWork;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork;
+using Cyvaro.FrameWork.LogManagement;
 using DalvoZa.Net;
 using DalvoZa.PluginManagement;
 

@@ -15,7 +15,7 @@ namespace DalvoZa.Popup.Application
     using DalvoZa.DataCache;
     using DalvoZa.Data;
     using System.Linq;
-    using Mirrorplus.FrameWork.LogManagement;
+    using Cyvaro.FrameWork.LogManagement;
     using System.Windows.Input;
     /// <summary>
     /// Main 

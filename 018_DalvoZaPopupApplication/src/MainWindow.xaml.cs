@@ -21,9 +21,8 @@ using DalvoZa.PluginManagement.Menu;
 using DalvoZa.PluginManagement.Objects;
 using DalvoZa.Popup.Application.Loggingmanager;
 using DalvoZa.Popup.Application.Logintf;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 using System.ComponentModel;
-using Mirrorplus.FrameWork.Utility.Exceptions;
 using DalvoZa.Popup.Application.dalsaRix;
 
 using Microsoft.Win32;

@@ -1,8 +1,8 @@
 using System;
 using DalvoZa.Net.Pipe;
 using DalvoZa.Net;
-using Mirrorplus.FrameWork.LogManagement;
-using Mirrorplus.FrameWork;
+using Cyvaro.FrameWork.LogManagement;
+using Cyvaro.FrameWork;
 
 namespace DalvoZa.Popup.Application
 {

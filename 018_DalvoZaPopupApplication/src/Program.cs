@@ -10,7 +10,7 @@ using DalvoZa.DataCache;
 using System.IO;
 using System.Net;
 using DalvoZa.Popup.Application.NotificationIcon;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 using System.Runtime.InteropServices;
 
 namespace DalvoZa.Popup.Application
@@ -921,9 +921,9 @@ namespace DalvoZa.Popup.Application
             {
                 string url = @"http://localhost:" + GetClientPort().ToString() + "/launch_popup";
 
-                Mirrorplus.FrameWork.MPTHTTPCleint mh = new Mirrorplus.FrameWork.MPTHTTPCleint();
+                Cyvaro.FrameWork.MPTHTTPCleint mh = new Cyvaro.FrameWork.MPTHTTPCleint();
                 mh.HTTPMethod = "POST";
-                Mirrorplus.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse resp = mh.SendRequest(url, null);
+                Cyvaro.FrameWork.MPTHTTPCleint.MPTHTTPCleintResponse resp = mh.SendRequest(url, null);
                 if (resp.HttpStatusCode != HttpStatusCode.OK)
                 {
                     LogManager.Trace("NotifiyServerForImmediteRelaunch", TraceCategoryType.Problem, "failed url=" + url + " retcode=" + resp.HttpStatusCode.ToString());
@@ -1265,7 +1265,7 @@ namespace DalvoZa.Popup.Application
         }
         public string GetCurrentLoggedOnUser()
         {
-            return Mirrorplus.FrameWork.MPUtility.GetCurrentLoggedOnUserName();
+            return Cyvaro.FrameWork.MPUtility.GetCurrentLoggedOnUserName();
         }
         #region DataCacheManager
         private DataCacheManager _dcMgr;

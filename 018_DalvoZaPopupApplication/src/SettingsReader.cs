@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
 using DalvoZa.Common;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.Popup.Application
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Windows;
 using DalvoZa.Common;
-using Mirrorplus.FrameWork;
-using Mirrorplus.FrameWork.Application;
-using Mirrorplus.FrameWork.Application.DataBinding;
-using Mirrorplus.FrameWork.LogManagement;
+using Cyvaro.FrameWork;
+using Cyvaro.FrameWork.LogManagement;
 using System.IO;
 using DalvoZa.Data.ExternalApp;
 using DalvoZa.DataCache;

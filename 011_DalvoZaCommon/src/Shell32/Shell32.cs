@@ -38,4 +38,33 @@ namespace Shell32
         [return: MarshalAs(UnmanagedType.Interface)]
         FolderItem ParseName([In, MarshalAs(UnmanagedType.BStr)] string bName);
     }
+
+    /// <summary>
+    /// The shell automation object (IShellDispatch). Create it from the Shell CLSID with
+    /// Activator and cast; calls go through IDispatch by DispId, so only the members used are
+    /// declared.
+    /// </summary>
+    [ComImport, Guid("D8F015C0-C278-11CE-A49E-444553540000"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface Shell
+    {
+        /// <summary>
+        /// The folder for a path (or a special-folder number), or null when it does not exist.
+        /// </summary>
+        [DispId(0x60020002)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Folder NameSpace([In, MarshalAs(UnmanagedType.Struct)] object vDir);
+    }
+
+    /// <summary>
+    /// A shortcut (.lnk) as returned by FolderItem.GetLink (IShellLinkDual), bound by DispId.
+    /// </summary>
+    [ComImport, Guid("88A05C00-F000-11CE-8350-444553540000"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface ShellLinkObject
+    {
+        /// <summary>
+        /// The target path of the shortcut.
+        /// </summary>
+        [DispId(0x60020000)]
+        string Path { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+    }
 }

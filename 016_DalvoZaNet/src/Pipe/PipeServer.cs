@@ -45,14 +45,14 @@ namespace DalvoZa.Net.Pipe
         /// </summary>
         public bool Start()
         {
-            Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "New start request name=" + _PipeName);
+            Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "New start request name=" + _PipeName);
                 
             // Running means the stream, the thread and the stop event are all non-null. The stream
             // is created on the worker thread, so a second Start just after the first can pass
             // this check.
             if (IsRunning())
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "server is already running=" + _PipeName);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "server is already running=" + _PipeName);
                 return false;
             }
              try
@@ -61,12 +61,12 @@ namespace DalvoZa.Net.Pipe
                  _StopServerEvent=new EventWaitHandle(false,EventResetMode.AutoReset);
                  _mainServerThread=new Thread(ServerMainThread);
                  _mainServerThread.Start();
-                 Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Successfully started pipeserver=" + _PipeName);
+                 Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Successfully started pipeserver=" + _PipeName);
                  return true;
              }
              catch (System.Exception ex)
              {
-                 Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", ex);
+                 Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Start", ex);
              }
              return false;
         }
@@ -78,11 +78,11 @@ namespace DalvoZa.Net.Pipe
              {
             try
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Stop request received for=" + _PipeName);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Stop request received for=" + _PipeName);
 
                 if(!IsRunning())
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Server isn not started =" + _PipeName);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Server isn not started =" + _PipeName);
                     return false;
                 }
                 //Send Stop Event
@@ -90,7 +90,7 @@ namespace DalvoZa.Net.Pipe
                 // The short sleep gives the worker time to wake before the fields are cleared;
                 // Stop does not join the thread.
                 Thread.Sleep(10);
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Resetting for stop");
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Resetting for stop");
                 _StopServerEvent = null;
                 _mainServerThread = null;
                 // The stream is only dereferenced here, not closed or disposed; the pending wait
@@ -100,7 +100,7 @@ namespace DalvoZa.Net.Pipe
             }
             catch(System.Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", ex);
             }
             return false;
         }
@@ -109,23 +109,23 @@ namespace DalvoZa.Net.Pipe
             try
             {
                 //Start servering 
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Starting named pipe server name=" + _PipeName);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Starting named pipe server name=" + _PipeName);
                 // Message mode is needed for IsMessageComplete, which splits the header from the
                 // data. Asynchronous is needed for BeginWaitForConnection.
                 _pipeStream = new NamedPipeServerStream(_PipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
                 //keep waiting for clients in async manner   
-                { Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Waiting for the clients to connect"); }
+                { Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Waiting for the clients to connect"); }
                 _pipeStream.BeginWaitForConnection(new AsyncCallback(RequestHandlerThread), null);
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Entering to waiting loop");
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Entering to waiting loop");
                 // The worker thread blocks here only to keep its lifetime tied to Stop; requests
                 // are served on callback threads.
                 _StopServerEvent.WaitOne();
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "Stop Event received for=" + _PipeName);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Stop Event received for=" + _PipeName);
 
             }
             catch (System.Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread",ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.ServerMainThread",ex);
             }
 
         }
@@ -135,7 +135,7 @@ namespace DalvoZa.Net.Pipe
         /// </summary>
         private void RequestHandlerThread(IAsyncResult connection)
         {
-            Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "-- New client request for=" + _PipeName);
+            Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "-- New client request for=" + _PipeName);
             PipeMessageHeader respheader = new PipeMessageHeader();
             // This default header, with type 100 and size 0, is sent if the handler never runs.
             respheader.status =0;
@@ -152,7 +152,7 @@ namespace DalvoZa.Net.Pipe
                 }
                 catch (System.Exception ex)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread",ex);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread",ex);
                     // Returning here still runs the finally block, which writes a reply and
                     // re-arms the wait.
                     return;
@@ -209,31 +209,31 @@ namespace DalvoZa.Net.Pipe
                         {
                             if (_hanlder != null)
                             {
-                                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "CallingHandler...");
+                                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "CallingHandler...");
                                 rv = _hanlder.OnServerRequestReceived(reqheader,reqdata, out respheader, out messagedata);
                                 // The handler's out values replace the defaults even when it
                                 // returns null, which the finally block covers.
-                                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "handler retvalue(rv=" + rv.ToString(), ",hdr=", (respheader == null ? "null" : "valid"), "respdata=", (messagedata == null ? "0" : messagedata.Length.ToString()));
+                                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "handler retvalue(rv=" + rv.ToString(), ",hdr=", (respheader == null ? "null" : "valid"), "respdata=", (messagedata == null ? "0" : messagedata.Length.ToString()));
                             }
                             else
                             {
-                                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "handler is null");
+                                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "handler is null");
                             }
                         }
                         else
                         {
-                            Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "reqheader is null sending default fail message");
+                            Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "reqheader is null sending default fail message");
                         }
 
                     }
                     catch (System.Exception ex1)
                     {
-                        Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", ex1);
+                        Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", ex1);
                     }
                 }
                 catch (System.Exception ex2)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread",ex2);
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread",ex2);
                 }
 
             }
@@ -243,7 +243,7 @@ namespace DalvoZa.Net.Pipe
                 // header message.
                 if (respheader == null)
                 {
-                    Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.Error, "response header is null while sending response");
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.Error, "response header is null while sending response");
                     respheader = new PipeMessageHeader();
                     respheader.size = 0;
                     respheader.status = 0;
@@ -256,7 +256,7 @@ namespace DalvoZa.Net.Pipe
                 // instance is reused for the next client.
                 _pipeStream.Disconnect();
                 _pipeStream.BeginWaitForConnection(new AsyncCallback(RequestHandlerThread), null);
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Mirrorplus.FrameWork.LogManagement.TraceCategoryType.System, "end");
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "end");
             }
         }
        
@@ -282,7 +282,7 @@ namespace DalvoZa.Net.Pipe
             }
             catch (System.Exception ex)
             {
-                Mirrorplus.FrameWork.LogManagement.LogManager.Trace("ProcessResponse",ex);
+                Cyvaro.FrameWork.LogManagement.LogManager.Trace("ProcessResponse",ex);
             }
             
         }
