@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Lanterex.vNext.Data;
-using DalvoZa.vNext.Data;
 using Microsoft.SqlServer.Server;
-using DalvoZa.vNext.Services.Entities;
 
 namespace DalvoZa.Data.Contracts
 {

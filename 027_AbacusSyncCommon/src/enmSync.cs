@@ -112,4 +112,28 @@ namespace AbacusSync.Common
         BYPASS = 4,
 
     }
+
+    /// <summary>
+    /// State of a sync entity; 028's BusinessEntityRoot carries it (not written to XML).
+    /// </summary>
+    public enum EntityStatus
+    {
+        None = 0,
+    }
+
+    /// <summary>
+    /// What kind of id a SyncGuids entry holds.
+    /// </summary>
+    public enum GuidType
+    {
+        None = 0,
+    }
+
+    /// <summary>
+    /// Written by name as the "itemvaluetype" attribute of 028's BillingItems.
+    /// </summary>
+    public enum BillingItemValueType
+    {
+        Predefined = 0,
+    }
 }

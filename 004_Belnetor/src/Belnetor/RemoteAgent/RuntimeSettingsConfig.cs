@@ -2,7 +2,7 @@ using System;
 using DalvoZa.Common;
 using System.Xml.Serialization;
 
-namespace Belnetor.RemoteAgent
+namespace Abacus.RemoteAgent
 {
     /// <summary>
     /// Client settings saved as XML under the root "runtimesettings". Each setting is stored as raw
@@ -124,7 +124,7 @@ namespace Belnetor.RemoteAgent
         public string _xmlRQMAccountID { get; set; }
 
         [XmlIgnore]
-        public string BelnetorServerAddress
+        public string AbacusServerAddress
         {
             get { return _xmlBelnetorServerAddress; }
             set { _xmlBelnetorServerAddress = value; }
@@ -134,7 +134,7 @@ namespace Belnetor.RemoteAgent
         /// A missing or empty port gives 80.
         /// </summary>
         [XmlIgnore]
-        public int BelnetorServerPort
+        public int AbacusServerPort
         {
             get { return ParseIntValue(_xmlBelnetorServerPort, 80); }
             set { _xmlBelnetorServerPort = value.AsString(); }

@@ -1,4 +1,3 @@
-using Abacus.InterAppCommunicationEntity;
 using System;
 using System.Runtime.Serialization;
 

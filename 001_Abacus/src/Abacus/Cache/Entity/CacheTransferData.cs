@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DalvoZa.Business;
-using DalvoZa.Business.Entities;
 using DalvoZa.Business.Entity;
 using DalvoZa.Business.Entity.AB;
 using DalvoZa.Business.Entity.AM;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DalvoZa.Common;
 using System.Xml.Serialization;
-using DalvoZa.Common.Entity;
 
 namespace Abacus.Cache.Entity
 {

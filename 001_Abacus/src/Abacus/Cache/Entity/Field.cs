@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DalvoZa.Common;
 using System.Xml.Serialization;
-using DalvoZa.Common.Entity;
 
 namespace Abacus.Cache.Entity
 {

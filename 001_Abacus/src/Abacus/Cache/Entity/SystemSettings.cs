@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using DalvoZa.Common;
-using DalvoZa.Common.Entity;
 
 namespace Abacus.Cache.Entity
 {

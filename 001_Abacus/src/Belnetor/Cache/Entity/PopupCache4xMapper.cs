@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using Belnetor.Cache.Entity;
 using DalvoZa.Business.Entity.DC;
 using DalvoZa.Common;
 
-namespace Belnetor.Cache.Entity
+namespace Abacus.Cache.Entity
 {
     /// <summary>
     /// Extension methods that reshape a PopupCache into the PopupCache4x layout. Each list builder

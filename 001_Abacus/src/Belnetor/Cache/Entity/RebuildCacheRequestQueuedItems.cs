@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DalvoZa.Business.Entity.AM;
 using DalvoZa.Business.Entity.WM;
 
-namespace Belnetor.Cache.Entity
+namespace Abacus.Cache.Entity
 {
     ///<summary>
     /// Cash Rebuild Request Entity

@@ -2,7 +2,7 @@ using System;
 using DalvoZa.Common;
 using DalvoZa.Business.Entity.RQM;
 
-namespace Belnetor.Cache.Entity
+namespace Abacus.Cache.Entity
 {
      /// <summary>
      /// A cached record of one remote device's serving setup, with its driver and profile data.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Belnetor.Cache.Entity
+namespace Abacus.Cache.Entity
 {
     /// <summary>
     /// Marked serializable so the settings can be stored or moved along with the cache.

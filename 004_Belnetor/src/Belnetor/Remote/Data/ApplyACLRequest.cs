@@ -1,6 +1,6 @@
 using System;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Request to restrict a printer to the listed users and administrators; pairs with the

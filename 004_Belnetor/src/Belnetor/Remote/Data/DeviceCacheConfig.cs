@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Local record of deployed printers, written as XML with lowercase element names.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Record of one printer install and the users it was granted to.

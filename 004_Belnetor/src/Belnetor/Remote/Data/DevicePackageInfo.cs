@@ -1,7 +1,7 @@
 using DalvoZa.Common;
 using System;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Everything needed to deploy one printer: device, driver, profile and the server to fetch

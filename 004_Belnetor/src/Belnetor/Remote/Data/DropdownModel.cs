@@ -1,4 +1,4 @@
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Id and display text for one list choice.

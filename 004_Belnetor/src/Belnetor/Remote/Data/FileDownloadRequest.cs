@@ -1,7 +1,7 @@
 using DalvoZa.Common;
 using System;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Request for one file from a server, with the checksum it should match.

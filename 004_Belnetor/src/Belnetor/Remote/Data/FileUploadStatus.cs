@@ -1,7 +1,7 @@
 using DalvoZa.Common;
 using System;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Result of one upload.

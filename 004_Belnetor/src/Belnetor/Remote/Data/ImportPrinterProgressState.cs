@@ -1,6 +1,6 @@
 using DalvoZa.Common;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Progress of one printer import, shown as text.

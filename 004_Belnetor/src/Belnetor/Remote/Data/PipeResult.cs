@@ -1,6 +1,6 @@
 using System;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Reply sent back over the pipe for one operation.

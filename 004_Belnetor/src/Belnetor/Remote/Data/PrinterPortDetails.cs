@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Port settings read back from an installed printer, with flags kept as ints rather than

@@ -1,4 +1,4 @@
-namespace Belnetor.Remote.Data
+namespace Abacus.Remote.Data
 {
     /// <summary>
     /// Names shared by the client and its background service; both sides must use the same strings,
