@@ -1,6 +1,7 @@
 using DalvoZa.Common;
 using DalvoZa.LogManagement;
 using DalvoZa.PrinterDiscoveryLite.Enums;
+using PrinterInterfaceType = DalvoZa.PrinterDiscoveryLite.Enums.PrinterInterfaceType;
 using DalvoZa.PrinterDiscoveryLite.DiscoveryAgents;
 using DalvoZa.PrinterDiscoveryLite.Models;
 using System;

@@ -1,6 +1,7 @@
 using DalvoZa.Common;
 using DalvoZa.LogManagement;
 using DalvoZa.PrinterDiscoveryLite.Enums;
+using PrinterInterfaceType = DalvoZa.PrinterDiscoveryLite.Enums.PrinterInterfaceType;
 using DalvoZa.PrinterDiscoveryLite.Models;
 using System;
 using System.Collections.Generic;
