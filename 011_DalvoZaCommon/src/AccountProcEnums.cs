@@ -71,7 +71,8 @@ namespace DalvoZa.Common
         External = 32,
         OceSmartClicks = 33,
         Time = 34,
-        Country = 35
+        Country = 35,
+        AbacusProcessor = Unknown
     }
 
     /// <summary>
@@ -147,6 +148,7 @@ namespace DalvoZa.Common
 
         //Xerox JBA Specific
         CopyJobMachineName = 29,
+        None = Unknown,
 
     }
 
@@ -165,6 +167,7 @@ namespace DalvoZa.Common
     {
         AbacusJob = 1,
         ExternalJob = 2,
+        DisplayMessage = 3,
     }
 
 

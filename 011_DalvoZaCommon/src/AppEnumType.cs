@@ -103,6 +103,7 @@ namespace DalvoZa.Common {
 		Closed,
 		[ModuleType(DisplayText = "Recorded", ResourceKey = "ActivityStatus_Recorded", ModuleType = ModuleType.Activities)]
 		Recorded = 10,
+		ReleasedPartial = 11,
 	}
 
 	[Serializable]
@@ -136,6 +137,7 @@ namespace DalvoZa.Common {
         WFHMode = 2,
         [ModuleType(DisplayText = "Remote print", ResourceKey = "ActivityMode_RQMMode", ModuleType = ModuleType.Activities)]
         RQMMode = 3,
+        Unknown = 4,
     }
 
     /// <summary>
@@ -298,7 +300,8 @@ namespace DalvoZa.Common {
 		None,
 		High,
 		Medium,
-		Low
+		Low,
+		Warning = 4
 	}
 	[Serializable]
 	public enum AppServThreadType
@@ -346,7 +349,10 @@ namespace DalvoZa.Common {
 		Text = 1,
 		ID = 2,
 		Unlisted = 3,
-		ValidateForID = 4
+		ValidateForID = 4,
+		GUID = ID,
+		CUSTOM_VALUE = Text,
+		Default = 5
 	}
 	[Serializable]
 	public enum BackgroundProcessStatus
@@ -377,7 +383,13 @@ namespace DalvoZa.Common {
         EquipmentMeterReads,
         LogGeneration,
         DataRecovery,
-        DispathLogHistory
+        DispathLogHistory,
+        Export = ActivityExport,
+        Import = EquipmentImport,
+        ReportFile = ReportGeneration,
+        EquipmentMeterRead = EquipmentMeterReads,
+        LogPurge = LogGeneration,
+        DispatchLogHistoryPurge = DispathLogHistory
 
     }
 
@@ -522,7 +534,8 @@ namespace DalvoZa.Common {
 		Unknown = 0,
 		Sql = 1,
 		System,
-		LDAP
+		LDAP,
+		None = Unknown
 	}
 
 	[Serializable]
@@ -572,7 +585,9 @@ namespace DalvoZa.Common {
 		[XmlEnum("2")]
 		DropDown,
 		[XmlEnum("3")]
-		Droplist
+		Droplist,
+		[XmlEnum("4")]
+		CustomWithoutMaster = 4
 	}
 	[Serializable]
 	public enum BillingInfoActionMode
@@ -604,7 +619,8 @@ namespace DalvoZa.Common {
 		Unknown,
 		OneDrive,
 		GoogleDrive,
-		DropBox
+		DropBox,
+		GOOGLE = GoogleDrive
 	}
 
     /// <summary>
@@ -649,6 +665,10 @@ namespace DalvoZa.Common {
         [XmlEnum("3")]
         [ModuleType(DisplayText = "TAB", ResourceKey = "TAB", ModuleType = ModuleType.Activities)]
         TAB = 3,
+        [XmlEnum("4")]
+        Comma = 4,
+        [XmlEnum("5")]
+        Tab = 5,
     }
     [Serializable]
 	public enum BillingFieldSortOptions
@@ -663,7 +683,8 @@ namespace DalvoZa.Common {
 	public enum BillingFieldSortType
 	{
 		Number = 1,
-		Name = 2
+		Name = 2,
+		KEY = Number
 	}
 	/// <summary>
 	/// The Description strings are display text and do not match the member names;
@@ -790,7 +811,9 @@ namespace DalvoZa.Common {
 		[XmlEnum("1")]
 		Notify=1,
 		[XmlEnum("2")]
-		CleintPolling
+		CleintPolling,
+		[XmlEnum("3")]
+		XmlOnly = 3
 	}
 
 	/// <summary>
@@ -1339,7 +1362,62 @@ namespace DalvoZa.Common {
 		GroupReadOnly = 1L << 25,
 		GroupAddModify = 1L << 26,
 		GroupDelete = 1L << 27,
-		GuestPrint = 1L << 28
+		GuestPrint = 1L << 28,
+		/// <summary>
+		/// The names that roles and users give the same bits.
+		/// </summary>
+		Activity_W_R_Departmentwise = ActivityDepartmentwise,
+		ManageDepartmentwiseActivities = ActivityDepartmentwise,
+		Activity_R = ActivtyUserView,
+		ReviewSelfActivities = ActivtyUserView,
+		AllActivityOfThatUser = AllActivityOfThisUser,
+		Activity_R_AllActivityOfThatUser = AllActivityOfThisUser,
+		ManageSelfActivities = AllActivityOfThisUser,
+		Activity_W_R = ActivityDelete,
+		DeleteActivity = ActivityDelete,
+		Activity_W_R_MasterAdmin = ActivityMasterAdmin,
+		MasterAdmin = ActivityMasterAdmin,
+		Billing = BillingInfoReadOnly,
+		ManageBillToDivision = BillingInfoReadOnly,
+		Settings_W_R = BillingInfoModify,
+		ManageClient = BillingInfoModify,
+		Groups_ViewDepartment = BillingInfoDelete,
+		ManageDepartment = BillingInfoDelete,
+		Users_View = UsersReadOnly,
+		ViewUsers = UsersReadOnly,
+		UserModify = UsersAddModify,
+		Users_Modify = UsersAddModify,
+		ManageUsers = UsersAddModify,
+		Users_Create = UserDelete,
+		DeleteUsers = UserDelete,
+		UHS_View = EquipmentRelatedReadOnly,
+		ManageMedia = EquipmentRelatedReadOnly,
+		Equipment_W_R = EquipmentRelatedModify,
+		ManageMasterDepartmentLevelEquipment = EquipmentRelatedModify,
+		ConfigurationMenu = ConfigurationReadOnly,
+		ViewPlugins = ConfigurationReadOnly,
+		Configuration_Modify = ConfigurationModify,
+		ModifyPlugins = ConfigurationModify,
+		Configuration_View_List = ConfigurationDelete,
+		DeletePlugins = ConfigurationDelete,
+		ReportProfile_R = ReportProfileReadOnly,
+		ViewReportProfile = ReportProfileReadOnly,
+		ReportProfile_W_R = ReportProfileModify,
+		ModifyReportProfile = ReportProfileModify,
+		Administration_W_R_ReviewActivity = ActivityReview,
+		ReviewActivities = ActivityReview,
+		Activity_R_SpecialPermission = ActivitySpecialPermission,
+		SpecialActivityPermission = ActivitySpecialPermission,
+		Activity_R_ViewActivitiesofDepartments = ViewDepartmentActivities,
+		Activity_R_ViewAllActivitiesAllUsers = ViewAllActivitiesAllUser,
+		Groups_Menuview = GroupReadOnly,
+		ViewGroups = GroupReadOnly,
+		GroupModify = GroupAddModify,
+		Groups_Modify = GroupAddModify,
+		ManageGroups = GroupAddModify,
+		Groups_Create = GroupDelete,
+		DeleteGroups = GroupDelete,
+		Administration_W_GuestPrint = GuestPrint
 	}
 	/// <summary>
 	/// GET is 1 and POST is 2; 0 is not a valid method.

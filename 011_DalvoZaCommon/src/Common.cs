@@ -142,6 +142,8 @@ namespace DalvoZa.Common
         Sheet = 5,
         Sqft = 6,
         MMBy10 = 7,
+        inch = Inches,
+        mm = MM,
     }
 
     [Serializable]
@@ -245,7 +247,9 @@ namespace DalvoZa.Common
     {
         Invalid = 0,
         Push,
-        Pull
+        Pull,
+        DataImport = Pull,
+        DataExport = Push
     }
 
     /// <summary>
@@ -561,7 +565,22 @@ namespace DalvoZa.Common
         /// ePrintRetrivalPermissions. Casting a value between the two enums changes their meaning.
         /// </summary>
         LimitToBWOnly = 1 << 9,
-        LimitToDuplexOnly = 1 << 10
+        LimitToDuplexOnly = 1 << 10,
+        // the names that roles, users and groups give the same bits
+        Scan = ScanToNetwork,
+        ScanToNetworkPopupEnable = ScanToNetwork,
+        PrintPopupEnable = Print,
+        CopyPopupEnable = Copy,
+        FaxPopupEnable = Fax,
+        LocalPrint = LocalReprint,
+        LocalReprintPopupEnable = LocalReprint,
+        MFPAdmin = AdminOperations,
+        AdminPermission = AdminOperations,
+        AdminOperationsPopupEnable = AdminOperations,
+        PrintBWOnly = LimitToBWOnly,
+        LimitToBWOnlyEnable = LimitToBWOnly,
+        PrintDuplexOnly = LimitToDuplexOnly,
+        LimitToDuplexOnlyEnable = LimitToDuplexOnly
     }
 
     /// <summary>
@@ -582,7 +601,24 @@ namespace DalvoZa.Common
         ChangePaperTray = 1 << 7,
         LimitToBWOnly = 1 << 8,
         LimitToDuplexOnly = 1 << 9,
-        ReleaseJobsonLogin = 1 << 10
+        ReleaseJobsonLogin = 1 << 10,
+        // the names that roles, users and groups give the same bits
+        Print_With_Options = PrintWithOptions,
+        ReleaseOptionsPopupEnable = PrintWithOptions,
+        Change_Copies = ChangeCopies,
+        Change_Duplex = ChangeDuplex,
+        Change_Staple = ChangeStaple,
+        Change_ColorMode = ChangeColorMode,
+        Change_PaperTray = ChangePaperTray,
+        Limit_To_BW_Only = LimitToBWOnly,
+        PrintBWOnly = LimitToBWOnly,
+        LimitToBWOnlyEnable = LimitToBWOnly,
+        Limit_To_Duplex_Only = LimitToDuplexOnly,
+        PrintDuplexOnly = LimitToDuplexOnly,
+        LimitToDuplexOnlyEnable = LimitToDuplexOnly,
+        Release_Jobs_Login = ReleaseJobsonLogin,
+        ReleaseAllJobsonLogin = ReleaseJobsonLogin,
+        ReleaseJobsonLoginEnable = ReleaseJobsonLogin
     }
 
     /// <summary>
@@ -599,7 +635,8 @@ namespace DalvoZa.Common
 
         TrackingMode_quota = 3,
 
-        TrackingMode_dtrack = 4
+        TrackingMode_dtrack = 4,
+        AllCalls = TrackingMode_unknown
     }
 
     /// <summary>
@@ -614,7 +651,12 @@ namespace DalvoZa.Common
         ProcessedWithErrors,
         Unknow,
         NoNewFileForProcessing,
-        NotSynced
+        NotSynced,
+        DataNotFound = DataNotExists,
+        ErrorWhileExecuting = ProcessedWithErrors,
+        UnableToAccessFiles = UnabletoAccessFile,
+        FileEmpty = NoNewFileForProcessing,
+        InternalError = Unknow
     }
 
     /// <summary>

@@ -24,13 +24,15 @@ namespace DalvoZa.Common
     {
         None = 0,
         Regular = 1,
-        Coverage = 2
+        Coverage = 2,
+        Standard = Regular
     }
 
     [Serializable]
     public enum FavoritesDisplayOption
     {
         HistoryItems = 1,
-        FilterByDepartments = 2
+        FilterByDepartments = 2,
+        Default = 3
     }
 }

@@ -89,7 +89,13 @@ namespace DalvoZa.Common
         /// Unused is zero, so it is the value of an unset field.
         /// </summary>
         [Description("Unused")]
-        Unused = 0
+        Unused = 0,
+        NUMBER = Number,
+        NAME = Name,
+        NUMBERANDNAME = Number_Name,
+        NAMEANDNUMBER = Name_Number,
+        BOTH_NUMBERNAME = Number_Name,
+        BOTH_NAMENUMBER = Name_Number
     }
 
 }

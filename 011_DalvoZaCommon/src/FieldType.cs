@@ -48,7 +48,10 @@ namespace DalvoZa.Common
         [Description("PIN")]
         PIN = 10,    // Fields table - User Defined Field3, for MELLATIA users - PIN
         [Description("Unknown")]
-        Unknown = 0
+        Unknown = 0,
+        Billcodes = BillingTypeCode,
+        Medialist = Media,
+        Notes = GlobalComments
     };
 
     /// <summary>
@@ -80,6 +83,8 @@ namespace DalvoZa.Common
         OnDevice = 2,
         [ModuleTypeAttribute(DisplayText = "No", ModuleType = ModuleType.Tasks, ResourceKey = "FieldValidation_NO")]
         [Description("no")]
-        No = 3
+        No = 3,
+        Required = 4,
+        Unique = 8
     };
 }

@@ -31,5 +31,7 @@ namespace DalvoZa.Common
         [ModuleTypeAttribute(DisplayText = "ExchangeWebDAV", ResourceKey = "GetMailProtocol_ExchangeWebDAV")]
         [System.Xml.Serialization.XmlEnumAttribute("3")]
         ExchangeWebDAV = 3,
+        [System.Xml.Serialization.XmlEnumAttribute("4")]
+        Ssl = 4,
     }
 }

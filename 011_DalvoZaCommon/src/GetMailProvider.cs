@@ -56,5 +56,7 @@ namespace DalvoZa.Common
         [ModuleTypeAttribute(DisplayText = "Custom Corporate Domain", ResourceKey = "GetMailProvider_CustomCorporateDomain")]
         [System.Xml.Serialization.XmlEnumAttribute("9")]
         CustomCorporateDomain = 9,
+        [System.Xml.Serialization.XmlEnumAttribute("10")]
+        Pop3 = 10,
     }
 }

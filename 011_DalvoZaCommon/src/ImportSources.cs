@@ -34,6 +34,7 @@ namespace DalvoZa.Common
         None = 0,
         Disabled = 1,
         SetByGroup = 2,
-        SetByEquipment = 3
+        SetByEquipment = 3,
+        PriceCatalog = 4
     }
 }

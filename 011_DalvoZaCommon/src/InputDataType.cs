@@ -32,6 +32,7 @@ namespace DalvoZa.Common
         /// <summary>
         /// Drop down item.
         /// </summary>
-        DropdownItem = 5
+        DropdownItem = 5,
+        AlphaNumeric = String
     }
 }

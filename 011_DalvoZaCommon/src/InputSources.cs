@@ -165,5 +165,6 @@ namespace DalvoZa.Common {
         [ModuleType(ModuleType = ModuleType.Activities, DisplayText = "Walkup tracking", ResourceKey = "AbacusCopyTracking")]
         [XmlEnum(Name = "-4")]
         AbacusCopyTracking = -4,
+        None = Unknown,
     }
 }

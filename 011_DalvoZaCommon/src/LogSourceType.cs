@@ -79,6 +79,7 @@ namespace DalvoZa.Common {
         /// XML name matches the numeric value like the other members.
         /// </summary>
         [XmlEnum(Name = "17")]
-        UserDSN = 17
+        UserDSN = 17,
+        None = Unknown
     }
 }

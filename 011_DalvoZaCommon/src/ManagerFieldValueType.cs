@@ -12,6 +12,8 @@ namespace DalvoZa.Common {
         UserName = 1,
         [XmlEnum(Name = "2")]
         [ModuleType(DisplayText = "First name last name", ModuleType = ModuleType.Tasks, ResourceKey = "")]
-        FirstNameLastName = 2
+        FirstNameLastName = 2,
+        [XmlEnum(Name = "3")]
+        ID = 3
     }
 }

@@ -15,6 +15,7 @@ namespace DalvoZa.Common
         System = 5,
         AbacusNotification = 6,
         ScanToDesk = 7,
-        WFH = 8
+        WFH = 8,
+        start = 9
     }
 }

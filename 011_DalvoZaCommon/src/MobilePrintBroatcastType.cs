@@ -4,6 +4,7 @@ namespace DalvoZa.Common {
         /// No zero member, so a default value matches neither.
         /// </summary>
         MDNS = 1,
-        DNS = 2
+        DNS = 2,
+        AutoRegistration = 3
     }
 }

@@ -12,6 +12,7 @@ namespace DalvoZa.Common
         Delete = 3,
         Skip = 4,
         Failed = 5,
-        Queued = 6
+        Queued = 6,
+        None = 7
     }
 }

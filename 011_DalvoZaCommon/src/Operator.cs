@@ -16,6 +16,19 @@ namespace DalvoZa.Common {
         NotContains = 10,
         NotEquals = 11,
         StartsWith = 12,
-        Or = 13
+        Or = 13,
+        NONE = NotApplicable,
+        AND = And,
+        OR = Or,
+        EQUAL = Equals,
+        NOT_EQUAL = NotEquals,
+        GREATER_THAN = GreaterThan,
+        GREATER_THAN_EQUAL = GreaterThanOrEqual,
+        LESS_THAN = LessThan,
+        LESS_THAN_EQUAL = LessThanOrEqual,
+        CONTAINS = Contains,
+        NOT_CONTAINS = NotContains,
+        STARTS_WITH = StartsWith,
+        ENDS_WITH = EndsWith
     }
 }

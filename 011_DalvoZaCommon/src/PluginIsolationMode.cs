@@ -12,6 +12,7 @@ namespace DalvoZa.Common
         Outproc_new = 3,
         Outproc_shared = 4,
         Inproc_host_appdomain = 5,
-        Unknown=0
+        Unknown=0,
+        Isolated = 6
     }
 }

@@ -9,6 +9,8 @@ namespace DalvoZa.Common {
         [XmlEnum(Name = "1")]
         Auto = 1,
         [XmlEnum(Name = "2")]
-        DefaultPlugin
+        DefaultPlugin,
+        [XmlEnum(Name = "3")]
+        Both = 3
     }
 }

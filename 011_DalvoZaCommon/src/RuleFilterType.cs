@@ -74,4 +74,13 @@ public enum RuleFilterType
 
     [ModuleType(DisplayText = "User department", ModuleType = ModuleType.Rules, ResourceKey = "RuleFilter_UserDepartment")]
     UserDepartment,
+    JobName = Document,
+    Page = Sheet,
+    ColorPage = ColorSheet,
+    TotalDuplexPages = DuplexPages,
+    TotalMonoPages = BWSheet,
+    Copies = NumberOfCopies,
+    PhoneCallType = CiscoCallType,
+    UserExtension = CallExtensionType,
+    ServiceType = ActivityType,
 }

@@ -7,5 +7,6 @@ public enum RuleVerificationStatus
 {
     None = 0,
     Matched = 1,
-    NotMatched = 2
+    NotMatched = 2,
+    Undefined = None
 }

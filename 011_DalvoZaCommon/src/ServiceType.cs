@@ -61,5 +61,7 @@ public enum ServiceType
     Plot,
 
     [ModuleType(DisplayText = "Other", ModuleType = ModuleType.Activities, ResourceKey = "ServiceType_Other")]
-    Other
+    Other,
+    PrintJob = Print,
+    Occupancy = 15
 }

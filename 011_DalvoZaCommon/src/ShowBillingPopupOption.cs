@@ -11,4 +11,5 @@ public enum ShowBillingPopupOption
     Always = 1,
     WhenIncomplete = 2,
     Never = 3,
+    UseConfigurationValue = 4,
 }

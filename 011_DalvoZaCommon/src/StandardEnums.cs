@@ -226,7 +226,10 @@ namespace DalvoZa.Common
         Name = 1,
         FQDN = 2,
         IPV4Address = 3,
-        IPV6Address = 4
+        IPV6Address = 4,
+        HostName = Name,
+        IPV4 = IPV4Address,
+        IPV6 = IPV6Address
     }
 
     public enum PopupEUNDisplayLocation
@@ -502,6 +505,8 @@ namespace DalvoZa.Common
         LargeBWDuplex = 7,
         [System.Xml.Serialization.XmlEnum("8")]
         LargeColorDuplex = 8,
+        SmallMonochrome = SmallBW,
+        LargeMonochrome = LargeBW,
 
     }
 
@@ -519,7 +524,8 @@ namespace DalvoZa.Common
     public enum PopupMode
     {
         StandAloneClient = 1,
-        WebClient = 2
+        WebClient = 2,
+        Local = StandAloneClient
     }
 
     [Serializable()]
@@ -796,7 +802,12 @@ namespace DalvoZa.Common
         [ModuleType(DisplayText = "", ModuleType = ModuleType.Rules, ResourceKey = "RuleTypeMethod_Extensions")] Extensions = 11,
         [ModuleType(DisplayText = "", ModuleType = ModuleType.Rules, ResourceKey = "RuleTypeMethod_Applications")] Applications = 12,
         [ModuleType(DisplayText = "", ModuleType = ModuleType.Rules, ResourceKey = "RuleTypeMethod_Difference")] Difference = 13,
-        [ModuleType(DisplayText = "Empty", ModuleType = ModuleType.Rules, ResourceKey = "RuleTypeMethod_Empty")] Empty = 14
+        [ModuleType(DisplayText = "Empty", ModuleType = ModuleType.Rules, ResourceKey = "RuleTypeMethod_Empty")] Empty = 14,
+        Equal = EqualsTo,
+        NotEqual = NotEqualsTo,
+        NotContains = DoesNotContain,
+        LessThanEqual = LessThanEqualsTo,
+        GreaterThanEqual = GreaterThanEqualsTo
     }
 
     [Serializable()]

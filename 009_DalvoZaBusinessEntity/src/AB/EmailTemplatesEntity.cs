@@ -1,6 +1,5 @@
 using System;
 using DalvoZa.Common;
-using DalvoZa.Resources;
 using System.ComponentModel.DataAnnotations;
 using System.Resources;
 using System.Xml.Serialization;

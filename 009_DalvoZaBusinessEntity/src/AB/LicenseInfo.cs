@@ -1,6 +1,5 @@
 using System;
 using DalvoZa.Common;
-using DalvoZa.Resources;
 using System.Xml.Serialization;
 
 namespace DalvoZa.Business.Entity.AB

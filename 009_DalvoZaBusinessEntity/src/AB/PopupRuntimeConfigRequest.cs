@@ -1,6 +1,5 @@
 using DalvoZa.Business.Entity.TR;
 using DalvoZa.Common;
-using DalvoZa.Resources;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Resources;

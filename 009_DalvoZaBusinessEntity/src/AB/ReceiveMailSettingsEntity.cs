@@ -1,5 +1,4 @@
 using DalvoZa.Common;
-using DalvoZa.Resources;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Resources;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using DalvoZa.Resources;
 using System.Resources;
 using DalvoZa.Common;
 using System.Xml.Serialization;

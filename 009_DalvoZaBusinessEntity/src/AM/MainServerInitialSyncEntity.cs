@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using DalvoZa.Business.Entity.DM;
 using DalvoZa.Business.Entity.CM;
-using DalvoZa.Business.Entity.PM;
 using DalvoZa.Business.Entity.BM;
 using DalvoZa.Business.Entity.BI;
 
