@@ -217,7 +217,7 @@ namespace Abacus.Remote.Console
                 {
                     status = apiCommunicator.DownloadDriver(fileDownloadRequest.FileDownloadUrl, fileDownloadRequest.ReferenceID, fileDownloadRequest.FileCheckSum, fileDownloadRequest.FilePath);
                 }
-                else if (fileDownloadRequest.DownloadType == DownloadType.DeviceCert)
+                else if (fileDownloadRequest.DownloadType == DownloadType.DeviceCertificate)
                 {
                     status = apiCommunicator.DownloadDeviceCert(fileDownloadRequest.ReferenceID,  fileDownloadRequest.FilePath);
                 }
