@@ -791,6 +791,7 @@ namespace DalvoZa.Common
         public const String HTTPREQUEST_ABACUS_NOTIFYPOPUPRQMJOBSTORESAVED = "notifypopuprqmjobstoresaved";
         public const String HTTPREQUEST_ABACUS_RQMGETDEVICELIST = "rqmgetdevicelist";
         public const String HTTPREQUEST_ABACUS_REMOTEAGENT_INVOKEONUSERSESSION = "RJinvokeonusersession";
+        public const String HTTPREQUEST_ABACUS_SYNCDEVICE = "syncdevice";
 
         /// <summary>
         /// {0} is filled to give each client its own named pipe. Both ends must format it with the

@@ -51,9 +51,20 @@ namespace DalvoZa.Common
         public Criterion()
         {
             this.Filters = new List<Filter>();
+            this.ColumnsSQL = "*";
+            this.OrderByExpression = string.Empty;
         }
 
         public List<Filter> Filters { get; set; }
+
+        /// <summary>The select list of a SQL read.</summary>
+        public string ColumnsSQL { get; set; }
+
+        /// <summary>The ORDER BY list of a SQL read; empty for none.</summary>
+        public string OrderByExpression { get; set; }
+
+        /// <summary>The page of a SQL read; null reads every row.</summary>
+        public Paged Paging { get; set; }
 
         /// <summary>
         /// For example "DeviceName == @0 AND (UserName == @1 OR UserName == @2)". Empty without
@@ -61,36 +72,68 @@ namespace DalvoZa.Common
         /// </summary>
         public string WhereExpression
         {
+            get { return Join(Condition); }
+        }
+
+        /// <summary>
+        /// The filters as a SQL WHERE clause with @p0, @p1, ... parameters, for example
+        /// " WHERE DeviceName = @p0 AND (UserName = @p1 OR UserName = @p2)". Empty without filters.
+        /// </summary>
+        public string WhereExpressionSQL
+        {
             get
             {
-                StringBuilder expression = new StringBuilder();
-                string openGroup = null;
+                string where = Join(SqlCondition);
+                return where.Length == 0 ? string.Empty : " WHERE " + where;
+            }
+        }
+
+        /// <summary>
+        /// The filters' values as name/value pairs for WhereExpressionSQL: "@p0", value 0, "@p1", ...
+        /// </summary>
+        public object[] ParmsSQL
+        {
+            get
+            {
+                List<object> parms = new List<object>();
                 for (int i = 0; i < this.Filters.Count; i++)
                 {
-                    Filter filter = this.Filters[i];
-                    bool sameGroup = openGroup != null && filter.GroupId == openGroup;
-                    if (openGroup != null && !sameGroup)
-                    {
-                        expression.Append(")");
-                        openGroup = null;
-                    }
-                    if (expression.Length > 0)
-                    {
-                        expression.Append(filter.JoinOperator == Operator.OR ? " OR " : " AND ");
-                    }
-                    if (!sameGroup && !string.IsNullOrEmpty(filter.GroupId))
-                    {
-                        expression.Append("(");
-                        openGroup = filter.GroupId;
-                    }
-                    expression.Append(Condition(filter, i));
+                    parms.Add("@p" + i);
+                    parms.Add(this.Filters[i].Value);
                 }
-                if (openGroup != null)
+                return parms.ToArray();
+            }
+        }
+
+        private string Join(Func<Filter, int, string> condition)
+        {
+            StringBuilder expression = new StringBuilder();
+            string openGroup = null;
+            for (int i = 0; i < this.Filters.Count; i++)
+            {
+                Filter filter = this.Filters[i];
+                bool sameGroup = openGroup != null && filter.GroupId == openGroup;
+                if (openGroup != null && !sameGroup)
                 {
                     expression.Append(")");
+                    openGroup = null;
                 }
-                return expression.ToString();
+                if (expression.Length > 0)
+                {
+                    expression.Append(filter.JoinOperator == Operator.OR ? " OR " : " AND ");
+                }
+                if (!sameGroup && !string.IsNullOrEmpty(filter.GroupId))
+                {
+                    expression.Append("(");
+                    openGroup = filter.GroupId;
+                }
+                expression.Append(condition(filter, i));
             }
+            if (openGroup != null)
+            {
+                expression.Append(")");
+            }
+            return expression.ToString();
         }
 
         /// <summary>
@@ -130,5 +173,51 @@ namespace DalvoZa.Common
                     throw new NotSupportedException("Operator " + filter.Operator + " is no comparison (field " + filter.Field + ")");
             }
         }
+
+        private static string SqlCondition(Filter filter, int index)
+        {
+            string parameter = "@p" + index;
+            switch (filter.Operator)
+            {
+                case Operator.EQUAL:
+                    return filter.Field + " = " + parameter;
+                case Operator.NOT_EQUAL:
+                    return filter.Field + " <> " + parameter;
+                case Operator.GREATER_THAN:
+                    return filter.Field + " > " + parameter;
+                case Operator.GREATER_THAN_EQUAL:
+                    return filter.Field + " >= " + parameter;
+                case Operator.LESS_THAN:
+                    return filter.Field + " < " + parameter;
+                case Operator.LESS_THAN_EQUAL:
+                    return filter.Field + " <= " + parameter;
+                case Operator.CONTAINS:
+                    return filter.Field + " LIKE '%' || " + parameter + " || '%'";
+                case Operator.NOT_CONTAINS:
+                    return filter.Field + " NOT LIKE '%' || " + parameter + " || '%'";
+                case Operator.STARTS_WITH:
+                    return filter.Field + " LIKE " + parameter + " || '%'";
+                case Operator.ENDS_WITH:
+                    return filter.Field + " LIKE '%' || " + parameter;
+                default:
+                    throw new NotSupportedException("Operator " + filter.Operator + " is no comparison (field " + filter.Field + ")");
+            }
+        }
+    }
+
+    /// <summary>
+    /// One page of a read: rows RecordsPerPage * (PagePosition - 1) + 1 to RecordsPerPage *
+    /// PagePosition of RecordCount.
+    /// </summary>
+    [Serializable]
+    public class Paged
+    {
+        public bool IsPaged { get; set; }
+
+        public int PagePosition { get; set; }
+
+        public int RecordsPerPage { get; set; }
+
+        public int RecordCount { get; set; }
     }
 }

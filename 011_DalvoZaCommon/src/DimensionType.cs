@@ -18,6 +18,7 @@ namespace DalvoZa.Common
         /// None is 99, placed apart from the unit values 0 to 2.
         /// </summary>
         [ModuleTypeAttribute(DisplayText = "None", ModuleType = ModuleType.Tasks, ResourceKey = "None")]
-        None = 99
+        None = 99,
+        DontChange = 100
     }
 }

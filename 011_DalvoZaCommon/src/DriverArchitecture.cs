@@ -10,7 +10,9 @@ namespace DalvoZa.Common
         [XmlEnum("0")]None=0,
         [XmlEnum("1")]X64 = 1,
         [XmlEnum("2")]X86 = 2,
-        [XmlEnum("3")]Both=3
+        [XmlEnum("3")]Both=3,
+        ARCHITECTURE_X64 = X64,
+        ARCHITECTURE_X86 = X86
 
     }
 }

@@ -8,7 +8,9 @@ namespace DalvoZa.Common
         None=0,
         WinPrintDriver=1,
         MacPrintDriver=2,
-        AbacusCloudPrintDriver =3
+        AbacusCloudPrintDriver =3,
+        PC = WinPrintDriver,
+        Full = 4
     }
 
 }

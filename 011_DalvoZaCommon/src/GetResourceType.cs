@@ -24,6 +24,7 @@ namespace DalvoZa.Common
         /// <summary>
         /// Database-held resource.
         /// </summary>
-        DB = 3
+        DB = 3,
+        Plugins = Plugin
     }
 }

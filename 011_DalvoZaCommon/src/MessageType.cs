@@ -16,6 +16,8 @@ namespace DalvoZa.Common
         AbacusNotification = 6,
         ScanToDesk = 7,
         WFH = 8,
-        start = 9
+        start = 9,
+        Response = 10,
+        HostApplicationMenuMessage = 11
     }
 }

@@ -9,7 +9,8 @@ namespace DalvoZa.Common
         /// </summary>
         None = 0,
         Home = 1,
-        Office = 2
+        Office = 2,
+        Offline = 3
     }
 
 }

@@ -7,6 +7,7 @@ namespace DalvoZa.Common {
         /// </summary>
         None = 0,
         Bit32 = 1,
-        Bit64 = 2
+        Bit64 = 2,
+        x64 = Bit64
     }
 }

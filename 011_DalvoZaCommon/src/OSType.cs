@@ -29,5 +29,9 @@ namespace DalvoZa.Common {
         /// </summary>
         [ModuleType(ModuleType = ModuleType.RQM, ResourceKey = "RQM_MacOS", DisplayText = "Mac OS")]
         MacOS = 128,
+        WindowsServer2008 = 256,
+        WindowsServer2008R2 = 512,
+        WindowsServer2012 = 1024,
+        Windows81 = 2048,
     }
 }

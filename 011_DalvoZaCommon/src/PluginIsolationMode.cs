@@ -13,6 +13,12 @@ namespace DalvoZa.Common
         Outproc_shared = 4,
         Inproc_host_appdomain = 5,
         Unknown=0,
-        Isolated = 6
+        Isolated = 6,
+        INPROC_NEW_APPDOMAIN = Inporc_new_appdomain,
+        INPROC_SHARED_APPDOMAIN = Inproc_shared_appdomain,
+        OUTPROC_SEPARATE = Outproc_new,
+        OUTPROC_SHARED = Outproc_shared,
+        Mode_Shared_Process = Outproc_shared,
+        APPLICATION_APPDOMAIN = Inproc_host_appdomain
     }
 }

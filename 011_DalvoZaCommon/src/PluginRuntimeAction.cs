@@ -9,6 +9,7 @@ namespace DalvoZa.Common
         /// </summary>
         None = 0,
         Reload=1,
-        UpdateSettings = 2
+        UpdateSettings = 2,
+        NeedChangeConfig = UpdateSettings
     }
 }

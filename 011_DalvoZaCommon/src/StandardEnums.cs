@@ -640,7 +640,11 @@ namespace DalvoZa.Common
         [ModuleType(DisplayText = "LPR", ModuleType = ModuleType.RQM, ResourceKey = "RQMDriver_LPR")]
         TCPPortLPR = 5,
         [ModuleType(DisplayText = "IPPS", ModuleType = ModuleType.RQM, ResourceKey = "RQMDriver_IPPS")]
-        IPPSPort = 6
+        IPPSPort = 6,
+        TCP = TCPPortRaw,
+        IPP = IPPPort,
+        LPR = TCPPortLPR,
+        USB = 7
     }
 
     public enum PrintSideOption
@@ -816,7 +820,9 @@ namespace DalvoZa.Common
         None = 0,
         MicrosoftCloudPrinter = 1,
         AbacusCloudPrinter = 2,
-        WindowsLocalPrinter = 3
+        WindowsLocalPrinter = 3,
+        Libtiff = 4,
+        Client = WindowsLocalPrinter
     }
 
     /// <summary>
@@ -934,7 +940,9 @@ namespace DalvoZa.Common
         ImportDevice = 1,
         RqmAgent = 2,
         WebUI =3,
-        ImportProfile = 4
+        ImportProfile = 4,
+        PCR_Console = 5,
+        RemoteAgent_Console = RqmAgent
     }
 
     /// <summary>

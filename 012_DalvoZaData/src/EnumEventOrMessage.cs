@@ -8,7 +8,22 @@ namespace DalvoZa.Data
         ActivityBilling = 1,
         ActivityValidation = 2,
         RuleNotification = 3,
-        Message = 4
+        Message = 4,
+        Billing = ActivityBilling,
+        Validation = ActivityValidation,
+        Notification = RuleNotification,
+        None = 0,
+        NotificationNoReply = 5,
+        Notify = 6,
+        Email = 7,
+        PrintJob = 8,
+        RELEASE = 9,
+        SURE_TO_PRINT_CONTROL = 10,
+        NotVaild = 11,
+        FileSelected = 12,
+        FileFiled = 13,
+        file = 14,
+        stream = 15
     }
     public enum CopyOfEnumMessageType
     {
@@ -30,7 +45,9 @@ namespace DalvoZa.Data
     public enum iShipRequestType
     {
         SendFiles = 1,
-        ShareLink = 2
+        ShareLink = 2,
+        Share = ShareLink,
+        ShareFiles = ShareLink
     }
     /// <summary>
     /// These values equal the Notification prompt bits 1, 2 and 4 and must stay in step with them.

@@ -29,6 +29,10 @@ namespace DalvoZa.Data
         Sqft = 6,
 
         [Description("mm10")]
-        MMBy10 = 7
+        MMBy10 = 7,
+
+        EnumUnits_Pages = 8,
+
+        EnumUnits_Impressions = 9
     }
 }

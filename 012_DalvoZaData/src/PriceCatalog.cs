@@ -2,7 +2,6 @@ using System;
 using DalvoZa.DataAccess;
 using DalvoZa.DataAccess.Core;
 using Cyvaro.FrameWork.LogManagement;
-using DalvoZa.Data.Contract;
 using System.ComponentModel.DataAnnotations;
 
 namespace DalvoZa.Data

@@ -5,7 +5,6 @@ using DalvoZa.DataAccess;
 using DalvoZa.DataAccess.Core;
 using Cyvaro.FrameWork.LogManagement;
 using System.Data;
-using DalvoZa.Data.Contract;
 
 
 namespace DalvoZa.Data

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using DalvoZa.DataAccess;
 using DalvoZa.DataAccess.Core;
-using DalvoZa.Data.Contract;
 using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.Data

@@ -14,6 +14,18 @@ namespace DalvoZa.Data
         Waiting = 2,
         Accecepted = 3,
         Billied = 4,
-        Recorded = 10
+        Recorded = 10,
+        Matched = 11,
+        Cancel = 12,
+        Complete = 13,
+        CompletedByUser = 14,
+        Error = 15,
+        FinalPrintCheckPassed = 16,
+        Initializing = 17,
+        Locked = 18,
+        MarkedForAutoCompletion = 19,
+        NotStarted = 20,
+        PendingUpload = 21,
+        ReadyForSend = 22
     }
 }

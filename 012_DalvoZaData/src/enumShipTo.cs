@@ -32,6 +32,7 @@ namespace DalvoZa.Data
         /// <summary>
         /// Destination type is dalsaRix
         /// </summary>
-        dalsarix = 2
+        dalsarix = 2,
+        PullPrint = 3
     }
 }

@@ -43,6 +43,15 @@ namespace DalvoZa.DataCache
             return status;
         }
 
+        /// <summary>
+        /// For callers that hold the callback as object (IApplication.GetActivityCallbackNotifier);
+        /// an object that is no IActivityDownloadCallback is treated as no callback.
+        /// </summary>
+        public DataCacheDownloadStatus DownloadEx(int ServerType, string Server, int Port, object callback, bool bIManual = false)
+        {
+            return DownloadEx(ServerType, Server, Port, callback as IActivityDownloadCallback, bIManual);
+        }
+
         public DataCacheDownloadStatus Download(int ServerType, string Server, int Port, out ActivityDispatchRequest activities)
         {
             activities = null; ;
@@ -76,6 +85,11 @@ namespace DalvoZa.DataCache
         /// Results arrive through the callback. Errors while starting the download are logged, not
         /// rethrown.
         /// </summary>
+        public void DownloadAsync(int ServerType, string Server, int Port, object callback, bool bIsManualRequest)
+        {
+            DownloadAsync(ServerType, Server, Port, callback as IActivityDownloadCallback, bIsManualRequest);
+        }
+
         public void DownloadAsync(int ServerType, string Server, int Port, IActivityDownloadCallback callback, bool bIsManualRequest)
         {
             try

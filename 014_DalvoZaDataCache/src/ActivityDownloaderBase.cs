@@ -6,9 +6,7 @@ using Cyvaro.FrameWork;
 
 using DalvoZa.Data;
 using DalvoZa.Common;
-using DalvoZa.API.Data;
 using DalvoZa.Data.Contracts;
-using DalvoZa.ServerAPI.Data.Parsers;
 
 
 namespace DalvoZa.DataCache

@@ -11,7 +11,6 @@ namespace DalvoZa.DataCache
 
     using DalvoZa.Common;
     using DalvoZa.Common.PopupApplication;
-    using DalvoZa.Common.ClientCacheManagement;
 
     using DalvoZa.PluginManagement;
 

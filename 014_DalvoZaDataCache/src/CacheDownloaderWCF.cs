@@ -2,7 +2,6 @@ using System;
 using DalvoZa.Common.PopupApplication;
 using DalvoZa.Data;
 using DalvoZa.Common;
-using DalvoZaServices.Contracts;
 
 namespace DalvoZa.DataCache
 {

@@ -14,7 +14,19 @@ namespace DalvoZa.DataCache
         FailedtoParseCache = 3,
         FailedToConnectServer = 4,
         CacheDisableAtServer = 5,
-        UnknowError = 0
+        UnknowError = 0,
+        // The names the parsers and the popup application use.
+        DataOk = NewCacheDownloaded,
+        Success = NewCacheDownloaded,
+        NewActivtyAvailable = NewCacheDownloaded,
+        NotChanged = NoUpdateAvailable,
+        DataNotChanged = NoUpdateAvailable,
+        NoUpdate = NoUpdateAvailable,
+        NO_UPDATES_FOUND = NoUpdateAvailable,
+        NoDataFound = FailedtoParseCache,
+        Failed = FailedToConnectServer,
+        Error = UnknowError,
+        Timeout = 6
     }
 
     /// <summary>
@@ -24,8 +36,9 @@ namespace DalvoZa.DataCache
     public enum EnumServerConnectionType
     {
         IISAPI = 1,
-        WCF = 2
-
+        WCF = 2,
+        ServerGateway = IISAPI,
+        regularservertype = IISAPI
     }
 
     public enum EnumSortType
@@ -51,7 +64,15 @@ namespace DalvoZa.DataCache
         /// <summary>
         /// Text box
         /// </summary>
-        Text = 3 //text box
+        Text = 3, //text box
+
+        /// <summary>
+        /// A field whose typed value must match an entry of the list, as DropList.
+        /// </summary>
+        filtered = DropList,
+        STANDARD = DropList,
+        List = 4,
+        eFiledSelectionType_Table = 5
     }
 
     /// <summary>
@@ -63,6 +84,20 @@ namespace DalvoZa.DataCache
         RightTop = 2,
         LeftBotton = 3,
         RightBottom = 4,
-        Center = 0
+        Center = 0,
+        None = Center,
+        TopLeft = LeftTop,
+        TopRight = RightTop,
+        BottomLeft = LeftBotton,
+        BottomRight = RightBottom
+    }
+
+    /// <summary>
+    /// Values of AplEntry.AccessType, the access attribute of an access-policy item.
+    /// </summary>
+    public static class EnumAccessType
+    {
+        public const int Block = 0;
+        public const int Allow = 1;
     }
 }

@@ -1,10 +1,7 @@
 using DalvoZa.Data;
-using DalvoZa.Client.API;
 using Cyvaro.FrameWork.LogManagement;
 using DalvoZa.Common;
-using DalvoZa.ServerAPI.Data.Parsers;
 using DalvoZa.Data.Contracts;
-using DalvoZa.PluginManagement.Datasources;
 using Cyvaro.FrameWork;
 using DalvoZa.PluginManagement;
 using System.Xml;

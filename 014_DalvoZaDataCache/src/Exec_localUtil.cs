@@ -2,7 +2,6 @@ using System;
 using DalvoZa.Common;
 using Cyvaro.FrameWork;
 using System.Diagnostics;
-using DalvoZa.API.Data;
 
 namespace DalvoZa.DataCache
 {

@@ -496,11 +496,11 @@ namespace DalvoZa.DataCache
           }
       }
 
-      public IList<DalvoZa.Data.PopupBillingField> BillingFields
+      public IList<PopupBillingField> BillingFields
       {
           get
           {
-              IList<DalvoZa.Data.PopupBillingField> lstFields = null;
+              IList<PopupBillingField> lstFields = null;
 
               if (_dc != null && _dc.BillingFields != null && _dc.BillingFields.Count > 0)
               {
@@ -508,12 +508,12 @@ namespace DalvoZa.DataCache
 
                   foreach (string key in keys)
                   {
-                      DalvoZa.Data.PopupBillingField bf = (DalvoZa.Data.PopupBillingField)_dc.BillingFields[key];
+                      PopupBillingField bf = (PopupBillingField)_dc.BillingFields[key];
                       if (bf != null)
                       {
                           if (lstFields == null)
                           {
-                              lstFields = new List<DalvoZa.Data.PopupBillingField>();
+                              lstFields = new List<PopupBillingField>();
                           }
                           lstFields.Add(bf);
                       }
@@ -525,20 +525,20 @@ namespace DalvoZa.DataCache
       }
 
 
-      public IList<DalvoZa.Data.PopupBillingField> ActiveBillingFields
+      public IList<PopupBillingField> ActiveBillingFields
       {
           get
           {
-              IList<DalvoZa.Data.PopupBillingField> lstFields = null;
+              IList<PopupBillingField> lstFields = null;
 
-              IList<DalvoZa.Data.PopupBillingField> lstFieldsTemp = new List<Data.PopupBillingField>();
+              IList<PopupBillingField> lstFieldsTemp = new List<PopupBillingField>();
               if (_dc != null && _dc.BillingFields != null && _dc.BillingFields.Count > 0)
               {
                   ICollection keys = _dc.BillingFields.Keys;
 
                   foreach (string key in keys)
                   {
-                      DalvoZa.Data.PopupBillingField bf = (DalvoZa.Data.PopupBillingField)_dc.BillingFields[key];
+                      PopupBillingField bf = (PopupBillingField)_dc.BillingFields[key];
                       if (bf != null && !bf.IsDisabled && IsFieldEnabled(bf.ParentFieldID))
                       {
                           lstFieldsTemp.Add(bf);

@@ -74,6 +74,27 @@ namespace DalvoZa.DataCache
         public IList<string> DependentFields;
 
         /// <summary>
+        /// Values of PredefinedFieldType; they match DataCache.Project_predefinedtype to
+        /// Custom2_predefinetype.
+        /// </summary>
+        public enum eBillingField
+        {
+            Project = DataCache.Project_predefinedtype,
+            Phase = DataCache.Phase_predefinetype,
+            Custom = DataCache.Custom1_predefinetype,
+            CustomUser = DataCache.Custom2_predefinetype
+        }
+
+        /// <summary>
+        /// Values of SortType.
+        /// </summary>
+        public enum eFieldSortType
+        {
+            SortUsingKeys = 1,
+            SortUsingValues = 2
+        }
+
+        /// <summary>
         /// This method returns the clone instance of the Billing Field.
         /// </summary>
         /// <returns>PopupBillingField</returns>

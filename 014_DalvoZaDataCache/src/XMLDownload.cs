@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using System.Xml;
 using Cyvaro.FrameWork.LogManagement;
-using DalvoZa.APIImpl.IISAPI;
 
 using DalvoZa.Data;
 using DalvoZa.Common;

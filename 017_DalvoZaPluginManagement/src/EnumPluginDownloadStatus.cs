@@ -13,6 +13,11 @@ namespace DalvoZa.PluginManagement
 
 		ErrorDownloading, 
 
-		InternalError
+		InternalError,
+
+		/// <summary>
+		/// The last status that counts as success: the plugin on disk is current.
+		/// </summary>
+		Latest = NoUpdateAvailable
 	}
 }

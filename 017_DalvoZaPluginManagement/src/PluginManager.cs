@@ -4,6 +4,7 @@ using DalvoZa.Common.PopupApplication;
 using System.Linq;
 using DalvoZa.PluginManagement.Common;
 using DalvoZa.Common;
+using Status = DalvoZa.PluginManagement.Common.Status;
 using Cyvaro.FrameWork.LogManagement;
 
 namespace DalvoZa.PluginManagement
@@ -228,7 +229,8 @@ namespace DalvoZa.PluginManagement
         {
             Busy = 0,
             Loaded = 1,
-            Unchanged = 2
+            Unchanged = 2,
+            NewPluginRecieved = Loaded
         }
     }
 }
