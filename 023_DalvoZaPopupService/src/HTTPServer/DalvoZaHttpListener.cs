@@ -184,7 +184,7 @@ namespace DalvoZa.Popup.Service.HTTPServer
 
                             // Each request runs on the shared pool, capped by the limit set in
                             // InitThreadPool.
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(OnNewRequest), tp);
+                            System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(OnNewRequest), tp);
                         }
                         catch (Exception e)
                         {
@@ -234,7 +234,7 @@ namespace DalvoZa.Popup.Service.HTTPServer
                 // SetMaxThreads returns false without throwing when the value is below the
                 // processor count or the current minimum, so a small ThreadCount can be ignored
                 // without any log.
-                ThreadPool.SetMaxThreads((int)threadCount, (int)threadCount);
+                System.Threading.ThreadPool.SetMaxThreads((int)threadCount, (int)threadCount);
             }
             catch(Exception ex)
             {

@@ -1,0 +1,16 @@
+using System;
+
+namespace DalvoZa.Popup.Data
+{
+    /// <summary>
+    /// What started a configuration download; decides which remote-queue actions follow it.
+    /// </summary>
+    [Serializable]
+    public enum ActionAreaFlag
+    {
+        FirstTimeStart = 1,
+        ManualRefresh = 2,
+        OnUserLogin = 3,
+        ScheduleTime = 4
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace DalvoZa.Popup.Data
+{
+    /// <summary>
+    /// How a notification is shown: as a balloon, as a question the user must answer (a server
+    /// notification), or only as a tray icon change.
+    /// </summary>
+    [Serializable]
+    public enum NotifyMessageType
+    {
+        None = 0,
+        info = 1,
+        Warning = 2,
+        Full = 3,
+        ToolTip = 4,
+        ToolTipAndSoundNotifyIconType = 5,
+        Message_Question = 6,
+        Message_Question_Focus_App = 7,
+        Message_Question_NoFocus_App = 8,
+        serverMessage = 9
+    }
+}
