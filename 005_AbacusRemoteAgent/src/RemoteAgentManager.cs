@@ -209,7 +209,7 @@ namespace Abacus.RemoteAgent
                     FileDownloadRequest downloadRequest = new FileDownloadRequest()
                     {
                         ServerInfo = ProgramManager.Instance.AgentServerInfo,
-                        DownloadType = DownloadType.DeviceCert,
+                        DownloadType = DownloadType.DeviceCertificate,
                         ReferenceID = devicePackageInfo.DeviceInfo.DeviceCertificateRef,
                         FilePath = deviceCertPath,
                     };
@@ -233,7 +233,7 @@ namespace Abacus.RemoteAgent
                 printerInstallationRequest.PrinterDetails = new PrinterConfiguration();
                 // Type is always LPT whatever the real PortType is; the port itself comes from
                 // PortConfiguration.
-                printerInstallationRequest.PrinterDetails.Type = PrinterTypeEnum.LPT;
+                printerInstallationRequest.PrinterDetails.Type = PrinterTypeEnum.LocalPrinter;
                 printerInstallationRequest.PrinterDetails.PrinterName = devicePackageInfo.DeviceInfo.Name;
                 printerInstallationRequest.PrinterDetails.IsDefaultPrinter = devicePackageInfo.DeviceInfo.IsDefault.AsBool();
                 printerInstallationRequest.PrinterDetails.DriverArchitecture = devicePackageInfo.DriverInfo.DriverArchitecture;
@@ -318,8 +318,8 @@ namespace Abacus.RemoteAgent
                     #endregion
                     // Bi-directional settings are only restored for network-style ports; USB and
                     // IPP queues keep what the installer set.
-                    if (printerInstallationRequest.PrinterDetails.PortConfiguration.PortType != Common.PortType.USB
-                        && printerInstallationRequest.PrinterDetails.PortConfiguration.PortType != Common.PortType.IPP)
+                    if (printerInstallationRequest.PrinterDetails.PortConfiguration.PortType != DalvoZa.Common.PortType.USB
+                        && printerInstallationRequest.PrinterDetails.PortConfiguration.PortType != DalvoZa.Common.PortType.IPP)
                     {
                         installerInterface.RestorePrinterBiDirectional(printerInstallationRequest.PrinterDetails.PrinterName, out errMessage);
                         LogHelper.LogInformation("RemoteAgentmanger.InstallPrinter: Restore printer bi directional settings: {0}", printerInstallationRequest.PrinterDetails.PrinterName);
@@ -1001,7 +1001,7 @@ namespace Abacus.RemoteAgent
                     return blnRes;
                 }
                 DriverConfiguration data = new DriverConfiguration();
-                data.DriverType = Common.DriverType.PC;
+                data.DriverType = DalvoZa.Common.DriverType.PC;
                 data.InfFilePath = "";
                 data.InfFileName = Path.GetFileName(driverInfo.InfPath);
                 data.ModelName = driverName;
@@ -1154,7 +1154,7 @@ namespace Abacus.RemoteAgent
                         return blnRes;
                     }
                     DriverConfiguration data = new DriverConfiguration();
-                    data.DriverType = Common.DriverType.PC;
+                    data.DriverType = DalvoZa.Common.DriverType.PC;
                     data.InfFilePath = "";
                     data.InfFileName = importDataDetails.DriverInfo.InfPath;
                     data.ModelName = importDataDetails.DriverInfo.DriverName;
@@ -1238,7 +1238,7 @@ namespace Abacus.RemoteAgent
                         return blnRes;
                     }
                     DriverConfiguration data = new DriverConfiguration();
-                    data.DriverType = Common.DriverType.PC;
+                    data.DriverType = DalvoZa.Common.DriverType.PC;
                     data.InfFilePath = "";
                     data.InfFileName = importDataDetails.DriverInfo.InfPath;
                     data.ModelName = importDataDetails.DriverInfo.DriverName;
@@ -1270,7 +1270,7 @@ namespace Abacus.RemoteAgent
         /// repository server from the configuration and stores the device's own DeviceCacheVersion
         /// in the history. Errors are only logged, and the method returns false on any failed step.
         /// </summary>
-        private bool ProcessIndividualDeviceInstallation(AvailableDevice deviceInfo,
+        private bool ProcessIndividualDeviceInstallation(Remote.Data.AvailableDevice deviceInfo,
             RepositoryServerInfo repositoryServer)
         {
             bool isSuccess = false;
@@ -1363,7 +1363,7 @@ namespace Abacus.RemoteAgent
                     FileDownloadRequest downloadRequest = new FileDownloadRequest()
                     {
                         ServerInfo = ProgramManager.Instance.AgentServerInfo,
-                        DownloadType = DownloadType.DeviceCert,
+                        DownloadType = DownloadType.DeviceCertificate,
                         ReferenceID = deviceInfo.DeviceInfo.DeviceCertificateRef,
                         FilePath = deviceCertPath,
                     };
@@ -1378,7 +1378,7 @@ namespace Abacus.RemoteAgent
                 PrinterInstallationRequest printerInstallationRequest = new PrinterInstallationRequest();
                 printerInstallationRequest.RequestId = Guid.NewGuid();
                 printerInstallationRequest.PrinterDetails = new PrinterConfiguration();
-                printerInstallationRequest.PrinterDetails.Type = PrinterTypeEnum.LPT;
+                printerInstallationRequest.PrinterDetails.Type = PrinterTypeEnum.LocalPrinter;
                 printerInstallationRequest.PrinterDetails.PrinterName = deviceInfo.DeviceInfo.Name;
                 printerInstallationRequest.PrinterDetails.IsDefaultPrinter = deviceInfo.DeviceInfo.IsDefault.AsBool();
                 printerInstallationRequest.PrinterDetails.DriverArchitecture = deviceInfo.DriverInfo.DriverArchitecture;
@@ -1552,7 +1552,7 @@ namespace Abacus.RemoteAgent
         /// nor shown in the client page. A device with missing DeviceInfo or DriverInfo throws,
         /// which ends the loop and returns the entries built so far.
         /// </summary>
-        private List<DeviceCacheInfo> PrepareDeviceList(List<AvailableDevice> availableDevices)
+        private List<DeviceCacheInfo> PrepareDeviceList(List<Remote.Data.AvailableDevice> availableDevices)
         {
             List<DeviceCacheInfo> deviceCacheInfos = new List<DeviceCacheInfo>();
             try

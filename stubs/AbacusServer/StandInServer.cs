@@ -44,12 +44,20 @@ namespace AbacusServer
             Isapi = new IsapiService(dataFolder);
             Isapi.Register(this);
             new RepositoryService(dataFolder).Register(this);
+            new WebServicesApi(dataFolder).Register(this);
+            new UploadHost(dataFolder).Register(this);
+            PopupEx = new PopupExService(dataFolder);
+            PopupEx.Register(this);
+            new RemotePrintService(dataFolder).Register(this);
         }
 
         public string BaseAddress { get; private set; }
 
         /// <summary>The ISAPI data-cache service and what clients sent it.</summary>
         public IsapiService Isapi { get; private set; }
+
+        /// <summary>The popup web service (api/PopupEx) and what clients sent it.</summary>
+        public PopupExService PopupEx { get; private set; }
 
         /// <summary>path is the URL path ("/abacus/abacusisapi.dll"); method the first query token, or null for any.</summary>
         public void AddRoute(string path, string method, RouteHandler handler)

@@ -8,7 +8,6 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices.ComTypes;
 using Abacus.Remote.Data;
 using Abacus.RemoteAgent.DTO;
-using Microsoft.Deployment.Compression;
 using DalvoZa.Common;
 using DalvoZa.LogManagement;
 using System.Web;
@@ -196,7 +195,7 @@ namespace Abacus.RemoteAgent.Helper
 
                     if (response.DeviceInfo != null)
                     {
-                        package.DeviceInfo = new RqmDeviceInfo();
+                        package.DeviceInfo = new Remote.Data.RqmDeviceInfo();
                         package.DeviceInfo.DeviceID = response.DeviceInfo.DeviceID;
                         package.DeviceInfo.Name = response.DeviceInfo.Name;
                         package.DeviceInfo.IPAddress = response.DeviceInfo.IPAddress;
