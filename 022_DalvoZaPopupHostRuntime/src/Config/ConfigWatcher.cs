@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using System.Timers;
 using System.IO;
 using DalvoZa.Common;
+using DalvoZa.Popup.Data;
 
 
 namespace DalvoZa.Popup.Host.Runtime.Config
