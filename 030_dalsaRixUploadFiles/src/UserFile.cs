@@ -959,7 +959,7 @@ namespace dalsaRix.UploadFiles
                             LocalStart += StepFileSize;
                         }
 
-                        remainingUploadSize = Convert.ToInt64((mfInfo.EndByte) - LocalStart);
+                        remainingUploadSize = Convert.ToInt64(mfInfo.EndByte) - LocalStart;
                         originalStartbyte = uf.EndFileIndex;
                         SegmentFiles.Add(uf);
                     }

@@ -44,6 +44,8 @@ namespace AbacusServer
             Isapi = new IsapiService(dataFolder);
             Isapi.Register(this);
             new RepositoryService(dataFolder).Register(this);
+            PopupApplication = new PopupApplicationService(dataFolder);
+            PopupApplication.Register(this);
             new WebServicesApi(dataFolder).Register(this);
             new UploadHost(dataFolder).Register(this);
             PopupEx = new PopupExService(dataFolder);
@@ -55,6 +57,9 @@ namespace AbacusServer
 
         /// <summary>The ISAPI data-cache service and what clients sent it.</summary>
         public IsapiService Isapi { get; private set; }
+
+        /// <summary>The popup application's other ISAPI calls and what it sent.</summary>
+        public PopupApplicationService PopupApplication { get; private set; }
 
         /// <summary>The popup web service (api/PopupEx) and what clients sent it.</summary>
         public PopupExService PopupEx { get; private set; }

@@ -854,10 +854,10 @@ namespace Abacus.ServiceApi.Web.Proxy
             }
             catch(Exception ex)
             {
-                // The type is compared exactly, so only AbacusServerUnavailableException itself
+                // The type is compared exactly, so only AbacusServiceUnavailableException itself
                 // sets the flag; an exception derived from it still returns false with
                 // mainServerNotAvilable left false.
-                if(ex.GetType() == typeof(AbacusServerUnavailableException))
+                if(ex.GetType() == typeof(AbacusServiceUnavailableException))
                 {
                     mainServerNotAvilable = true;
                 }

@@ -1,5 +1,5 @@
-using Belnetor.ServiceApi.Core;
-using Belnetor.ServiceApi.Helpers;
+using Abacus.ServiceApi.Core;
+using Abacus.ServiceApi.Helpers;
 using DalvoZa.Business.Entity;
 using DalvoZa.Business.Entity.AB;
 using DalvoZa.Business.Entity.SM;

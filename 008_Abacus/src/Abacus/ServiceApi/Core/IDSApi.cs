@@ -1,0 +1,120 @@
+using Abacus.ServiceApi.Helpers;
+using DalvoZa.Business.Entity;
+using DalvoZa.Business.Entity.AB;
+using DalvoZa.Business.Entity.AM;
+using DalvoZa.Business.Entity.BM;
+using DalvoZa.Business.Entity.DM;
+using DalvoZa.Business.Entity.RPT;
+using DalvoZa.Business.Entity.SM;
+using DalvoZa.Business.Entity.TR;
+using DalvoZa.Common;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Net.Http;
+
+namespace Abacus.ServiceApi.Core
+{
+    /// <summary>
+    /// The calls of the data-services web API (tasks, imports, exports, reports, billing calendars,
+    /// users); DSWebProxy implements it.
+    /// </summary>
+    public interface IDSApi
+    {
+        EquipmentEntity GetEquipmentDetailsByEquipmentID(Guid equipmentID);
+        EquipmentEntity GetEquipmentByDeviceId(Guid deviceId);
+        TasksEntity GetTaskById(Guid taskId, bool isScheduleRequired);
+        TasksEntity GetTaskByIdForStartExecution(Guid taskId, bool isScheduleRequired, Guid? sessionId);
+        bool ValidateAndUpdateRunJobStatus(TaskRunStatus taskRunStatus);
+        PushJobData GetOCEPushData(PushJobDataFilters pushJobDataFilters);
+        string SubmitPushJobRunSummary(PushJobSubmitFilters pushJobSubmitFilters);
+        string SubmitImportJobRunSummary(PushJobSubmitFilters pushJobSubmitFilters);
+        List<UsersEntity> GetUsersPushData(PushJobDataFilters pushJobDataFilters);
+        ResponseStatusList ImportBillingFieldValuesData(BillingFieldImportFilter bfvImportValuesData);
+        ResponseStatusList ImportDepartmentsData(DepartMentImportFilter deptImportData);
+        ResponseStatusList ImportDeviceData(DeviceImportFilter equipmentImportData);
+        Guid GetFieldIDByPredefineType(BillingFieldFilter billingFieldData);
+        bool UpSertDepartments(DepartMentImportFilter depImportValuesData);
+        bool ExportActivitiesForDeltekDB(DeltekVisionActivityExportFilter activityExportFilter);
+        bool ExportActivitiesForLocalDeltekDB(DeltekVisionActivityExportFilter activityExportFilter);
+        ResponseStatusList UpdateBillingFieldValuesParsingSummary(BillingFieldImportFilter bfvImportValuesData);
+        ResponseStatusList UpdateDepartmentsParsingSummary(DepartMentImportFilter deparmentValuesData);
+        ResponseStatusList ImportMediaData(MediaImportFilter mediaImportValuesData);
+        ResponseStatusList UpdateMediaParsingSummary(MediaImportFilter mediaImportValuesData);
+        ResponseStatusList ImportNotesData(GlobalCommentsImportFilter notesImportValuesData);
+        ResponseStatusList UpdateNotesParsingSummary(GlobalCommentsImportFilter notesImportValuesData);
+        ResponseStatusList ImportPaperSizeData(PaperSizesImportFilter paperSizeImportValuesData);
+        ResponseStatusList UpdatePaperSizeParsingSummary(PaperSizesImportFilter paperSizeImportValuesData);
+        ResponseStatusList ImportUserData(UserImportFilter userImportValuesData);
+        ResponseStatusList UpdateUserParsingSummary(UserImportFilter userImportValuesData);
+        ResponseActivityStatusList ValidateAndAddActivity(ActivityFilters activityFilters);
+        ResponseActivityStatusList UpdateActivityTaskParsingSummary(ActivityFilters activityFilters);
+        ReportEntity GetReportByTaskID(Guid taskID, DateTime startDate, DateTime endDate);
+        bool UpdateTaskPublishStatus(Guid taskId, TaskScheduleStatus taskScheduleStatus, bool incrementRetryCount);
+        ServersEntity GetServerWithIPAndRole(string ipAddress, int role);
+        bool UpdateServerPort(Guid serverId, int port);
+        ServersEntity RegisterServer(ServersEntity server);
+        List<TasksEntity> GetTasks(bool isScheduled);
+        bool UpdateNegativeHistoryStatus(Guid taskId, Guid sessionId, TaskRunHistoryStatus taskRunHistoryStatus, string message = "");
+        bool InsertErrorLogSummary(Guid taskId, Guid sessionId, string errorMessage, string errorMessageDetails);
+        bool ProcessMaintenanceJob(Guid taskId);
+        bool ProcessAuditJob(Guid taskId, Guid? sessionId);
+        bool ProcessRegularCleanUp(Guid taskId);
+        List<ReviewSettingsEntity> GetReviewSettingsList();
+        List<BillingCalendarEntity> GetBillingCalendarDates(BillingCalenderModuleType billingCalenderModuleType);
+        List<BillingProductCodeEntity> GetBillingProductCodeList();
+        DataSet GetActivitiesForDeltek(string startDate, string endDate, bool isReviewMode, bool SegregateBW = false);
+        ServersEntity GetServerDetails(Guid serverId);
+        AccountsEntity GetAccountDetails(Guid accountId);
+        DataTable FetchDataFromDynamictable(DataTable dt, string sourceFile, string Query);
+        List<DepartmentsEntity> GetAllDepartments();
+        bool AddDepartment(DepartmentsEntity department);
+        int RelayImportResultCount(CommonFilters filter);
+        List<LocationsEntity> GetAllLocations();
+        List<BillingCalendarEntity> GetBillingCalendarDates();
+        bool UpdateBillingCalenderRunstatus(Guid filterId);
+        void QueueEmailNotification(EmailRequest filter);
+        bool UpdateBillingCalendarRunStatusList(List<Guid> runStatusIds);
+        bool UpdateReviewSettingsRunStatus(Guid filterId);
+        ActivityFiltersEntity ActivityFilterDetailByFilterID(Guid filterId, bool isDeleted = false);
+        List<BillingCalendarEntity> GetBillingcalenderList();
+        List<BillingCalendarEntity> UniqueBillingCalenderListOnPresentItems(List<BillingCalendarEntity> uniqueListFromDB);
+        void InsertMultipleBillingCalendar(List<BillingCalendarEntity> uniqueListData, List<BillingCalendarEntity> billingCalendarListInDB);
+        void DeleteOldBillingCalendarData(List<BillingCalendarEntity> billingCalendarListInDB);
+        DataTable GetReportRecipientProfileDetail(Guid filterId);
+        void ExecutePostProcessCommand(RelayDataRequest filter);
+        void UpdateLastExecutedReference(LastExecutedStatusRequest filter);
+        ReportEntity GetReportWithCategoryDetails(ReportFilters filter);
+        UsersEntity GetUserDetails(UserDetailsRequest userDetailsRequest);
+        string PrepareActivityDBCondition(ActivityDBConditionRequest filter);
+        DataSet BuildActivityReportDataSet(BuildActivityReportDataSetRequest filter);
+        void ProcessReviewTemplate(ProcessReviewTemplateRequest filter);
+        List<ReviewTemplatesEntity> GetReviewTemplate();
+        void UpdateReviewSettingsandReviewerUsers();
+        List<ReviewSettingsEntity> GetReviewSettingByTemplateID(Guid reviewTemplateID);
+        DataSet GetActivities(GetActivitesRequest filter);
+        DataSet GetUserExportDetails(GetUserRequest filter);
+        DataSet GetMasterBillingFieldDetails(BillingFieldRequest filter);
+        DataSet GetChildBillingFieldDetails(BillingFieldRequest filter);
+        DataSet GetNonMasterBillingFieldDetails(BillingFieldRequest filter);
+        List<BillingFieldsEntity> GetBillingFieldList();
+        DataSet FormatGridData(FormatGridDataRequest filter);
+        List<MellaTiaBulkUserSyncRequestEntity> GetExportedRequestList(ExportListRequest filter);
+        void ProcessPendingActivity();
+        void ExecuteActivitySummaryStatistics();
+        LicenseInfoEntity CheckAndGetLicenseInfo();
+        bool UpdateNewLicensInfo(LicenseResponse licenseInfo);
+        LicenseResponse GetLicenseInfo(LicenseInfoEntity request, string baseUrl);
+        MellaTiaBulkUserSyncRequestEntity CreateSyncRequestInDatabase(MellaTiaBulkUserSyncRequestEntity filter);
+        MellaTiaBulkUserSyncRequestEntity UpdateExportDetails(MellaTiaBulkUserSyncRequestEntity filter);
+        MellaTiaBulkUserSyncRequestEntity UpdateImportDetails(MellaTiaBulkUserSyncRequestEntity filter);
+        List<GlobalSettingsEntity> GetMellaTiaConfiguration();
+        List<UsersEntity> GetUsersList(Criterion criterion = null);
+        List<UsersEntity> GetUsersByEmail(IEnumerable<string> userEmails);
+        void UpdateMellaTiaDetailsForUser(string mellaTiaUserKey, int mellaTiaPrimaryUser, Guid userID);
+        List<UsersEntity> GetMellatiaImportUser(bool isAdmin);
+        bool IsValidUserCredential(UserValidationFilter filter);
+        bool ExecuteLiveTask(Guid taskId, TaskRunFilters runFilters);
+        LogDataResponse ImportDSImportLogDataFromSatellite(Guid taskId, TaskRunFilters runFilters, TasksEntity entity);
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Abacus.Cache.Entity;
+using Abacus.ServiceApi.Helpers;
+using Abacus.ServiceApi.Web.Proxy;
+using Belnetor.ServiceApi.Web.Proxy;
+using DalvoZa.Business.Entity;
+using DalvoZa.Business.Entity.AB;
+using DalvoZa.Business.Entity.SM;
+using DalvoZa.Common;
+using Xunit;
+
+namespace Api.Tests
+{
+    [Collection("StandIn")]
+    public class ProxyTests
+    {
+        /// <summary>The account of the stand-in's data files.</summary>
+        private static readonly Guid Account = new Guid("3f2a6c1e-5b7d-4e8f-9a01-2c3d4e5f6a7b");
+        private readonly StandInFixture _standIn;
+
+        public ProxyTests(StandInFixture standIn)
+        {
+            _standIn = standIn;
+        }
+
+        private static ApiFilter Filter(string baseUrl)
+        {
+            return new ApiFilter { BaseUrl = baseUrl, AccountID = Account };
+        }
+
+        [Fact]
+        public void ProxiesReturnWhatTheServerSentForTheAccount()
+        {
+            ApiFilter filter = Filter(_standIn.WebServicesUrl);
+
+            List<GlobalSettingsEntity> settings = new CommonWebProxy(filter).GetAllGlobalSettings();
+            Assert.Equal(new[] { "10", "20" }, settings.Select(s => s.Value));
+            Assert.Null(settings[0].AccountID);
+            Assert.Equal(Account, settings[1].AccountID);
+            Assert.Equal(GlobalSettingsType.AccountSettings, settings[1].Type);
+
+            List<TasksEntity> scheduled = new DSWebProxy(filter).GetTasks(true);
+            Assert.Equal("Nightly user import", Assert.Single(scheduled).Name);
+            Assert.Equal(new Guid("1c7a2f3e-4d5b-4c6d-9e7f-8091a2b3c4d5"), Assert.Single(new DSWebProxy(filter).GetTasks(false)).TaskID);
+        }
+
+        [Fact]
+        public void AnUnreachableServerIsUnavailable()
+        {
+            ApiFilter filter = Filter("http://127.0.0.1:" + StandInFixture.FreePort() + "/AbacusWebServices/");
+
+            Assert.Throws<AbacusServiceUnavailableException>(() => new CommonWebProxy(filter).GetAllGlobalSettings());
+            bool mainServerNotAvailable;
+            Assert.False(new CommonWebProxy(filter).ProcessScanToDeskRequestInMainServer(new ScanToDeskFilter(), out mainServerNotAvailable));
+            Assert.True(mainServerNotAvailable);
+        }
+
+        [Fact]
+        public void AServerThatRefusesIsNoUnavailableServer()
+        {
+            // No account token: the server answers 401.
+            Exception refused = Assert.ThrowsAny<Exception>(() => new CommonWebProxy(new ApiFilter { BaseUrl = _standIn.WebServicesUrl }).GetAllGlobalSettings());
+            Assert.IsNotType<AbacusServiceUnavailableException>(refused);
+            Assert.Equal("Unauthorized", refused.Message);
+
+            // A route the server lacks answers 404.
+            bool mainServerNotAvailable;
+            Assert.False(new CommonWebProxy(Filter(_standIn.WebServicesUrl)).ProcessScanToDeskRequestInMainServer(new ScanToDeskFilter(), out mainServerNotAvailable));
+            Assert.False(mainServerNotAvailable);
+        }
+
+        [Fact]
+        public void PairRepliesBecomeDictionariesAndPairs()
+        {
+            // Replies the stand-in has no route for, sent the way the handler reads pairs.
+            string api = "/AbacusWebServices/api/";
+            _standIn.Server.AddRoute(api + "Common/GetAllApplicationServiceSettings", null, (request, response) => StandInFixture.ReplyDeflated(response,
+                new List<NKeyValuePair<string, string>> { new NKeyValuePair<string, string> { Key = "LogLevel", Value = "Debug" }, new NKeyValuePair<string, string> { Key = "Port", Value = "9090" } }));
+            _standIn.Server.AddRoute(api + "DSAgent/ManageWTSTasks", null, (request, response) => StandInFixture.ReplyDeflated(response,
+                new List<NKeyValuePair<int, string>> { new NKeyValuePair<int, string> { Key = 1, Value = "created" }, new NKeyValuePair<int, string> { Key = 2, Value = "failed" } }));
+            _standIn.Server.AddRoute(api + "DSAgent/CreateWTSTask", null, (request, response) => StandInFixture.ReplyDeflated(response,
+                new NKeyValuePair<int, string> { Key = 7, Value = "created" }));
+            ApiFilter filter = Filter(_standIn.WebServicesUrl);
+
+            Dictionary<string, string> settings = new CommonWebProxy(filter).GetAllApplicationServiceSettings();
+            Assert.Equal("Debug", settings["LogLevel"]);
+            Assert.Equal("9090", settings["Port"]);
+            Assert.Equal(2, settings.Count);
+
+            DSAgentWebProxy agent = new DSAgentWebProxy(filter);
+            Assert.Equal(new[] { new KeyValuePair<int, string>(1, "created"), new KeyValuePair<int, string>(2, "failed") }, agent.ManageWTSTasks(new List<WTSDSTask>()));
+            Assert.Equal(new KeyValuePair<int, string>(7, "created"), agent.CreateWTSTask(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void DeflatedCacheDataComesBackWhole()
+        {
+            // What CommonWebProxy.UpdatePushedCache compresses into CacheTransferDataResponse.
+            CacheTransferData data = new CacheTransferData(new RebuildCacheRequest { AccountID = Account, CommonCache = true });
+
+            byte[] compressed = DeflateHandler.ConvertToCompressedByte(data);
+            CacheTransferData back = DeflateHandler.DecompressAndConvertToObject<CacheTransferData>(compressed);
+
+            Assert.Equal(Account, back.RebuildCacheRequest.AccountID);
+            Assert.True(back.RebuildCacheRequest.CommonCache);
+            Assert.NotNull(back.CacheCommonGroupData);
+        }
+    }
+}
