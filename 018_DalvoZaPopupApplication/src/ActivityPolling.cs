@@ -78,9 +78,7 @@ namespace DalvoZa.Popup.Application
 
             set
             {
-                // The stored value is only applied when event 1 is signalled, and
-                // OnChangePollingInterval signals nothing, so the thread keeps its interval until
-                // it is restarted.
+                // The stored value is applied by the thread when event 1 is signalled.
                 _CurrentPollingInterval = value;
 
                 OnChangePollingInterval();
@@ -92,6 +90,7 @@ namespace DalvoZa.Popup.Application
         /// </summary>
         private void OnChangePollingInterval()
         {
+            ((ManualResetEvent)_pollingEvents[_Index_OnChange_Interval]).Set();
         }
 
         /// <summary>
@@ -182,7 +181,7 @@ namespace DalvoZa.Popup.Application
                 do
                 {
                     // infinite loop until the any of the events is notified
-                    int nIndex = WaitHandle.WaitAny(events, PollingIntervalInSeconds * 1000);
+                    int nIndex = WaitHandle.WaitAny(events, miliseconds);
 
                     switch (nIndex)
                     {

@@ -6,15 +6,22 @@ using DalvoZa.Data;
 
 using Cyvaro.FrameWork.LogManagement;
 
-using MainController;
 
 namespace DalvoZa.Popup.Application
 {
     /// <summary>
     /// Start up class of the application
     /// </summary>
-    public class App : System.Windows.Application
+    public partial class App : System.Windows.Application
     {
+        /// <summary>
+        /// Loads the resources of App.xaml (converters, styles, brushes).
+        /// </summary>
+        public App()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Program matcher of the MVC
         /// </summary>

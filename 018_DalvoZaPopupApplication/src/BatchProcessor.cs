@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using DalvoZa.Data;
 using DalvoZa.Common.PopupApplication;
+using DalvoZa.Popup.Data;
 using DalvoZa.Common;
 using Cyvaro.FrameWork.LogManagement;
 

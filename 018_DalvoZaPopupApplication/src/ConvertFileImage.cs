@@ -5,12 +5,8 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
 using System.Windows.Threading;
-using DalvoZa.Common.Library.Data;
 using DalvoZa.Data;
 using System.Windows.Media.Imaging;
-using DalvoZa.Library.Common;
-using DalvoZa.UI;
-using DalvoZa.Popup.Application.Properties;
 
 
 namespace DalvoZa.Popup.Application

@@ -1,5 +1,6 @@
 using DalvoZa.Common;
 using DalvoZa.Common.PopupApplication;
+using DalvoZa.Popup.Data;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -432,7 +433,7 @@ namespace DalvoZa.Popup.Application
                 // ShowMessageDialogModeless is modeless, so it does not wait for the user to close
                 // it.
                 if (disp != null)
-                    disp.Invoke((Action)(() =>
+                    disp.Invoke((System.Action)(() =>
                     {
                         DisplayMessage(message, severity);
                     }));

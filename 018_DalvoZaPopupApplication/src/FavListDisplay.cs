@@ -12,6 +12,10 @@ namespace DalvoZa.Popup.Application
 		/// <summary>
 		/// Shows projects limited to the department
 		/// </summary>
-		ProjectsLimitToDept = 3
+		ProjectsLimitToDept = 3,
+		/// <summary>
+		/// Shows all projects
+		/// </summary>
+		AllProjects = 4
 	}
 }

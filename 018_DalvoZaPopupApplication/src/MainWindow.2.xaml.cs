@@ -828,8 +828,8 @@ namespace DalvoZa.Popup.Application
             ListBoxItem lbi = (ListBoxItem)this.ListBox_activities.ItemContainerGenerator.ContainerFromItem(item);
             if (lbi != null)
             {
-                System.Windows.Controls.Primitives.Popup p = this.GetFrameworkElementByName<System.Windows.Controls.Primitives.Popup>(lbi);
-                r = this.GetObjectByName((FrameworkElement)p.Child, name);
+                System.Windows.Controls.Primitives.Popup p = GetFrameworkElementByName<System.Windows.Controls.Primitives.Popup>(lbi);
+                r = GetObjectByName((FrameworkElement)p.Child, name);
             }
             return r;
         }
@@ -841,7 +841,7 @@ namespace DalvoZa.Popup.Application
             ListBoxItem lbi = (ListBoxItem)this.ListBox_activities.ItemContainerGenerator.ContainerFromItem(item);
             if (lbi != null)
             {
-                r = this.GetObjectByName(lbi, name);
+                r = GetObjectByName(lbi, name);
             }
             return r;
         }

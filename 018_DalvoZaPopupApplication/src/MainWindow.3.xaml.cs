@@ -20,7 +20,6 @@ using DalvoZa.DataCache;
 using DalvoZa.Popup.Application;
 using DalvoZa.Popup.Application.NotificationIcon;
 using Cyvaro.FrameWork.LogManagement;
-using TaskbarIcon = DalvoZa.Popup.Application.NotificationIcon.TaskbarIcon;
 
 namespace DalvoZa.Popup.Application
 {
@@ -872,7 +871,7 @@ namespace DalvoZa.Popup.Application
             }
 
             // Recounts through the dispatcher after the selection reset has been handled.
-            this.Dispatcher.Invoke(new Action(() => this.CheckBoxDeptmentFilter_Click(this, null)));
+            this.Dispatcher.Invoke(new System.Action(() => this.CheckBoxDeptmentFilter_Click(this, null)));
         }
 
         /// <summary>
@@ -1085,6 +1084,9 @@ namespace DalvoZa.Popup.Application
         /// </summary>
         private void InitializeTaskbar()
         {
+            // The tray icon is made when its window loads, and this window starts hidden.
+            notifyIcon.ForceCreate(false);
+
             //add menuitem to the contextmenu
             contextMenuItemHeaders.ToList().ForEach(item => AddToContextMenu(item));
 

@@ -12,17 +12,14 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using DalvoZa.CommandFramework;
 using DalvoZa.Common;
 using DalvoZa.Common.PopupApplication;
+using DalvoZa.Popup.Data;
 using DalvoZa.DataCache;
 using DalvoZa.PluginManagement.Menu;
-using DalvoZa.Net.Client;
 using DalvoZa.Popup.Application.NotificationIcon;
-using NotifyIcon = DalvoZa.Popup.Application.NotificationIcon.NotifyIcon;
 using Cyvaro.FrameWork.LogManagement;
 using DalvoZa.Data;
-using NotificationUI = DalvoZa.Data.NotificationUI;
 using Image = System.Windows.Controls.Image;
 using Brushes = System.Windows.Media.Brushes;
 using System.Resources;
@@ -126,7 +123,7 @@ namespace DalvoZa.Popup.Application
 
         public void AddPlugins()
         {
-            foreach (PluginMenuItem pluginMenuItem in PluginMenuProcessor.GetApplicationMenuItems())
+            foreach (var pluginMenuItem in PluginMenuProcessor.GetApplicationMenuItems())
             {
                 var contextMenuItem = new MenuItem();
                 contextMenuItem.Header = pluginMenuItem.MenuText;
@@ -176,12 +173,12 @@ namespace DalvoZa.Popup.Application
         /// </summary>
         private void OnShowNotifyMessage(object sender, NotifyIconMessageArgs args)
         {
-            Action action = () =>
+            System.Action action = () =>
             {
                 try
                 {
                     Dispatcher.Invoke(
-                        (Action)(() =>
+                        (System.Action)(() =>
                         {
                             if (args.Title != null || args.Message != null)
                             {
@@ -602,7 +599,7 @@ namespace DalvoZa.Popup.Application
                     {
                         activity.notification.Action = new UserAction();
                     }
-                    activity.notification.Action.DestinationTypeInt = (int)WorkOrderType.DestinationType.PrintLocation;
+                    activity.notification.Action.DestinationTypeInt = (int)enumDestinationType.dalsarix;
                     activity.notification.Action.PONumber = PONumber;
                     activity.notification.Action.FirstName = firstname;
                     activity.notification.Action.ShiptoEmail = email;

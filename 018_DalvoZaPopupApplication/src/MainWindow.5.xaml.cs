@@ -1,23 +1,19 @@
 using DalvoZa.Data;
 using DalvoZa.Net;
 using DalvoZa.Popup.Application.NotificationIcon;
-using DalvoZa.Popup.Classes;
 using DalvoZa.DataCache;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using DalvoZa.Popup.Application.UIController;
 using Cyvaro.FrameWork;
 using System.Collections;
 using System.Threading;
 using System.Linq;
 using System.Text;
 using System.Collections.Generic;
-using dalsaRix.UploadFile;
 using System.Diagnostics;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
-using DalvoZa.Popup.Application.Dialogs;
 using System.Windows.Automation.Peers;
 
 namespace DalvoZa.Popup.Application {
@@ -537,23 +533,5 @@ namespace DalvoZa.Popup.Application {
         }
         #endregion
 
-        #region IComponentConnector Members
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/DalvoZa.Popup.Application;component/mainwindow.xaml", System.UriKind.Relative);
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        internal System.Delegate _CreateDelegate(System.Type delegateType, string handler) {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-        #endregion
     }
 }

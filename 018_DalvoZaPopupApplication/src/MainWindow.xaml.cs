@@ -7,28 +7,16 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using DalvoZa.Common;
-using DalvoZa.Common.API;
-using DalvoZa.Common.Communication;
-using DalvoZa.Common.Configuration;
 using DalvoZa.Data;
-using DalvoZa.Data.ListCaching;
-using DalvoZa.Data.UserActions;
 using DalvoZa.DataCache;
 using DalvoZa.Net;
-using DalvoZa.Net.RouteServer;
 using DalvoZa.PluginManagement;
 using DalvoZa.PluginManagement.Menu;
-using DalvoZa.PluginManagement.Objects;
-using DalvoZa.Popup.Application.Loggingmanager;
-using DalvoZa.Popup.Application.Logintf;
 using Cyvaro.FrameWork.LogManagement;
 using System.ComponentModel;
-using DalvoZa.Popup.Application.dalsaRix;
 
 using Microsoft.Win32;
-using dalsaRix.Operations;
 using DalvoZa.Popup.Application.NotificationIcon;
-using DalvoZa.Data.Proxy;
 using Newtonsoft.Json;
 using System.Windows.Interop;
 

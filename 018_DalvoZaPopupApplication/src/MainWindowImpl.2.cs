@@ -392,7 +392,7 @@ namespace DalvoZa.Popup.Application
             {
                 this.Combobox_reimbursable.SelectedValue = string.Empty;
                 bool canBeEmpty = false;
-                BillingTypeCode billValue = _dc.Enumerator.GetBillingCodeDetails(projvalue, out canBeEmpty);
+                DataCache.BillingTypeCode billValue = _dc.Enumerator.GetBillingCodeDetails(projvalue, out canBeEmpty);
 
 
                 if (billValue != null)

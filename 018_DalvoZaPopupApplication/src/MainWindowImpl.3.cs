@@ -14,9 +14,7 @@ using DalvoZa.Popup.Application;
 using DalvoZa.Data;
 using DalvoZa.DataCache;
 using System.Collections;
-using DalvoZa.Job;
 using Cyvaro.FrameWork.LogManagement;
-using DalvoZa.Popup.UI;
 
 namespace DalvoZa.Popup.Application
 {
@@ -260,6 +258,7 @@ namespace DalvoZa.Popup.Application
             ListBox_activities.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(ListBox_activities_PreviewMouseLeftButtonDown);
 
             Combobox_phase.Loaded += new RoutedEventHandler(Combobox_phase_Loaded);
+            ComboBox_project.Loaded += new RoutedEventHandler(ComboBox_project_Loaded);
 
             Button_recordandarchive.Click += new RoutedEventHandler(Button_recordandarchive_Click);
 

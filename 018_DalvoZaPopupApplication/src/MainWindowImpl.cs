@@ -81,16 +81,16 @@ namespace DalvoZa.Popup.Application
             }
             else if (cmb == Combobox_printtype)
             {
-                if (cmb.SelectedItem is Media)
+                if (cmb.SelectedItem is DataCache.Media)
                 {
-                    Dispplay = ((Media)cmb.SelectedItem).Name;
+                    Dispplay = ((DataCache.Media)cmb.SelectedItem).Name;
                 }
             }
             else if (cmb == Combobox_reimbursable)
             {
-                if (cmb.SelectedItem is BillingTypeCode)
+                if (cmb.SelectedItem is DataCache.BillingTypeCode)
                 {
-                    Dispplay = ((BillingTypeCode)cmb.SelectedItem).Name;
+                    Dispplay = ((DataCache.BillingTypeCode)cmb.SelectedItem).Name;
                 }
             }
             else
@@ -532,8 +532,19 @@ namespace DalvoZa.Popup.Application
 
        
 
+        /// <summary>
+        /// Checks every minute whether activities were asked for in the last 15 minutes
+        /// (ActivityTime_callback); a stopped timer is built anew.
+        /// </summary>
         void StartActivityMonitorTimer()
         {
+            if (dispatcherTimer == null)
+            {
+                dispatcherTimer = new DispatcherTimer();
+                dispatcherTimer.Interval = TimeSpan.FromMinutes(1);
+                dispatcherTimer.Tick += ActivityTime_callback;
+            }
+            dispatcherTimer.Start();
         }
 
         /// <summary>
@@ -590,7 +601,7 @@ namespace DalvoZa.Popup.Application
             if (status != DalvoZa.DataCache.DataCacheDownloadStatus.NO_UPDATES_FOUND)
             {
                 
-                this.Dispatcher.Invoke(new Action(delegate()
+                this.Dispatcher.Invoke(new System.Action(delegate()
                 {
                     OnProcessForUpdateCurrentRequest(request);
                 }));
@@ -598,7 +609,7 @@ namespace DalvoZa.Popup.Application
             else
             {
                 LogManager.Trace("MainWindowImpl.OnDownloadedActivity", TraceCategoryType.FunctionalTrace, "-- ON RECORD ACTIVITIES FROM OTHER MACHINE");
-                this.Dispatcher.Invoke(new Action(delegate()
+                this.Dispatcher.Invoke(new System.Action(delegate()
                 {
                     OnNoUpdateForCurrentRequest();
                 }));
@@ -625,7 +636,7 @@ namespace DalvoZa.Popup.Application
         {
             this.Dispatcher.Invoke(
                System.Windows.Threading.DispatcherPriority.Normal,
-               new Action(
+               new System.Action(
                    delegate()
                    {
                        ProcessOnNewRequest(args);
@@ -653,7 +664,7 @@ namespace DalvoZa.Popup.Application
             try
             {
                 this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal,
-                        new Action(
+                        new System.Action(
                             delegate()
                             {
                                 OnChangeDataCacheForPrimaryServer();
@@ -672,7 +683,7 @@ namespace DalvoZa.Popup.Application
             try
             {
                 this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal,
-                        new Action(
+                        new System.Action(
                             delegate()
                             {
                                 RenderProejctFavourites();
@@ -876,7 +887,7 @@ namespace DalvoZa.Popup.Application
         {
             this.Dispatcher.Invoke(
                 System.Windows.Threading.DispatcherPriority.Normal,
-                new Action(
+                new System.Action(
                     delegate()
                     {
                         ProcessEndSnoozeRequest();
@@ -984,7 +995,7 @@ namespace DalvoZa.Popup.Application
         {
             if(Combobox_printtype.SelectedItem != null)
             {
-                Media media = (Media)Combobox_printtype.SelectedItem;
+                var media = (DataCache.Media)Combobox_printtype.SelectedItem;
                 
                 if (media != null && _dc != null)
                 {

@@ -3,6 +3,7 @@ using DalvoZa.Net.Pipe;
 using DalvoZa.Net;
 using Cyvaro.FrameWork.LogManagement;
 using Cyvaro.FrameWork;
+using DalvoZa.Common;
 
 namespace DalvoZa.Popup.Application
 {

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Threading.Tasks;
 using System.Windows;
 using DalvoZa.Common.PopupApplication;
+using DalvoZa.Popup.Data;
 using DalvoZa.DataCache;
 using System.IO;
 using System.Net;
@@ -780,7 +781,8 @@ namespace DalvoZa.Popup.Application
         public string GetPluginDownloadPath()
         {
 
-            string servicepath = SettingsReader.GetInstallPath();
+            // The plug-ins are unpacked where the PluginFactory (constructor) loads them from.
+            string servicepath = GetAppDataPath();
 
             return System.IO.Path.Combine(servicepath, DalvoZa.Common.URI.PLUGIN_FOLDER_NAME);
         }

@@ -63,11 +63,11 @@ namespace DalvoZa.Popup.Application
                 && request != null)
             {
                 BatchProcessor processor = new BatchProcessor();
-                ErrorStatus error = processor.ProcessBatch(request);
+                ePopupActionForBatch error = processor.ProcessBatch(request);
 
-                // Only a request whose batch processing returns NoError is queued. Any other
-                // status is logged as having no pending activities.
-                if (error == ErrorStatus.NoError)
+                // Only a request that still needs the popup is queued. A request that batch
+                // processing finished is logged as having no pending activities.
+                if (error == ePopupActionForBatch.DisplayPopup)
                 {
                     _RequestQueue.Add(request);
                 }

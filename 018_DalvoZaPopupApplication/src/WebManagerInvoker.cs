@@ -4,7 +4,6 @@ using DalvoZa.Common;
 using Cyvaro.FrameWork;
 using Cyvaro.FrameWork.LogManagement;
 using System.IO;
-using DalvoZa.Data.ExternalApp;
 using DalvoZa.DataCache;
 
 namespace DalvoZa.Popup.Application

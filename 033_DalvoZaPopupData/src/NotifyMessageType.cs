@@ -18,6 +18,16 @@ namespace DalvoZa.Popup.Data
         Message_Question = 6,
         Message_Question_Focus_App = 7,
         Message_Question_NoFocus_App = 8,
-        serverMessage = 9
+        serverMessage = 9,
+        // The names the popup application (018) uses, and those of its plug-ins' messages
+        // (PluginNotifyMessageType), which it maps by name.
+        Balloon = 10,
+        ShowBalloonTip = Balloon,
+        Message = Balloon,
+        UpdateIcon = 11,
+        ChangeIcon = UpdateIcon,
+        Error = 12,
+        Persistent = 13,
+        Both = 14
     }
 }

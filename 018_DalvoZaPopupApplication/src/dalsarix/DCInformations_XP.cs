@@ -105,6 +105,7 @@ namespace DalvoZa.Popup.Application.dalsarix
         public string StateName { get; set; }
         public string CountryName { get; set; }
         public string SenderEmail { get; set; }
+        public string DepartmentName { get; set; }
     }
 
     /// <summary>

@@ -773,6 +773,10 @@ namespace DalvoZa.Popup.Application.dalsarix
         /// </summary>
         /// <value> A <see cref="OrderItemPrintSpec"/> value specifies that the OrderItemPrintSpec. </value>
         public OrderItemPrintSpec[] OrderItemPrintSpec { get; set; }
+
+        public int OrderItemID { get; set; }
+
+        public string ThumbGenURL { get; set; }
     }
 
     ///<summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using DalvoZa.Net;
-using DalvoZa.Net.WebWorker;
 
 namespace DalvoZa.Popup.Application.dalsarix
 {
