@@ -566,10 +566,7 @@ namespace DalvoZa.Popup.Application
             {
                 Program program = ((App)System.Windows.Application.Current).ProgramInstance;
                 TimeSpan activisty_gap = DateTime.Now.Subtract(program.LastActivityCheckTime);
-                // TimeSpan.Minutes is the minutes part only, from 0 to 59, not the total. A gap of
-                // 1 hour 5 minutes gives 5, so no download happens. A gap of 16 minutes triggers
-                // one.
-                if (activisty_gap.Minutes > 15)
+                if (activisty_gap.TotalMinutes > 15)
                 {
                     ActivityDownloader _am = new ActivityDownloader();
                     _am.DownloadAsync(program.GetServerType(), program.GetServerAddress(), program.GetServerPort(), program.GetActivityCallbackNotifier(), false);
