@@ -11,11 +11,11 @@ namespace DalvoZa.Data
         None = 1,
         SendtoDalsarix = 2,
         shippedExternally = SendtoDalsarix,
-        Matched = 3,
-        Pending = 4,
-        Current = 5,
-        InProgress = 6,
-        ActivityFinalCheckPassed = 7,
-        Completed = 8
+        Matched = SendtoDalsarix,
+        Current = SendtoDalsarix,
+        InProgress = SendtoDalsarix,
+        ActivityFinalCheckPassed = SendtoDalsarix,
+        Completed = SendtoDalsarix,
+        Pending = 3
     }
 }

@@ -9,15 +9,15 @@ namespace DalvoZa.Data
         ActivitySendtoDalsarix = 2,
         Activity = ActivityStandard,
         Standard = ActivityStandard,
+        PopupRequest = ActivityStandard,
+        PROJECT_BASED = ActivityStandard,
         iShipDocRequest = ActivitySendtoDalsarix,
-        Add = 3,
-        PopupRequest = 4,
-        iShipDocFile = 5,
-        LabelData = 6,
-        PrintJob = 7,
-        JobOptionsEntry = 8,
-        FileChecked = 9,
-        PROJECT_BASED = 10,
-        _rt_nonmanualupload = 11
+        iShipDocFile = ActivitySendtoDalsarix,
+        Add = ActivitySendtoDalsarix,
+        PrintJob = ActivitySendtoDalsarix,
+        LabelData = 3,
+        JobOptionsEntry = 4,
+        FileChecked = 5,
+        _rt_nonmanualupload = 6
     }
 }

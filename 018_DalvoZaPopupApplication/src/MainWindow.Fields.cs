@@ -34,7 +34,8 @@ namespace DalvoZa.Popup.Application
         /// <summary>Backing field of OnCompleteRequest.</summary>
         private EventHandler<EventArgs> an;
 
-        public event EventHandler RequestProcessingCompleted;
+        /// <summary>The completion event (OnCompleteRequest) under the name a notification's answer raises it by.</summary>
+        private EventHandler<EventArgs> RequestProcessingCompleted { get { return an; } }
 
         /// <summary>The foreground of the project and phase text before an unlisted entry turned it red.</summary>
         private Brush Brush_default_projectphase;
