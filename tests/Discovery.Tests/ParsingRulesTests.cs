@@ -34,9 +34,10 @@ namespace Discovery.Tests
         }
 
         [Theory]
-        [InlineData("rp=ipp/print|product=(Zenit IPP 200)|pdl=application/pdf", "Zenit IPP 200", "Zenit", "http://192.0.2.9:8631/ipp/print")]
-        [InlineData("usb_MFG=Acme|pdl=application/pdf", "", "Acme", "http://192.0.2.9:8631/ipp/print")]
-        public void TxtRecordGivesModelMakerAndUrl(string txt, string model, string maker, string url)
+        [InlineData("rp=ipp/print|product=(Zenit IPP 200)|pdl=application/pdf", "Zenit IPP 200", "Zenit", "http://192.0.2.9:8631/ipp/print", "application/pdf")]
+        [InlineData("usb_MFG=Acme|pdl=application/pdf", "", "Acme", "http://192.0.2.9:8631/ipp/print", "application/pdf")]
+        [InlineData("rp=ipp/print|product=(Zenit IPP 200)", "Zenit IPP 200", "Zenit", "http://192.0.2.9:8631/ipp/print", "")]
+        public void TxtRecordGivesModelMakerUrlAndLanguages(string txt, string model, string maker, string url, string languages)
         {
             Message answer = new Message { QR = true };
             answer.Answers.Add(new PTRRecord { Name = "_ipp._tcp.local", DomainName = "Office._ipp._tcp.local" });
@@ -52,6 +53,7 @@ namespace Discovery.Tests
             Assert.Equal(url, printer.PrinterUrl);
             Assert.Equal("192.0.2.9", printer.IPAddressOrQueueName);
             Assert.Equal(8631, printer.PrinterPort);
+            Assert.Equal(languages, string.Join(",", printer.PrinterLanguages));
         }
 
         static object Invoke(object agent, string method, object argument)

@@ -94,20 +94,25 @@ namespace PopupService.Tests
         }
 
         [Fact]
-        public void PrintNotification_IsAccepted_AndAFailedUploadIsHeldBack()
+        public void PrintNotification_UploadsAKeptFileOnce_AndHoldsBackAFailedUpload()
         {
             string spoolFile = Path.Combine(_host.SpoolPath, "job-1.spl");
-            File.WriteAllText(spoolFile, "spool data");
+            File.WriteAllText(spoolFile, "refused spool data");
+            string keptFile = Path.Combine(_host.SpoolPath, "job-2.spl");
+            File.WriteAllText(keptFile, "kept spool data");
             const string request = "<request><devicename>Office-East</devicename><username>diag.user</username></request>";
 
             HttpResponseMessage first = Post(Constants.HTTPREQUEST_ABACUS_NOTIFYPOPUPAFTEREACHPRINT, new StringContent(request, Encoding.UTF8, "text/xml"));
             Assert.Equal(HttpStatusCode.OK, first.StatusCode);
-            Assert.Equal(1, _host.Uploads);
+            Assert.Equal(1, _host.Uploads("refused spool data"));
+            Assert.Equal(1, _host.Uploads("kept spool data"));
 
             HttpResponseMessage second = Post(Constants.HTTPREQUEST_ABACUS_NOTIFYPOPUPAFTEREACHPRINT, new StringContent(request, Encoding.UTF8, "text/xml"));
             Assert.Equal(HttpStatusCode.OK, second.StatusCode);
-            Assert.Equal(1, _host.Uploads);
+            Assert.Equal(1, _host.Uploads("refused spool data"));
+            Assert.Equal(1, _host.Uploads("kept spool data"));
             Assert.True(File.Exists(spoolFile));
+            Assert.True(File.Exists(keptFile));
 
             Assert.Equal(HttpStatusCode.BadRequest, Post(Constants.HTTPREQUEST_ABACUS_NOTIFYPOPUPRQMJOBSTORESAVED, new StringContent("<job/>")).StatusCode);
         }

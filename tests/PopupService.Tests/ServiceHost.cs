@@ -1,8 +1,10 @@
 using DalvoZa.Common;
 using DalvoZa.Popup.Data;
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -12,10 +14,10 @@ namespace PopupService.Tests
 {
     /// <summary>
     /// An install folder of its own in the temp folder (Service\ with the service's build,
-    /// Abacus.RemoteAgent\ with the console's, the settings file), an Xvfb for the console, an
-    /// upload server on 127.0.0.1 that refuses every upload, and "DalvoZa.Popup.Service.exe -dev"
-    /// on a free 127.0.0.1 port, all with that folder as their temp folder. Dispose stops the
-    /// service with Enter.
+    /// Abacus.RemoteAgent\ with the console's, the settings file with jobs kept in server and
+    /// client), an Xvfb for the console, an upload server on 127.0.0.1 that records every upload
+    /// and refuses those holding "refused", and "DalvoZa.Popup.Service.exe -dev" on a free
+    /// 127.0.0.1 port, all with that folder as their temp folder. Dispose stops the service with Enter.
     /// </summary>
     public sealed class ServiceHost : IDisposable
     {
@@ -24,7 +26,7 @@ namespace PopupService.Tests
         public readonly HttpClient Client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(60) };
         private readonly HttpListener _uploadServer = new HttpListener();
         private readonly int _port;
-        private int _uploads;
+        private readonly ConcurrentQueue<string> _uploads = new ConcurrentQueue<string>();
         private Process _service;
         private Process _xvfb;
         private string _display;
@@ -51,6 +53,7 @@ namespace PopupService.Tests
                 AbacusServerPort = uploadPort,
                 PopupPort = _port,
                 RQMKeepJobInServer = true,
+                RQMKeepJobInClient = true,
                 RQMSplTempPath = SpoolPath,
             };
             File.WriteAllText(Path.Combine(Root, "Abacus.Runtime.Settings.config"), settings.ToXml());
@@ -62,7 +65,8 @@ namespace PopupService.Tests
 
         public string SpoolPath => Path.Combine(Root, "Spool");
         public string TrackingPath => Path.Combine(Root, "Abacus.RemoteAgent", "TrackingRQM");
-        public int Uploads => Volatile.Read(ref _uploads);
+        /// <summary>How many uploads held the given text (e.g. a spool file's content).</summary>
+        public int Uploads(string text) => _uploads.Count(body => body.Contains(text));
 
         /// <summary>Where the console's pipe __AbacusRemoteClient__ is served from (Mono: a socket in the temp folder).</summary>
         public string RemoteClientPipeName => IsUnix ? Path.Combine(Root, "CoreFxPipe___AbacusRemoteClient__") : "__AbacusRemoteClient__";
@@ -151,9 +155,9 @@ namespace PopupService.Tests
             {
                 return;
             }
-            Interlocked.Increment(ref _uploads);
-            context.Request.InputStream.CopyTo(Stream.Null);
-            context.Response.StatusCode = 500;
+            string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+            _uploads.Enqueue(body);
+            context.Response.StatusCode = body.Contains("refused") ? 500 : 200;
             context.Response.Close();
         }
 

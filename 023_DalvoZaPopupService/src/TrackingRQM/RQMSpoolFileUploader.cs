@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
@@ -13,11 +14,13 @@ namespace DalvoZa.Popup.Service.TrackingRQM
     /// <summary>
     /// When jobs are kept in the server, uploads the spool files that the tracking client leaves in
     /// RQMSplTempPath to the Abacus server. A file whose upload failed is put in
-    /// RQMSpoolFileUploadFailedQueue and is not tried again until that entry expires.
+    /// RQMSpoolFileUploadFailedQueue and is not tried again until that entry expires. A file kept in
+    /// the client after its upload is not uploaded again.
     /// </summary>
     public class RQMSpoolFileUploader
     {
         private const string UploadRoute = "AbacusWebServices/api/RemotePrint/UploadRQMSpoolFile";
+        private static readonly ConcurrentDictionary<string, bool> _uploadedKeptFiles = new ConcurrentDictionary<string, bool>();
         private readonly MellaTiaSettings _settings;
 
         public RQMSpoolFileUploader(MellaTiaSettings settings)
@@ -33,6 +36,8 @@ namespace DalvoZa.Popup.Service.TrackingRQM
             foreach (string spoolFile in Directory.GetFiles(_settings.RQMSplTempPath))
             {
                 string key = Path.GetFileName(spoolFile);
+                if (_uploadedKeptFiles.ContainsKey(spoolFile))
+                    continue;
                 if (RQMSpoolFileUploadFailedQueue.GetCachedItem<string>(key) != null)
                 {
                     LogHelper.LogInformation("RQMSpoolFileUploader: upload of {0} failed lately, held back.", key);
@@ -44,6 +49,8 @@ namespace DalvoZa.Popup.Service.TrackingRQM
                 {
                     if (!_settings.RQMKeepJobInClient)
                         File.Delete(spoolFile);
+                    else
+                        _uploadedKeptFiles[spoolFile] = true;
                 }
                 else
                 {

@@ -148,7 +148,7 @@ namespace DalvoZa.PrinterDiscoveryLite.DiscoveryAgents
                         string model = string.Empty;
                         string manufacturer = string.Empty;
                         string printerUUID = string.Empty;
-                        string[] languages = null;
+                        string[] languages = new string[0];
                         //set properties from resource records
                         printerPort = (int)printerSrvRecord.Port;
                         ipAddress = printerARecord.Address.ToString();
@@ -190,9 +190,6 @@ namespace DalvoZa.PrinterDiscoveryLite.DiscoveryAgents
                         printerInfo.PrinterUuid = printerUUID;
                         printerInfo.PrinterUrl = printerUrl;
                         printerInfo.PrinterPort = new Uri(printerInfo.PrinterUrl).Port;
-                        // languages stays null when no pdl key is present, and ToList then throws;
-                        // the exception propagates up to the AnswerReceived catch, so that printer
-                        // is dropped.
                         printerInfo.PrinterLanguages = languages.ToList();
                     }
                 }
