@@ -7,7 +7,7 @@ namespace DalvoZa.Popup.Host.Runtime
     /// </summary>
     public enum CacheUpdateStatus
     {
-        Error = -1,
+        Error = Failed,
         Failed = 0,
         Success = 1,
         Updated = Success,

@@ -46,6 +46,7 @@ namespace DalvoZa.Popup.Host.Runtime
         private readonly HashSet<Guid> _answered = new HashSet<Guid>();
         private bool _windowsCreated;
         private PipeServer _pipeServer;
+        private bool _awaitingFirstDownload;
 
         private Program()
         {
@@ -145,6 +146,7 @@ namespace DalvoZa.Popup.Host.Runtime
                 ConfigWatcher.OnChangeConfigEvent += OnChangeConfiguration;
 
                 // The popup service's messages for this session (PipeHelper) come in on the client pipe.
+                _awaitingFirstDownload = true;
                 _pipeServer = new PipeServer(string.Format(Constants.CLIENT_PIPE_NAME, Process.GetCurrentProcess().SessionId), new ServiceMessageHandler());
                 _pipeServer.Start();
 
@@ -158,7 +160,9 @@ namespace DalvoZa.Popup.Host.Runtime
                         {
                             OnNewDataCache(dc);
                         }
+                        _awaitingFirstDownload = false;
                         ConfigWatcher.LoadConfigFirstTime(dcLoaded);
+                        ConfigWatcher.StartWatcherTimer();
                         StartPlugins();
                     }
                     catch (Exception ex)
@@ -406,7 +410,8 @@ namespace DalvoZa.Popup.Host.Runtime
 
         /// <summary>
         /// A PopupMessage from the popup service: each plug-in message goes on as a plug-in would
-        /// send it ("host" ones to the host's own handler).
+        /// send it ("host" ones to the host's own handler). A sessionchange (a user's logon or
+        /// unlock) also downloads with OnUserLogin, or, before the first download, leaves that to it.
         /// </summary>
         private class ServiceMessageHandler : IPipeCallbackHandler
         {
@@ -420,6 +425,13 @@ namespace DalvoZa.Popup.Host.Runtime
                     PopupMessage message = xml.FromXMLToObject<PopupMessage>();
                     foreach (PluginMessage pluginMessage in message.MessageList ?? new List<PluginMessage>())
                     {
+                        if (pluginMessage.MessageList != null && pluginMessage.MessageList.Exists(m => m.Command == Constants.PopupHostMessage_SessionChange))
+                        {
+                            if (Instance._awaitingFirstDownload)
+                                Instance.HasPendingLoginAction = true;
+                            else
+                                Task.Factory.StartNew(() => Instance.ConfigWatcher.DownloadPopupConfiguration(ActionAreaFlag.OnUserLogin));
+                        }
                         Instance.PluginRuntime.SendPluginMessage(new SenderInfo() { Name = "service" }, pluginMessage);
                     }
                 }
@@ -606,6 +618,7 @@ namespace DalvoZa.Popup.Host.Runtime
                         Title = message.Title,
                         Message = message.Message,
                         NotificationType = NotifyMessageType.Message_Question_Focus_App,
+                        TimeToShow = int.MaxValue, // open until the user answers
                         ForceMessage = true,
                         ServerMessage = message
                     };
@@ -838,7 +851,7 @@ namespace DalvoZa.Popup.Host.Runtime
                     Windows.Settings.Closed += (o, e) => Windows.Settings = null;
                     Windows.Settings.Show();
                 }
-                Windows.Settings.Activate();
+                Windows.Settings.Dispatcher.Invoke(() => Windows.Settings.Activate());
             });
         }
 

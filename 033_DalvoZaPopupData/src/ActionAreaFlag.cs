@@ -9,8 +9,8 @@ namespace DalvoZa.Popup.Data
     public enum ActionAreaFlag
     {
         FirstTimeStart = 1,
-        ManualRefresh = 2,
-        OnUserLogin = 3,
+        OnUserLogin = 2,
+        ManualRefresh = 3,
         ScheduleTime = 4
     }
 }

@@ -71,6 +71,8 @@ namespace PopupHost.Tests
         {
             Program host = Program.Instance;
             int sent = _host.Server.PopupEx.ConfigurationRequests.Count;
+            // Empty on a fresh host; another test of the collection may have applied version 7 first.
+            string versionBefore = host.CurrentConfig != null ? host.CurrentConfig.Version : "";
 
             host.ConfigWatcher.DownloadPopupConfiguration(ActionAreaFlag.FirstTimeStart);
 
@@ -90,7 +92,7 @@ namespace PopupHost.Tests
 
             XElement[] requests = _host.Server.PopupEx.ConfigurationRequests.Skip(sent).ToArray();
             Assert.Equal(2, requests.Length);
-            Assert.Equal("", (string)requests[0].Element("PopupRuntimeConfigRequest").Attribute("version") ?? "");
+            Assert.Equal(versionBefore, (string)requests[0].Element("PopupRuntimeConfigRequest").Attribute("version") ?? "");
             Assert.Equal("7", (string)requests[1].Element("PopupRuntimeConfigRequest").Attribute("version"));
             Assert.Equal("7", host.CurrentConfig.Version);
         }

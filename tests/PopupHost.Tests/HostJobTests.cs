@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Threading;
+using DalvoZa.Business.Entity.DC;
 using DalvoZa.Common;
+using DalvoZa.Net.Pipe;
 using DalvoZa.Popup.Host.Runtime;
 using log4net.Appender;
 using log4net.Config;
@@ -64,6 +69,42 @@ namespace PopupHost.Tests
 
             Run("pid=" + Guid.NewGuid());
             Assert.True(Logged("invalid pluginid or menu id in command line"));
+        }
+    }
+
+    [Collection("host")]
+    public class ServiceMessageTests
+    {
+        private readonly HostFixture _host;
+
+        public ServiceMessageTests(HostFixture host)
+        {
+            _host = host;
+        }
+
+        [Fact]
+        public void SessionChangeFromTheServiceDownloadsTheConfiguration()
+        {
+            // As the popup service's NotifyRuntimeOnSessionChange builds it and its PipeHelper sends it.
+            PopupMessage sessionChange = new PopupMessage { MessageList = new List<PluginMessage> { new PluginMessage
+            {
+                PluginID = "host",
+                MessageList = new List<Message> { new Message { PluginId = "host", Type = MessageType.Response, Command = "sessionchange", Data = "SessionChange" } }
+            } } };
+            byte[] data = Encoding.UTF8.GetBytes(sessionChange.ToXml());
+            IPipeCallbackHandler handler = (IPipeCallbackHandler)Activator.CreateInstance(typeof(Program).GetNestedType("ServiceMessageHandler", BindingFlags.NonPublic), true);
+            int sent = _host.Server.PopupEx.ConfigurationRequests.Count;
+
+            PipeMessageHeader replyHeader;
+            byte[] reply;
+            handler.OnServerRequestReceived(new PipeMessageHeader { size = (uint)data.Length, type = unchecked((uint)Constants.PipeMessageTypeToHost) }, data, out replyHeader, out reply);
+
+            // The download runs on a worker; it is waited for to its end, so that the next test finds the watcher idle.
+            FieldInfo downloading = typeof(DalvoZa.Popup.Host.Runtime.Config.ConfigWatcher).GetField("_IsDownloading", BindingFlags.NonPublic | BindingFlags.Instance);
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while ((_host.Server.PopupEx.ConfigurationRequests.Count == sent || (bool)downloading.GetValue(Program.Instance.ConfigWatcher)) && DateTime.Now < until)
+                Thread.Sleep(50);
+            Assert.Equal(sent + 1, _host.Server.PopupEx.ConfigurationRequests.Count);
         }
     }
 

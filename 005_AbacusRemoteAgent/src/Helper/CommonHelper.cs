@@ -289,17 +289,16 @@ namespace Abacus.RemoteAgent.Helper
         }
 
         /// <summary>
-        /// Returns true for printers whose names contain none of the listed built-in keywords. A
-        /// name containing "nul" returns true regardless of the other checks, because the || binds
-        /// outside the &amp;&amp; chain.
+        /// Returns true for the Windows built-in printers: names containing one of the listed
+        /// built-in keywords, or "nul".
         /// </summary>
         public bool IsWindowsDefaultPrinter(string printerName)
         {
-            if (!(printerName.Contains("OneNote", StringComparison.OrdinalIgnoreCase)) &&
+            if (!(!(printerName.Contains("OneNote", StringComparison.OrdinalIgnoreCase)) &&
                 !(printerName.Contains("XPS Document Writer", StringComparison.OrdinalIgnoreCase)) &&
                 !(printerName.Contains("Microsoft XPS Document Writer", StringComparison.OrdinalIgnoreCase)) &&
                 !(printerName.Contains("Microsoft Print to PDF", StringComparison.OrdinalIgnoreCase)) &&
-                !(printerName.Contains("Fax", StringComparison.OrdinalIgnoreCase))
+                !(printerName.Contains("Fax", StringComparison.OrdinalIgnoreCase)))
                 || (printerName.Contains("nul", StringComparison.OrdinalIgnoreCase)))
             {
                 return true;
