@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
+using Tests.Shared;
 
 namespace PopupService.Tests
 {
@@ -59,7 +60,7 @@ namespace PopupService.Tests
             File.WriteAllText(Path.Combine(Root, "Abacus.Runtime.Settings.config"), settings.ToXml());
 
             if (IsUnix)
-                StartXvfb();
+                _xvfb = Xvfb.Start(out _display);
             StartService();
         }
 
@@ -159,36 +160,6 @@ namespace PopupService.Tests
             _uploads.Enqueue(body);
             context.Response.StatusCode = body.Contains("refused") ? 500 : 200;
             context.Response.Close();
-        }
-
-        private void StartXvfb()
-        {
-            Random random = new Random();
-            for (int attempt = 0; attempt < 20 && _xvfb == null; attempt++)
-            {
-                int display = 100 + random.Next(900);
-                string socket = "/tmp/.X11-unix/X" + display;
-                if (File.Exists("/tmp/.X" + display + "-lock") || File.Exists(socket))
-                    continue;
-                Process xvfb = StartQuiet(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                });
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!xvfb.HasExited && !File.Exists(socket) && watch.Elapsed < TimeSpan.FromSeconds(10))
-                    Thread.Sleep(100);
-                if (!xvfb.HasExited && File.Exists(socket))
-                {
-                    _xvfb = xvfb;
-                    _display = ":" + display;
-                }
-                else if (!xvfb.HasExited)
-                    xvfb.Kill();
-            }
-            if (_xvfb == null)
-                throw new InvalidOperationException("Xvfb could not be started (is the xvfb package installed?).");
         }
 
         private static Process StartQuiet(ProcessStartInfo info)

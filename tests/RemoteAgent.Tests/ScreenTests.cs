@@ -2,9 +2,9 @@ using Abacus.RemoteAgent;
 using Abacus.RemoteAgent.Common;
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Tests.Shared;
 using Xunit;
 
 namespace RemoteAgent.Tests
@@ -21,31 +21,9 @@ namespace RemoteAgent.Tests
         {
             if (Environment.OSVersion.Platform != PlatformID.Unix)
                 return;
-            Random random = new Random();
-            for (int attempt = 0; attempt < 20 && _xvfb == null; attempt++)
-            {
-                int display = 100 + random.Next(900);
-                string socket = "/tmp/.X11-unix/X" + display;
-                if (File.Exists("/tmp/.X" + display + "-lock") || File.Exists(socket))
-                    continue;
-                Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-                xvfb.ErrorDataReceived += delegate { };
-                xvfb.OutputDataReceived += delegate { };
-                xvfb.BeginErrorReadLine();
-                xvfb.BeginOutputReadLine();
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!xvfb.HasExited && !File.Exists(socket) && watch.Elapsed < TimeSpan.FromSeconds(10))
-                    Thread.Sleep(100);
-                if (!xvfb.HasExited && File.Exists(socket))
-                {
-                    _xvfb = xvfb;
-                    Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
-                }
-                else if (!xvfb.HasExited)
-                    xvfb.Kill();
-            }
-            if (_xvfb == null)
-                throw new InvalidOperationException("Xvfb could not be started (is the xvfb package installed?).");
+            string display;
+            _xvfb = Xvfb.Start(out display);
+            Environment.SetEnvironmentVariable("DISPLAY", display);
         }
 
         public void Dispose()

@@ -4,8 +4,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;
-using System.Threading;
 using System.Threading.Tasks;
+using Tests.Shared;
 
 namespace RemoteConsole.Tests
 {
@@ -24,7 +24,7 @@ namespace RemoteConsole.Tests
         public ConsoleHost()
         {
             if (IsUnix)
-                StartXvfb();
+                _xvfb = Xvfb.Start(out _display);
         }
 
         /// <summary>The console's reply (null when none came) and its log.</summary>
@@ -116,44 +116,6 @@ namespace RemoteConsole.Tests
             if (_display != null)
                 info.EnvironmentVariables["DISPLAY"] = _display;
             return info;
-        }
-
-        private void StartXvfb()
-        {
-            Random random = new Random();
-            for (int attempt = 0; attempt < 20 && _xvfb == null; attempt++)
-            {
-                int display = 100 + random.Next(900);
-                string socket = "/tmp/.X11-unix/X" + display;
-                if (File.Exists("/tmp/.X" + display + "-lock") || File.Exists(socket))
-                    continue;
-                Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -nolisten tcp")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                });
-                xvfb.OutputDataReceived += delegate { };
-                xvfb.ErrorDataReceived += delegate { };
-                xvfb.BeginOutputReadLine();
-                xvfb.BeginErrorReadLine();
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!xvfb.HasExited && !File.Exists(socket) && watch.Elapsed < TimeSpan.FromSeconds(10))
-                    Thread.Sleep(100);
-                if (!xvfb.HasExited && File.Exists(socket))
-                {
-                    _xvfb = xvfb;
-                    _display = ":" + display;
-                }
-                else
-                {
-                    if (!xvfb.HasExited)
-                        xvfb.Kill();
-                    xvfb.Dispose();
-                }
-            }
-            if (_xvfb == null)
-                throw new InvalidOperationException("Xvfb could not be started (is the xvfb package installed?).");
         }
 
         private static string ReadShared(string path)
