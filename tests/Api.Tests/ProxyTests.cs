@@ -9,6 +9,7 @@ using DalvoZa.Business.Entity;
 using DalvoZa.Business.Entity.AB;
 using DalvoZa.Business.Entity.SM;
 using DalvoZa.Common;
+using Tests.Shared;
 using Xunit;
 
 namespace Api.Tests
@@ -49,7 +50,7 @@ namespace Api.Tests
         [Fact]
         public void AnUnreachableServerIsUnavailable()
         {
-            ApiFilter filter = Filter("http://127.0.0.1:" + StandInFixture.FreePort() + "/AbacusWebServices/");
+            ApiFilter filter = Filter("http://127.0.0.1:" + Loopback.FreePort() + "/AbacusWebServices/");
 
             Assert.Throws<AbacusServiceUnavailableException>(() => new CommonWebProxy(filter).GetAllGlobalSettings());
             bool mainServerNotAvailable;

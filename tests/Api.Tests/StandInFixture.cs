@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Xml.Serialization;
 using AbacusServer;
 using Microsoft.Win32;
+using Tests.Shared;
 using Xunit;
 
 namespace Api.Tests
@@ -26,7 +26,7 @@ namespace Api.Tests
                     key.SetValue("HttpTimeOutInSec", "10");
             }
             DataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AbacusServerData");
-            Server = new StandInServer(FreePort(), DataFolder);
+            Server = new StandInServer(Loopback.FreePort(), DataFolder);
             Server.Start();
         }
 
@@ -37,15 +37,6 @@ namespace Api.Tests
         public string WebServicesUrl
         {
             get { return Server.BaseAddress + "AbacusWebServices/"; }
-        }
-
-        public static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         /// <summary>Answers with the raw-Deflate XML of value, as the web services do.</summary>

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using AbacusServer;
 using DalvoZa.Common.PopupApplication;
 using DalvoZa.Data;
 using DalvoZa.DataCache;
+using Tests.Shared;
 using Cache = DalvoZa.DataCache.DataCache;
 
 namespace DataCache.Tests
@@ -17,10 +16,7 @@ namespace DataCache.Tests
     {
         public StandInFixture()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = Loopback.FreePort();
             DataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AbacusServerData");
             Server = new StandInServer(Port, DataFolder);
             Server.Start();

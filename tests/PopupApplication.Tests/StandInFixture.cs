@@ -1,8 +1,7 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using AbacusServer;
+using Tests.Shared;
 
 namespace PopupApplication.Tests
 {
@@ -20,10 +19,7 @@ namespace PopupApplication.Tests
             Directory.CreateDirectory(Path.Combine(DataFolder, "plugins", "demo"));
             File.WriteAllBytes(Path.Combine(DataFolder, "plugins", "demo", "Demo.Plugin.dll"), new byte[] { 77, 90, 1, 2, 3 });
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = Loopback.FreePort();
             Server = new StandInServer(Port, DataFolder);
             Server.Start();
         }

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Abacus.Cache.Entity;
 using StandInServer = AbacusServer.StandInServer;
 using DalvoZa.Popup.Host.Runtime;
 using ICSharpCode.SharpZipLib.Zip;
+using Tests.Shared;
 using Xunit;
 
 namespace PopupHost.Tests
@@ -22,10 +21,7 @@ namespace PopupHost.Tests
 
         public HostFixture()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = Loopback.FreePort();
 
             Root = Path.Combine(Path.GetTempPath(), "popuphost-tests-" + Guid.NewGuid().ToString("N"));
             DataFolder = Path.Combine(Root, "data");

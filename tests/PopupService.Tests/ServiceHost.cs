@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Threading;
 using Tests.Shared;
 
@@ -42,12 +41,12 @@ namespace PopupService.Tests
             Directory.CreateDirectory(SpoolPath);
             Directory.CreateDirectory(TrackingPath);
 
-            int uploadPort = FreePort();
+            int uploadPort = Loopback.FreePort();
             _uploadServer.Prefixes.Add("http://127.0.0.1:" + uploadPort + "/");
             _uploadServer.Start();
             _uploadServer.BeginGetContext(OnUpload, null);
 
-            _port = FreePort();
+            _port = Loopback.FreePort();
             MellaTiaSettings settings = new MellaTiaSettings
             {
                 AbacusServerAddress = "127.0.0.1",
@@ -170,15 +169,6 @@ namespace PopupService.Tests
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
             return process;
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         private static void CopyFolder(string source, string destination)

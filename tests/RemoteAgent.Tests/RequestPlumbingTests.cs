@@ -9,9 +9,9 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.IO.Pipes;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Web;
+using Tests.Shared;
 using Xunit;
 
 namespace RemoteAgent.Tests
@@ -115,7 +115,7 @@ namespace RemoteAgent.Tests
         /// </summary>
         private static bool WithListener(int status, Action<string, string> keep, Func<RuntimeSettingsConfig, bool> call)
         {
-            int port = FreePort();
+            int port = Loopback.FreePort();
             using (HttpListener listener = new HttpListener())
             {
                 listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -132,15 +132,6 @@ namespace RemoteAgent.Tests
                 Assert.True(serve.Wait(TimeSpan.FromSeconds(30)));
                 return result;
             }
-        }
-
-        internal static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
     }
 }

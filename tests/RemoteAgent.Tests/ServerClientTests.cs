@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Tests.Shared;
 using Xunit;
 
 namespace RemoteAgent.Tests
@@ -24,7 +25,7 @@ namespace RemoteAgent.Tests
 
         public ServerClientTests()
         {
-            int port = RequestPlumbingTests.FreePort();
+            int port = Loopback.FreePort();
             _server = new StandInServer(port, ServerData);
             _server.Start();
             _api = new ApiCommunicator(new ServerInfo { ServerAddress = "127.0.0.1", Port = port, UseSSL = false });

@@ -5,9 +5,8 @@ using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
+using Tests.Shared;
 using Xunit;
 
 namespace RemoteConsole.Tests
@@ -158,10 +157,7 @@ namespace RemoteConsole.Tests
 
         private static StandInServer StartServer()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Loopback.FreePort();
             StandInServer server = new StandInServer(port, ServerData);
             server.Start();
             return server;
