@@ -321,20 +321,22 @@ namespace Abacus.RemoteAgent.Helper
                             device.DeviceInfo.DeviceCertificateRef = availableDevice.DeviceCertificateRef;
                             device.DeviceInfo.CustomPortName = availableDevice.CustomPortName;
 
-                            // Unlike ProfileInfo below, DriverInfo is read without a null check. A
-                            // device with no driver info makes the whole call throw, and the
-                            // method then returns null for the entire configuration.
-                            device.DriverInfo = new Remote.Data.DriverInfo();
-                            device.DriverInfo.DriverId = availableDevice.DriverInfo.DriverId;
-                            device.DriverInfo.ModelName = availableDevice.DriverInfo.ModelName;
-                            device.DriverInfo.InfFileName = availableDevice.DriverInfo.InfFileName;
-                            device.DriverInfo.DriverClassID = availableDevice.DriverInfo.DriverClassID;
-                            device.DriverInfo.DriverVersion = availableDevice.DriverInfo.DriverVersion;
-                            device.DriverInfo.DriverArchitecture = availableDevice.DriverInfo.DriverArchitecture;
-                            device.DriverInfo.DriverType = availableDevice.DriverInfo.DriverType;
-                            device.DriverInfo.DriverReference = availableDevice.DriverInfo.DriverReference;
-                            device.DriverInfo.DriverClass = availableDevice.DriverInfo.DriverClass;
-                            device.DriverInfo.Status = availableDevice.DriverInfo.Status;
+                            // Like ProfileInfo below, DriverInfo is copied only if the server sent
+                            // it, so device.DriverInfo may be null.
+                            if (availableDevice.DriverInfo != null)
+                            {
+                                device.DriverInfo = new Remote.Data.DriverInfo();
+                                device.DriverInfo.DriverId = availableDevice.DriverInfo.DriverId;
+                                device.DriverInfo.ModelName = availableDevice.DriverInfo.ModelName;
+                                device.DriverInfo.InfFileName = availableDevice.DriverInfo.InfFileName;
+                                device.DriverInfo.DriverClassID = availableDevice.DriverInfo.DriverClassID;
+                                device.DriverInfo.DriverVersion = availableDevice.DriverInfo.DriverVersion;
+                                device.DriverInfo.DriverArchitecture = availableDevice.DriverInfo.DriverArchitecture;
+                                device.DriverInfo.DriverType = availableDevice.DriverInfo.DriverType;
+                                device.DriverInfo.DriverReference = availableDevice.DriverInfo.DriverReference;
+                                device.DriverInfo.DriverClass = availableDevice.DriverInfo.DriverClass;
+                                device.DriverInfo.Status = availableDevice.DriverInfo.Status;
+                            }
 
                             if (availableDevice.ProfileInfo != null)
                             {
