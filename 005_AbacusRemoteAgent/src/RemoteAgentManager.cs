@@ -1110,8 +1110,10 @@ namespace Abacus.RemoteAgent
             }
             catch (Exception ex)
             {
-                // Exceptions keep whatever blnRes held at that point, so an exception after a
-                // successful upload step returns true with a partial import.
+                // Exceptions return false, even when earlier upload steps already reached the
+                // server, so a partial import is reported as a failure.
+                blnRes = false;
+                errMessage = "An unknown error occured (" + ex.Message + ")";
                 LogHelper.LogException(ex, "Exception occured in RemoteAgentManager.InstallPrinter");
             }
 
