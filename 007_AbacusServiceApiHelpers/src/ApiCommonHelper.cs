@@ -575,6 +575,7 @@ namespace Abacus.ServiceApi.Helpers
                 string activityDumpFileName = "ActivityDump.xml";
                 failedActvtsDumpDirectoryPath += callerAction == null ? activityDumpFileName : callerAction + activityDumpFileName;
 
+                lock (fileDumpThreadLock)
                 if (File.Exists(failedActvtsDumpDirectoryPath))
                 {
                     string content =  File.ReadAllText(failedActvtsDumpDirectoryPath);
