@@ -31,7 +31,7 @@ namespace Abacus.ServiceApi.Helpers
                             lobjBinaryFormatter.Serialize(deflateStream, obj);
                         }
                         tempMemoryStream.Position = 0;
-                        arrByteReturn = tempMemoryStream.GetBuffer();
+                        arrByteReturn = tempMemoryStream.ToArray();
                     }
                 }
                 return arrByteReturn;
@@ -74,7 +74,7 @@ namespace Abacus.ServiceApi.Helpers
         {
             try
             {
-                string output = JsonConvert.SerializeObject(item, Formatting.Indented);
+                string output = JsonConvert.SerializeObject(item, Formatting.Indented, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeNonAscii });
                 return Encoding.ASCII.GetBytes(output);
             }
             catch
@@ -113,7 +113,7 @@ namespace Abacus.ServiceApi.Helpers
         {
             try
             {
-                string message = Encoding.ASCII.GetString(arrBytes);
+                string message = Encoding.UTF8.GetString(arrBytes);
                 return JsonConvert.DeserializeObject<T>(message.Trim());
             }
             catch
