@@ -86,8 +86,8 @@ namespace Abacus.ServiceApi.Helpers
             try
             {
                 // A null or empty reference makes GetCount count the whole table. Such a record is
-                // therefore queued only while the table is empty.
-                if (GetCount(dumpActivity.ActivityReference) == 0)
+                // therefore queued without the duplicate check.
+                if (string.IsNullOrEmpty(dumpActivity.ActivityReference) || GetCount(dumpActivity.ActivityReference) == 0)
                 {
                     #region  Query & Command & Params
 
@@ -124,7 +124,7 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// The whole actIds string is bound as one value inside the IN list.
+        /// The actIds string is split on commas and each id is bound as its own value inside the IN list.
         /// </summary>
         public void DeleteMultiple(string actIds)
         {
@@ -132,9 +132,19 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                string deleteQuery = @"DELETE FROM [TR_DumpActivity] WHERE  [ActivityId] IN (@ActivityIds)";
-                var cmdParams = new object[] { "@ActivityIds", actIds };
-                SqlLiteHelper.Delete(deleteQuery, cmdParams);
+                var ids = (actIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var paramNames = new List<string>();
+                var cmdParams = new List<object>();
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    string paramName = "@ActivityId" + i;
+                    paramNames.Add(paramName);
+                    cmdParams.Add(paramName);
+                    cmdParams.Add(ids[i].Trim().Trim('\''));
+                }
+
+                string deleteQuery = @"DELETE FROM [TR_DumpActivity] WHERE  [ActivityId] IN (" + string.Join(",", paramNames) + ")";
+                SqlLiteHelper.Delete(deleteQuery, cmdParams.ToArray());
                 #endregion
 
             }
