@@ -110,7 +110,7 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// The whole documentControlIds string is bound as one value inside the IN list.
+        /// Each comma-separated id in documentControlIds is bound as its own value inside the IN list.
         /// </summary>
         public void DeleteMultiple(string documentControlIds)
         {
@@ -118,8 +118,19 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                string deleteQuery = @"DELETE FROM [TR_DumpDocumentControl] WHERE  [Id] IN (@DocumentControlIds)";
-                var cmdParams = new object[] { "@DocumentControlIds", documentControlIds };
+                var ids = (documentControlIds ?? string.Empty).Split(',');
+                var paramNames = new List<string>();
+                var paramList = new List<object>();
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    string paramName = "@DocumentControlId" + i;
+                    paramNames.Add(paramName);
+                    paramList.Add(paramName);
+                    paramList.Add(ids[i].Trim().Trim('\''));
+                }
+
+                string deleteQuery = @"DELETE FROM [TR_DumpDocumentControl] WHERE  [Id] IN (" + string.Join(", ", paramNames) + ")";
+                var cmdParams = paramList.ToArray();
                 SqlLiteHelper.Delete(deleteQuery, cmdParams);
                 #endregion
 
