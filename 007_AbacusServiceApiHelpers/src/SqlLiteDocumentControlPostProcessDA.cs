@@ -111,7 +111,7 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// The whole documentControlPostProcessIds string is bound as one value inside the IN list.
+        /// The comma-separated documentControlPostProcessIds string is split and each id is bound as its own value inside the IN list.
         /// </summary>
         public void DeleteMultiple(string documentControlPostProcessIds)
         {
@@ -119,8 +119,19 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                string deleteQuery = @"DELETE FROM [TR_DumpDocumentControlPostProcess] WHERE  [Id] IN (@DocumentControlPostProcessIds)";
-                var cmdParams = new object[] { "@DocumentControlPostProcessIds", documentControlPostProcessIds };
+                var ids = (documentControlPostProcessIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var paramNames = new List<string>();
+                var paramList = new List<object>();
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    string paramName = "@DocumentControlPostProcessId" + i;
+                    paramNames.Add(paramName);
+                    paramList.Add(paramName);
+                    paramList.Add(ids[i].Trim().Trim('\''));
+                }
+
+                string deleteQuery = @"DELETE FROM [TR_DumpDocumentControlPostProcess] WHERE  [Id] IN (" + string.Join(", ", paramNames) + ")";
+                var cmdParams = paramList.ToArray();
                 SqlLiteHelper.Delete(deleteQuery, cmdParams);
                 #endregion
 
