@@ -86,7 +86,7 @@ namespace Abacus.ServiceApi.Helpers
         public static string CreateSQLString(Criterion criteria, string tableName)
         {
             string sql = string.Empty;
-            string columns = criteria.ColumnsSQL;
+            string columns = criteria != null ? criteria.ColumnsSQL : "*";
 
             bool hasPaging = criteria != null && criteria.Paging != null;
             if (hasPaging && criteria.Paging.RecordCount == 0 && criteria.Paging.RecordsPerPage > 0)
