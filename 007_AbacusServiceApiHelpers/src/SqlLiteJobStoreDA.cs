@@ -102,19 +102,24 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// Removes sent rows. The whole jobstoreIds string is bound as one parameter value inside
-        /// IN.
+        /// Removes sent rows. The comma-separated jobstoreIds string is split and each id is bound
+        /// as its own parameter value inside IN.
         /// </summary>
         public void DeleteMultiple(string jobstoreIds)
         {
             try
             {
-                string cmdText = "DELETE FROM [TR_DumpJobstore] WHERE  [JobstoreId] IN (@JobstoreIds)";
-                object[] pram = new object[2]
+                string[] ids = (jobstoreIds ?? string.Empty).Split(',');
+                List<string> names = new List<string>();
+                List<object> pramList = new List<object>();
+                for (int i = 0; i < ids.Length; i++)
                 {
-                        "@JobstoreIds",
-                        jobstoreIds
-                };
+                    names.Add("@JobstoreId" + i);
+                    pramList.Add("@JobstoreId" + i);
+                    pramList.Add(ids[i].Trim().Trim('\''));
+                }
+                string cmdText = "DELETE FROM [TR_DumpJobstore] WHERE  [JobstoreId] IN (" + string.Join(",", names) + ")";
+                object[] pram = pramList.ToArray();
                 SqlLiteHelper.Delete(cmdText, pram);
             }
             catch (Exception ex)
