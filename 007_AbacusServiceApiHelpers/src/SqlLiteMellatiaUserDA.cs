@@ -97,18 +97,24 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// Deletes sent cloud-user rows, binding mellatiaUserIds as one value inside IN.
+        /// Deletes sent cloud-user rows, binding each comma-separated id in mellatiaUserIds as its own value inside IN.
         /// </summary>
         public void DeleteMultiple(string mellatiaUserIds)
         {
             try
             {
-                string cmdText = "DELETE FROM [TR_DumpMellatiaUser] WHERE  [MellatiaUserId] IN (@MellatiaUserIds)";
-                object[] pram = new object[2]
+                string[] ids = (mellatiaUserIds ?? string.Empty).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                List<string> names = new List<string>();
+                List<object> pramList = new List<object>();
+                for (int i = 0; i < ids.Length; i++)
                 {
-                        "@MellatiaUserIds",
-                        mellatiaUserIds
-                };
+                    string name = "@MellatiaUserId" + i;
+                    names.Add(name);
+                    pramList.Add(name);
+                    pramList.Add(ids[i].Trim().Trim('\'', '"').Trim());
+                }
+                string cmdText = "DELETE FROM [TR_DumpMellatiaUser] WHERE  [MellatiaUserId] IN (" + string.Join(", ", names) + ")";
+                object[] pram = pramList.ToArray();
                 SqlLiteHelper.Delete(cmdText, pram);
             }
             catch (Exception ex)
