@@ -96,19 +96,23 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// Deletes sent rows. The full scanHistoryIds string is passed as a single bound value
-        /// inside IN.
+        /// Deletes sent rows. The comma separated scanHistoryIds string is split and each id is
+        /// passed as its own bound value inside IN.
         /// </summary>
         public void DeleteMultiple(string scanHistoryIds)
         {
             try
             {
-                string cmdText = "DELETE FROM [TR_DumpScanHistory] WHERE  [ScanHistoryId] IN (@ScanHistoryIds)";
-                object[] pram = new object[2]
+                string[] ids = (scanHistoryIds ?? string.Empty).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] names = new string[ids.Length];
+                object[] pram = new object[ids.Length * 2];
+                for (int i = 0; i < ids.Length; i++)
                 {
-                        "@ScanHistoryIds",
-                        scanHistoryIds
-                };
+                    names[i] = "@ScanHistoryId" + i;
+                    pram[2 * i] = names[i];
+                    pram[2 * i + 1] = ids[i].Trim().Trim('\'', '"');
+                }
+                string cmdText = "DELETE FROM [TR_DumpScanHistory] WHERE  [ScanHistoryId] IN (" + string.Join(", ", names) + ")";
                 SqlLiteHelper.Delete(cmdText, pram);
             }
             catch (Exception ex)
