@@ -95,18 +95,22 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// Removes rows after they are sent, passing scanToDeskIds as one parameter value to IN.
+        /// Removes rows after they are sent, passing each comma-separated id in scanToDeskIds as its own parameter value to IN.
         /// </summary>
         public void DeleteMultiple(string scanToDeskIds)
         {
             try
             {
-                string cmdText = "DELETE FROM [TR_DumpScanToDesk] WHERE  [ScanToDeskId] IN (@ScanToDeskIds)";
-                object[] pram = new object[2]
+                string[] ids = (scanToDeskIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] names = new string[ids.Length];
+                object[] pram = new object[ids.Length * 2];
+                for (int i = 0; i < ids.Length; i++)
                 {
-                        "@ScanToDeskIds",
-                        scanToDeskIds
-                };
+                    names[i] = "@ScanToDeskId" + i;
+                    pram[2 * i] = names[i];
+                    pram[2 * i + 1] = ids[i].Trim().Trim('\'', '"').Trim();
+                }
+                string cmdText = "DELETE FROM [TR_DumpScanToDesk] WHERE  [ScanToDeskId] IN (" + string.Join(",", names) + ")";
                 SqlLiteHelper.Delete(cmdText, pram);
             }
             catch (Exception ex)
