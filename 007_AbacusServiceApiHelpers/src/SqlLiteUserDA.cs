@@ -111,7 +111,7 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
-        /// The whole userIds string is bound as one value inside the IN list.
+        /// The userIds string is split on commas and each id is bound as its own value inside the IN list.
         /// </summary>
         public void DeleteMultiple(string userIds)
         {
@@ -119,9 +119,19 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                string deleteQuery = @"DELETE FROM [TR_DumpUser] WHERE  [UserId] IN (@UserIds)";
-                var cmdParams = new object[] { "@UserIds", userIds };
-                SqlLiteHelper.Delete(deleteQuery, cmdParams);
+                var ids = (userIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var paramNames = new List<string>();
+                var cmdParams = new List<object>();
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    string paramName = "@UserId" + i;
+                    paramNames.Add(paramName);
+                    cmdParams.Add(paramName);
+                    cmdParams.Add(ids[i].Trim().Trim('\''));
+                }
+
+                string deleteQuery = @"DELETE FROM [TR_DumpUser] WHERE  [UserId] IN (" + string.Join(",", paramNames) + ")";
+                SqlLiteHelper.Delete(deleteQuery, cmdParams.ToArray());
                 #endregion
 
             }
