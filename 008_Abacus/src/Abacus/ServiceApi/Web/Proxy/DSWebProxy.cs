@@ -482,6 +482,7 @@ namespace Abacus.ServiceApi.Web.Proxy
 
         public ResponseActivityStatusList UpdateActivityTaskParsingSummary(ActivityFilters activityFilters)
         {
+            string baseUrl = this.apiProviderFilter.BaseUrl;
             try
             {
                 activityFilters.ApiFilterRequest = apiProviderFilter;
@@ -492,8 +493,8 @@ namespace Abacus.ServiceApi.Web.Proxy
                 if (ApiCommonHelper.IsPrintServerMode() && !ApiCommonHelper.IsMainServerMode())
                 {
                     // This writes through activityFilters.ApiFilterRequest, which was just set to
-                    // the proxy's own filter object. Whether later calls on this proxy see the new
-                    // BaseUrl depends on ApiFilter being a reference type.
+                    // the proxy's own filter object. The original BaseUrl is restored once the
+                    // post completes, so later calls on this proxy are not affected.
                     activityFilters.ApiFilterRequest.BaseUrl = ApiCommonHelper.MainServerURL();
                 }
                 return ApiProxyHandler.PostDeflatedObjectAsync<ActivityFilters, ResponseActivityStatusList>(this.apiProviderFilter.BaseUrl, "api/DS/UpdateActivityTaskParsingSummary", activityFilters, apiProviderFilter.AccountIDStr);
@@ -501,6 +502,10 @@ namespace Abacus.ServiceApi.Web.Proxy
             catch
             {
                 throw;
+            }
+            finally
+            {
+                this.apiProviderFilter.BaseUrl = baseUrl;
             }
         }
         
