@@ -5,6 +5,7 @@ using DalvoZa.Business.Entity.AB;
 using DalvoZa.Business.Entity.SM;
 using DalvoZa.Common;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -17,8 +18,8 @@ namespace Belnetor.ServiceApi.Web.Proxy
     public class DSAgentWebProxy : IDSAgentApi
     {
         ApiFilter apiFilter;
-        //Cached global settings
-        static List<GlobalSettingsEntity> settings = null;
+        //Cached global settings, one list per account
+        static ConcurrentDictionary<string, List<GlobalSettingsEntity>> settingsByAccount = new ConcurrentDictionary<string, List<GlobalSettingsEntity>>();
 
         /// <summary>
         /// Every request made by this proxy uses this filter's base URL and account, and the filter
@@ -49,12 +50,15 @@ namespace Belnetor.ServiceApi.Web.Proxy
                 }
 
 
-                // The cache is static, so it is shared by every instance and every account; it is
-                // filled once from whichever account first asks, and never refreshed while the
-                // process lives.
-                if (settings == null)
+                // The cache is static and shared by every instance, but holds a separate list per
+                // account; each list is filled on that account's first request, and never
+                // refreshed while the process lives.
+                List<GlobalSettingsEntity> settings;
+                string accountKey = apiFilter.AccountID.ToString();
+                if (!settingsByAccount.TryGetValue(accountKey, out settings) || settings == null)
                 {
                     settings = GetAllGlobalSettings();
+                    settingsByAccount[accountKey] = settings;
                 }
 
                 if (settings != null)
