@@ -112,9 +112,6 @@ namespace DalvoZa.Business.Entity.AM
             TotalSQFTLimit = totalSQFTLimit;
             DelegateToUser = delegateToUser;
             GroupID = groupID;
-            // This assignment runs after the one from the printingLimitType argument, so the value
-            // stored is 3 whatever was passed.
-            PrintingLimitType = 3;
             IsWebLoginEnabled = (byte)1;
             PRDelegatedUserID = prDelegatedUserID;
             RoleNumber = roleNumber;
