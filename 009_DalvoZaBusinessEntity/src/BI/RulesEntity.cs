@@ -324,9 +324,9 @@ namespace DalvoZa.Business.Entity.BI
 
                     //check condition for width and length
                     LstFilter.Add(new Filter(andOrOperator, "ActivityEntity.PrintActivity.Width", op, width, "grpSheetSize"));
-                    // Length is always joined to width with AND, and both share one group so they
-                    // act as a single condition.
-                    LstFilter.Add(new Filter(Operator.AND, "ActivityEntity.PrintActivity.Length", op, length, "grpSheetSize"));
+                    // Length is joined to width with AND, or with OR for Not Equal, and both share
+                    // one group so they act as a single condition.
+                    LstFilter.Add(new Filter(op == Operator.NOT_EQUAL ? Operator.OR : Operator.AND, "ActivityEntity.PrintActivity.Length", op, length, "grpSheetSize"));
 
                     return LstFilter;
                 }
@@ -377,8 +377,12 @@ namespace DalvoZa.Business.Entity.BI
                 {
                     return (ServiceType)Convert.ChangeType(value, typeof(int));
                 }
-                // Convert.ChangeType cannot target Guid or Guid?, so group filter values end up in
-                // the catch below.
+                // Convert.ChangeType cannot target Guid or Guid?, so group filter values are
+                // parsed directly.
+                if (t == typeof(Guid?) || t == typeof(Guid))
+                {
+                    return new Guid(value);
+                }
                 return Convert.ChangeType(value, t);
             }
             catch (Exception ex)
