@@ -44,7 +44,7 @@ namespace DalvoZa.Business.Entity.DO
                 ScanConfigurationSettings scs = (ScanConfigurationSettings)(_ScanConfigSettingsValue);
                 Scan_Email = IsScanSetiingsEnabled(scs, ScanConfigurationSettings.Scan_Email);
                 Scan_Network = IsScanSetiingsEnabled(scs, ScanConfigurationSettings.Scan_Network);
-                Scan_Mellatia = true;
+                Scan_Mellatia = IsScanSetiingsEnabled(scs, ScanConfigurationSettings.Scan_Mellatia);
                 Scan_Mellatia_Projects = IsScanSetiingsEnabled(scs, ScanConfigurationSettings.Scan_Mellatia_Projects);
                 Scan_Mellatia_FNA = IsScanSetiingsEnabled(scs, ScanConfigurationSettings.Scan_Mellatia_FNA);
                 Scan_Desk = IsScanSetiingsEnabled(scs, ScanConfigurationSettings.Scan_Desk);
