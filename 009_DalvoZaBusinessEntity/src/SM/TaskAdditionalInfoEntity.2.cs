@@ -333,11 +333,10 @@ namespace DalvoZa.Business.Entity.SM
 
         /// <summary>
         /// DefaultValue(-1) only tells XmlSerializer not to write the attribute when the value is
-        /// -1. It does not set the property, so a new instance or missing attribute gives 0, not
-        /// -1.
+        /// -1. The property starts at -1, so a new instance or missing attribute gives -1.
         /// </summary>
         [XmlAttribute("hours"), DefaultValue(-1)]
-        public int Hours { get; set; }
+        public int Hours { get; set; } = -1;
 
         [XmlAttribute("enabledeletecentralpr")]
         public bool EnableDeleteCentralPR { get; set; }
