@@ -80,8 +80,16 @@ namespace DalvoZa.Business.Entity.SM
 		[XmlIgnore]
 		public byte PredefineType
 		{
-			// byte.Parse throws on null, non-numeric or out-of-range text (above 255).
-			get { return byte.Parse(this.PredefineTypeValue); }
+			// byte.Parse throws on non-numeric or out-of-range text (above 255). Empty text keeps
+			// the last set value.
+			get
+			{
+				if (!string.IsNullOrEmpty(this.PredefineTypeValue))
+				{
+					this.predefType = byte.Parse(this.PredefineTypeValue);
+				}
+				return this.predefType;
+			}
 			set { this.predefType = value; }
 		}
 
