@@ -22,7 +22,7 @@ namespace DalvoZa.Business.Entity.SM
 		[XmlIgnore]
 		public FieldType AuthenticationType
 		{
-			get { return (FieldType)Enum.Parse(typeof(PushJobCategory), AuthenticationField); }
+			get { return (FieldType)Enum.Parse(typeof(FieldType), AuthenticationField); }
 		}
 
 		[Trim]
