@@ -139,7 +139,7 @@ namespace DalvoZa.Business.Entity.TR
         {
             get
             {
-                return _ActivityDate?.ToString("yyyy-MM-dd HH:mm:ss");
+                return _ActivityDate?.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -151,7 +151,7 @@ namespace DalvoZa.Business.Entity.TR
                 {
                     try
                     {
-                        var culture = System.Globalization.CultureInfo.CurrentCulture;
+                        var culture = System.Globalization.CultureInfo.InvariantCulture;
                         string[] formats = { "yyyy-MM-dd HH:mm:ss" };
                         // AssumeLocal makes the parsed value DateTimeKind.Local; the offset itself
                         // is not applied, so the clock reading is kept as written.
@@ -180,7 +180,7 @@ namespace DalvoZa.Business.Entity.TR
         {
             get
             {
-                return CreateDateUtc?.ToString("yyyy-MM-dd HH:mm:ss");
+                return CreateDateUtc?.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -192,7 +192,7 @@ namespace DalvoZa.Business.Entity.TR
                 {
                     try
                     {
-                        var culture = System.Globalization.CultureInfo.CurrentCulture;
+                        var culture = System.Globalization.CultureInfo.InvariantCulture;
                         string[] formats = { "yyyy-MM-dd HH:mm:ss" };
                         CreateDateUtc = DateTime.ParseExact(value, formats, culture,
                             System.Globalization.DateTimeStyles.AssumeLocal);
