@@ -40,7 +40,7 @@ namespace DalvoZa.Business.Entity.TR
         /// </summary>
         [Trim]
         [XmlAttribute("submitdate")]
-        private string SubmitDateStr { get; set; }
+        public string SubmitDateStr { get; set; }
         [XmlIgnore()]
         public DateTime CreateDateutc
         {
@@ -51,7 +51,7 @@ namespace DalvoZa.Business.Entity.TR
             {
                 if (!string.IsNullOrEmpty(SubmitDateStr))
                 {
-                    CultureInfo cultureInfo = CultureInfo.CurrentCulture;
+                    CultureInfo cultureInfo = CultureInfo.InvariantCulture;
                     string[] formats = { "yyyy-MM-dd HH:mm:ss" };
                     return DateTime.ParseExact(SubmitDateStr, formats, cultureInfo, DateTimeStyles.AssumeLocal);
                 }
@@ -62,7 +62,7 @@ namespace DalvoZa.Business.Entity.TR
             {
                 // Writes local-style text with no zone, e.g. 24-hour time with seconds. Fractional
                 // seconds are dropped, so a round trip loses them.
-                SubmitDateStr = value.ToString("yyyy-MM-dd HH:mm:ss");
+                SubmitDateStr = value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
         }
         [Trim]
