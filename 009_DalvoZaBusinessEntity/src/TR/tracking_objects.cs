@@ -372,10 +372,10 @@ namespace DalvoZa.Business.Entity.TR
                 { return String.Empty; }
 
                 // Width and Length are each divided by 254 and shown with "#.##", so a zero part
-                // prints as an empty string, not "0". The suffix comes from Units, and the same
-                // division is used for both "mm" and "in".
-                double width = ActivityEntity.PrintActivity.Width / 254d;
-                double length = ActivityEntity.PrintActivity.Length / 254d;
+                // prints as an empty string, not "0". The suffix comes from Units, and for "mm"
+                // the inch value is multiplied by 25.4.
+                double width = ActivityEntity.PrintActivity.Width / 254d * (Units == Units.mm ? 25.4d : 1d);
+                double length = ActivityEntity.PrintActivity.Length / 254d * (Units == Units.mm ? 25.4d : 1d);
 
                 return String.Format("{0} x {1} {2}",
                     width.ToString("#.##"), length.ToString("#.##"), Units == Units.mm ? "mm" : "in");
