@@ -1118,7 +1118,7 @@ namespace DalvoZa.Common
         /// <summary>
         /// Used to format values written as text into date columns.
         /// </summary>
-        public const String TO_DB_DATETIMEFORMAT = "yyyy-MM-dd hh:mm:ss";
+        public const String TO_DB_DATETIMEFORMAT = "yyyy-MM-dd HH:mm:ss";
 
         public const string DEFAULT_DISPLAY_DATE_FORMAT = "yyyy/MM/dd";
 
