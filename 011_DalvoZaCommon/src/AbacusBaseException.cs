@@ -20,7 +20,7 @@ namespace DalvoZa.Common
         /// <param name="messageFormat">The message format</param>
         /// <param name="arg">The format params</param>
         protected AbacusBaseException(object contextualData, string messageFormat, params object[] arg)
-            : base(((arg != null) ? string.Format(messageFormat, arg) : messageFormat))
+            : base(((arg != null && arg.Length > 0) ? string.Format(messageFormat, arg) : messageFormat))
         {
             // A null contextual value keeps the "N/A" default rather than overwriting it.
             if (contextualData != null)
@@ -33,7 +33,7 @@ namespace DalvoZa.Common
         /// <param name="messageFormat">The message format</param>
         /// <param name="arg">The format params</param>
         protected AbacusBaseException(object contextualData, Exception innerException, string messageFormat, params object[] arg)
-            : base(((arg != null) ? string.Format(messageFormat, arg) : messageFormat), innerException)
+            : base(((arg != null && arg.Length > 0) ? string.Format(messageFormat, arg) : messageFormat), innerException)
         {
             if (contextualData != null)
                 _contextualData = contextualData;
