@@ -151,7 +151,7 @@ namespace DalvoZa.Common
                             {
                                 if (result.Properties.Contains(strProperty))
                                 {
-                                    if (DateTime.TryParse(result.Properties[strProperty].ToString(), out dtLoginTime))
+                                    if (DateTime.TryParse(result.Properties[strProperty][0].ToString(), out dtLoginTime))
                                     {
                                         drUser[strProperty] = dtLoginTime.ToString();
                                     }
