@@ -13,7 +13,7 @@ namespace DalvoZa.Common
     public static class DCOMPermissionManager
     {
         /// <summary>
-        /// Declared timeout in milliseconds (30 s); RunCommand does not wait for the process.
+        /// Timeout in milliseconds (30 s) that RunCommand waits for the process.
         /// </summary>
         private const int COMMAND_TIMEOUT = 30000;
         private const string BATCH_COMMAND_FOLDER = "BatchCommands";
@@ -21,8 +21,7 @@ namespace DalvoZa.Common
         private const string REVOKE_COMMAND_FILE_NAME = "AppServDCOMPermissionRevoke.bat";
 
         /// <summary>
-        /// Starts the grant script and returns isSuccess, which is never set to true, so the result
-        /// is always false.
+        /// Starts the grant script and returns true when the script exits with code 0.
         /// </summary>
         public static bool InvokeDCOMPermissionSettingsCommand(string adminUserName, string adminUserPassword)
         {
@@ -34,6 +33,7 @@ namespace DalvoZa.Common
                                              INVOKE_COMMAND_FILE_NAME);
 
                 int processResult = RunCommand(commandFilePath, adminUserName, adminUserPassword);
+                isSuccess = processResult == 0;
             }
             catch (TimeoutException te)
             {
@@ -80,8 +80,8 @@ namespace DalvoZa.Common
         #region Implementation
 
         /// <summary>
-        /// Starts the script with the user name and password as quoted arguments. Returns without
-        /// waiting, and always returns 0.
+        /// Starts the script with the user name and password as quoted arguments. Waits up to
+        /// COMMAND_TIMEOUT and returns the script's exit code.
         /// </summary>
         private static int RunCommand(string commandFilePath, string adminsUserName, string adminUserPassword)
         {
@@ -97,6 +97,11 @@ namespace DalvoZa.Common
                 Process process = new Process();
                 process.StartInfo = processInfo;
                 process.Start();
+                if (!process.WaitForExit(COMMAND_TIMEOUT))
+                {
+                    throw new TimeoutException();
+                }
+                returnResult = process.ExitCode;
             }
             catch
             {
