@@ -77,7 +77,7 @@ namespace DalvoZa.Common
                     LogHelper.LogDebug("connectionString: " + string.Format("{0}; Data Source={1}; Initial Catalog= {2}; User Id={3}; Password=****;", provider, folderName, fileName, userName));
                     break;
                 case LogSourceType.Foxpro:
-                    connectionString = string.Format("Driver={Microsoft Visual FoxPro Driver};SourceType=DBC;SourceDB={0};Exclusive=No;NULL=NO;Collate=Machine;BACKGROUNDFETCH=NO;DELETED=YES;", fileFolderPath);
+                    connectionString = string.Format("Driver={{Microsoft Visual FoxPro Driver}};SourceType=DBC;SourceDB={0};Exclusive=No;NULL=NO;Collate=Machine;BACKGROUNDFETCH=NO;DELETED=YES;", fileFolderPath);
                     break;
                 case LogSourceType.Oracle:
                     connectionString = string.Format("Provider=OraOLEDB.Oracle;Data Source={0};User Id={1};Password={2};", fileName, userName, password);
@@ -200,9 +200,9 @@ namespace DalvoZa.Common
                             {                               
                                 if (result.Properties.Contains(key))
                                 {
-                                    // Parses the property collection's ToString, not its value, so
-                                    // the parse usually fails and "" is stored.
-                                    if (DateTime.TryParse(result.Properties[key].ToString(), out strDate))
+                                    // Parses the first value of the property; if the parse fails
+                                    // "" is stored.
+                                    if (DateTime.TryParse(result.Properties[key][0].ToString(), out strDate))
                                     {
                                         rw[key] = strDate.ToString();
                                     }
