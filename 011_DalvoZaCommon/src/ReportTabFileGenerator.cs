@@ -147,6 +147,8 @@ namespace DalvoZa.Common
                                             .Replace("BillingField_5_PluralName", FieldValuePluralName_5)
                                             .Replace("BillingField_6_PluralName", FieldValuePluralName_6)
                                             .Replace("&nbsp;", " ");
+                    if (string.IsNullOrEmpty(key))
+                        key = pair[0];
                     mappings.Add(new Mapping
                     {
                         Destination = key,
