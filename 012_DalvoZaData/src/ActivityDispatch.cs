@@ -716,10 +716,10 @@ namespace DalvoZa.Data
                     return string.Empty;
                 }
                 // Width and Length are divided by 254 and shown with "#.##". For example, a Width
-                // of 2159 shows as "8.5". A zero dimension shows as an empty string, because
-                // "#.##" prints no digits for 0.
-                double width = this.documnet.Width / 254.0;
-                double length = this.documnet.Length / 254.0;
+                // of 2159 shows as "8.5", or "215.9" in mm. A zero dimension shows as an empty
+                // string, because "#.##" prints no digits for 0.
+                double width = this.documnet.Width / 254.0 * ((this.documnet.Units == EnumUnits.MM) ? 25.4 : 1.0);
+                double length = this.documnet.Length / 254.0 * ((this.documnet.Units == EnumUnits.MM) ? 25.4 : 1.0);
                 // The unit suffix comes from the document's own Units. The activity-level Units
                 // property is not used here.
                 return string.Format("{0} x {1} {2}", width.ToString("#.##"), length.ToString("#.##"), (this.documnet.Units == EnumUnits.MM) ? "mm" : "in");
@@ -829,7 +829,7 @@ namespace DalvoZa.Data
                     {
                     }
                 }
-                return date.Value;
+                return date.GetValueOrDefault();
             }
             set
             {
@@ -841,7 +841,7 @@ namespace DalvoZa.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (this.Id != null) ? this.Id.GetHashCode() : 0;
         }
     }
 }
