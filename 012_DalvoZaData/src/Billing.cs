@@ -108,8 +108,8 @@ namespace DalvoZa.Data
                 }
                 return retVal;
             }
-            // Sets Value only when it adds a new item; on an existing item it only marks it
-            // unlisted when its value is not a GUID.
+            // Overwrites the value of an existing item, first marking it unlisted when its old
+            // value is not a GUID; otherwise adds a new item.
             set
             {
                 Boolean found = false;
@@ -124,6 +124,7 @@ namespace DalvoZa.Data
                             {
                                 bItem.Unlisted = 1;
                             }
+                            bItem.Value = value;
                             found = true;
                             break;
                         }
@@ -166,7 +167,7 @@ namespace DalvoZa.Data
                 }
                 return retVal;
             }
-            // Unlike Project, this overwrites the value of an existing item; the GUID check runs
+            // Like Project, this overwrites the value of an existing item; the GUID check runs
             // on the old value before the overwrite.
             set
             {
@@ -442,7 +443,7 @@ namespace DalvoZa.Data
                 }
                 return retVal;
             }
-            // Sets Value only when it adds a new item; an existing match is left unchanged.
+            // Overwrites the value of an existing match, or adds a new item.
             set
             {
                 Boolean found = false;
@@ -452,6 +453,7 @@ namespace DalvoZa.Data
                     {
                         if (bItem.FieldId.ToLower() == _DefaultCustomFieldFiledID.ToLower() || bItem.PredefineType == Custom1_predefinetype)
                         {
+                            bItem.Value = value;
                             found = true;
                             break;
                         }
@@ -495,8 +497,8 @@ namespace DalvoZa.Data
                 }
                 return retVal;
             }
-            // Adds an item with no FieldId; code that lowers FieldId on this list, such as the
-            // other accessors, throws when it reaches this item.
+            // Adds an item with an empty FieldId, so code that lowers FieldId on this list can
+            // still reach past it.
             set
             {
                 Boolean found = false;
@@ -506,6 +508,7 @@ namespace DalvoZa.Data
                     {
                         if (bItem.PredefineType == Custom2_predefinetype)
                         {
+                            bItem.Value = value;
                             found = true;
                             break;
                         }
@@ -519,6 +522,7 @@ namespace DalvoZa.Data
                         BillingItems = new List<BillingItem>();
                     }
                     BillingItem newItem = new BillingItem();
+                    newItem.FieldId = String.Empty;
                     newItem.PredefineType = Custom2_predefinetype;
                     newItem.Value = value;
                     BillingItems.Add(newItem);
