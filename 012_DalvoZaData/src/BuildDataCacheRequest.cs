@@ -202,7 +202,7 @@ public class BuildDataCacheRequest
                         {
                             actionString = "Prompt User Action\r\n";
                             string tempString = string.Empty;
-                            if (this.ruleaction.ActionMessage == string.Empty)
+                            if (String.IsNullOrEmpty(this.ruleaction.ActionMessage))
                             {
                                 // When there is no custom message, ActionValue holds the button
                                 // mask as a decimal integer; a non-numeric value throws here and
@@ -690,10 +690,9 @@ public class BuildDataCacheRequest
                     // an empty value does not come back after a round trip.
                     if (name != string.Empty && value != string.Empty)
                     {
-                        // Entries read here go straight into the collection without passing
-                        // through Add, so the color, duplex and button fields keep whatever values
-                        // they held before the read.
-                        properties.Add(name, value);
+                        // Entries read here pass through Add, so the color, duplex and button
+                        // fields follow the stored values.
+                        this.Add(name, value);
                     }
                 }
             }
