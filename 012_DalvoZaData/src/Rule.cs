@@ -8,6 +8,11 @@ namespace DalvoZa.Data
     [Serializable(), XmlRoot("rule")]
     public class Rule
     {
+        public Rule()
+        {
+            RulePriority = 1;
+        }
+
         [XmlAttribute("name")]
         public string RuleName { get; set; }
 
