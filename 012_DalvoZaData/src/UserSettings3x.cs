@@ -73,14 +73,14 @@ namespace DalvoZa.Data
         }
 
         /// <summary>
-        /// This test excludes only the view-only code. Any other value, including 0 or an unknown
-        /// code, is granted modify access.
+        /// This test excludes the view-only code. Zero or an unknown code is denied modify
+        /// access.
         /// </summary>
         public bool HasAccessToModifyActivity
         {
             get
             {
-                if (this.WebManagerPermission != EWebManager_UserViewOnly)
+                if (this.HasAccessToViewOnly && this.WebManagerPermission != EWebManager_UserViewOnly)
                     return true;
 
                 return false;
