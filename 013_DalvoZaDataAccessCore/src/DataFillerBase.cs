@@ -370,6 +370,21 @@ namespace DalvoZa.DataAccess.Core
                                 object enumVal = Enum.Parse(pi.PropertyType, reader[ColName].ToString());
                                 pi.SetValue(FillableObject, enumVal, null);
                             }
+                            else if (pi.PropertyType.FullName.Equals("System.Xml.Linq.XDocument"))
+                            {
+                                if (!String.IsNullOrEmpty(reader[ColName].ToString()))
+                                {
+                                    XDocument xDoc = XDocument.Parse(reader[ColName].ToString());
+                                    pi.SetValue(FillableObject, xDoc, null);
+                                }
+                            }
+                            else
+                            {
+                                if (!String.IsNullOrEmpty(reader[ColName].ToString()))
+                                {
+                                    pi.SetValue(FillableObject, reader[ColName], null);
+                                }
+                            }
                         }
                     }
                     catch (Exception e)
