@@ -163,7 +163,7 @@ namespace DalvoZa.DataCache
                                 }
 
                             }
-                            else
+                            else if (status != DataCacheDownloadStatus.NoUpdateAvailable)
                             {
                                 status = DataCacheDownloadStatus.FailedtoParseCache;
                             }
