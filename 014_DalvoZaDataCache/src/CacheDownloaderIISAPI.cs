@@ -232,6 +232,7 @@ namespace DalvoZa.DataCache
             ZipInputStream oZipInputStream = new ZipInputStream(sourceFileStream as System.IO.Stream);
 
             ZipEntry theEntry = null;
+            bool bExtracted = false;
 
             try
             {
@@ -257,6 +258,7 @@ namespace DalvoZa.DataCache
                         }
                         streamWriter = null;
                         LogManager.Trace("UnzipFiles", TraceCategoryType.Information, new string[] { "unzipfile=", XmlFieName });
+                        bExtracted = true;
                         break;
                     }
 
@@ -286,7 +288,7 @@ namespace DalvoZa.DataCache
 
             }
 
-            return true;
+            return bExtracted;
         }
 
         private DataCacheDownloadStatus ParseAndBuildCache(string strFilePath, bool bIsCompressed, out DataCache dc)
@@ -304,7 +306,10 @@ namespace DalvoZa.DataCache
                     string sFileName = _AppSettings.GetServerAddress() + "_" + MPUtility.GetCurrentLoggedOnUserName() + ".xml";
                     strXmlPathToParse = Path.Combine(_AppSettings.GetTempPath(), sFileName);
 
-                    DecompressDataCacheFile(strXmlPathToParse, strFilePath);
+                    if (!DecompressDataCacheFile(strXmlPathToParse, strFilePath))
+                    {
+                        return DataCacheDownloadStatus.FailedtoParseCache;
+                    }
                     LogManager.Trace("ParseAndBuildCache", TraceCategoryType.Information, new string[] { "Decompressed successfully" });
                 }
 
@@ -523,7 +528,10 @@ namespace DalvoZa.DataCache
                     string sFileName = server + "_" + MPUtility.GetCurrentLoggedOnUserName() + ".xml";
                     strXmlPathToParse = Path.Combine(_AppSettings.GetTempPath(), sFileName);
 
-                    DecompressDataCacheFile(strXmlPathToParse, strFilePath);
+                    if (!DecompressDataCacheFile(strXmlPathToParse, strFilePath))
+                    {
+                        return DataCacheDownloadStatus.FailedtoParseCache;
+                    }
                 }
 
                 fs = new FileStream(strXmlPathToParse, FileMode.Open);
