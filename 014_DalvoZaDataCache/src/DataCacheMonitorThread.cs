@@ -32,8 +32,8 @@ namespace DalvoZa.DataCache
         private const int EventIndex_Stop = 4;
         
         /// <summary>
-        /// Manual-reset events stay signalled until the loop in ThreadMain resets them after each
-        /// pass.
+        /// Manual-reset events stay signalled until ThreadMain resets the one it is about to
+        /// handle.
         /// </summary>
         private WaitHandle[] _eventHandles = new WaitHandle[] {   new ManualResetEvent(false),//EventIndex_RefreshCache
                                                                   new ManualResetEvent(false),//EventIndex_RefreshCacheManual 
@@ -125,7 +125,7 @@ namespace DalvoZa.DataCache
 
         public bool IsRunning { get; set; }
         /// <summary>
-        /// An existing thread is signalled to stop but not joined. The new thread shares the same
+        /// An existing thread is signalled to stop but not joined. The new thread gets a fresh
         /// event array.
         /// </summary>
         private void StartThread()
@@ -137,13 +137,17 @@ namespace DalvoZa.DataCache
                 {
                     StopThread();
                 }
+                _eventHandles = new WaitHandle[] { new ManualResetEvent(false), new ManualResetEvent(false), new ManualResetEvent(false), new ManualResetEvent(false), new ManualResetEvent(false) };
+                WaitHandle[] handles = _eventHandles;
                 ThreadStart ts = delegate()
                 {
-                   DataCacheMonitorThread.ThreadMain(_eventHandles, _popupApplication, _callbackHandler);
+                   DataCacheMonitorThread.ThreadMain(handles, _popupApplication, _callbackHandler);
+                   if (_thread == Thread.CurrentThread)
+                       IsRunning = false;
                 };
                 _thread = new Thread(ts);
-                _thread.Start();
                 IsRunning = true;
+                _thread.Start();
             }
             catch (System.Exception ex)
             {
@@ -339,6 +343,8 @@ namespace DalvoZa.DataCache
                 // Returns the index of a signalled event, or WaitTimeout when the interval
                 // elapses.
                 int id = WaitHandle.WaitAny(handles, cachetouse);
+                if (id != WaitHandle.WaitTimeout)
+                    ((ManualResetEvent)handles[id]).Reset();
                 switch (id)
                 {
                     case EventIndex_RefreshCacheManual:
@@ -380,6 +386,8 @@ namespace DalvoZa.DataCache
                         break;
                     case EventIndex_DownalodFavManual:
                         // Requests favorite projects, user details and popup preferences together.
+                        try
+                        {
                         UserPrefDownloader updownloader = new UserPrefDownloader((EnumServerConnectionType)application.GetServerType(), application.GetServerAddress(), application.GetServerPort(), MPUtility.GetCurrentLoggedOnUserName(), application.GetVersion(), application.GetClientPort());
                         PreferencesStatusFlags psflags = new PreferencesStatusFlags();
                         psflags.FavoriteProjectsFlag = true;
@@ -389,6 +397,11 @@ namespace DalvoZa.DataCache
                         DataCacheDownloadStatus upstatus = updownloader.Download(psflags, out upref);
                         if (callbackHandler != null)
                             callbackHandler.OnDownloadManualPreferences(psflags, upref, upstatus, true);
+                        }
+                        catch (System.Exception ex)
+                        {
+                            LogManager.Trace("DCT.PrefManual", ex);
+                        }
                         // Counts a release after each preferences download, whatever its result.
                         ProcessMemoryManager.Instance.AddGCReleaseRef();
                         break;
@@ -438,15 +451,8 @@ namespace DalvoZa.DataCache
                         break;
 
                 }//eof switch
-                // All events are reset after each pass. Any request signalled while the pass was
-                // running is cleared here, not handled on the next pass.
-                foreach (WaitHandle wh in handles)
-                {
-
-                    ManualResetEvent me = (ManualResetEvent)wh;
-                    if (me != null)
-                        me.Reset();
-                }
+                // Only the handled event was reset before the pass. Any request signalled while
+                // the pass was running is handled on the next pass.
             }//eof while
             LogManager.Trace("DataCacheThread.ThreadMain", TraceCategoryType.Information, "-- thread end");
             
