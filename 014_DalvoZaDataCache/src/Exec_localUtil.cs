@@ -16,7 +16,7 @@ namespace DalvoZa.DataCache
             try
             {
                 string urlLocalPopup = "http://localhost:" + ClientPort.ToString() + "/" + URI.METHOD_EXEC_LOCAL +
-                    "?" + "type=" + type + "|fp=" + filename;
+                    "?" + "type=" + type + "|fp=" + System.Uri.EscapeDataString(filename);
 
                 MPTHTTPCleint client = new MPTHTTPCleint();
                 client.HTTPMethod = "POST";
