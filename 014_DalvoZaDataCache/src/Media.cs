@@ -58,13 +58,13 @@ namespace DalvoZa.DataCache
                 return false;
         }
         /// <summary>
-        /// The hash is based on identity, so two Media that are equal by ID usually give different
-        /// hashes. Hash-based lookups of Media keys will therefore not find an equal but separate
+        /// The hash is based on MediaID, so two Media that are equal by ID give the same
+        /// hash. Hash-based lookups of Media keys will therefore find an equal but separate
         /// instance.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return MediaID == null ? 0 : MediaID.GetHashCode();
         }
     }
 }
