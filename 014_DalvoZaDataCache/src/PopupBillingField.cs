@@ -315,8 +315,8 @@ namespace DalvoZa.DataCache
         /// <returns>PopupBillingFieldValue</returns>
         public PopupBillingFieldValue Clone()
         {
-            // IsUnlisted, DisplayOption and ExtendedInformation are not set here, so the copy
-            // keeps their defaults: false, 0 and null.
+            // IsUnlisted, DisplayOption and ExtendedInformation are copied as well, so the copy
+            // keeps the source's values.
             PopupBillingFieldValue obj = new PopupBillingFieldValue();
             obj.FieldValueID = this.FieldValueID;
             obj.Number = this.Number;
@@ -327,6 +327,9 @@ namespace DalvoZa.DataCache
             obj.IsActive = this.IsActive;
             obj.IsLocked = this.IsLocked;
             obj.IsDefault = this.IsDefault;
+            obj.IsUnlisted = this.IsUnlisted;
+            obj.DisplayOption = this.DisplayOption;
+            obj.ExtendedInformation = this.ExtendedInformation;
             if (this.ExtendedProperties != null)
             {
                 obj.ExtendedProperties = this.ExtendedProperties.Clone();
