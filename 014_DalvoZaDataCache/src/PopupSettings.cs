@@ -173,8 +173,7 @@ namespace DalvoZa.DataCache
         /// <returns>cloned object</returns>
         public PopupSettings Clone()
         {
-            // Settings are copied one by one. PinPluralName and EnableShareFilesUsingPopup are not
-            // copied, so the copy has null and false for them. Any new property must be added
+            // Settings are copied one by one. Any new property must be added
             // here, or it will be lost on cloning.
             PopupSettings obj = new PopupSettings();
             obj.MaxBatchPrintCount = this.MaxBatchPrintCount;
@@ -226,6 +225,8 @@ namespace DalvoZa.DataCache
             obj.AuthenticateUsersForPR = this.AuthenticateUsersForPR;
             obj.CommentsPluralName = this.CommentsPluralName;
             obj.UserPluralName = this.UserPluralName;
+            obj.PinPluralName = this.PinPluralName;
+            obj.EnableShareFilesUsingPopup = this.EnableShareFilesUsingPopup;
             return obj;
         }
         #endregion
