@@ -105,13 +105,13 @@ namespace DalvoZa.Net
                 System.Xml.XmlWriter writer = XmlWriter.Create(strBuilder);
                 writer.WriteStartDocument();
                 writer.WriteStartElement("DeviceList");
-                // Each Device element is left open here; WriteEndDocument closes every open
-                // element, so the devices come out nested inside one another rather than as
-                // siblings.
+                // Each Device element is closed before the next one, so the devices come out as
+                // siblings under DeviceList.
                 foreach (var item in listDevice)
                 {
                     writer.WriteStartElement("Device");
                     writer.WriteAttributeString("id", item.DeviceID);
+                    writer.WriteEndElement();
                 }
                 writer.WriteEndDocument();
                 writer.Flush();
