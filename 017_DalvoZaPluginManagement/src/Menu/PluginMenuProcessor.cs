@@ -78,7 +78,7 @@ namespace DalvoZa.PluginManagement.Menu
                         menuItem.Ordinal = ordinal++;
                         // A relative icon path is resolved against the folder of the config file
                         // that declared it.
-                        menuItem.MenuIcon = Path.IsPathRooted(menuItem.MenuIcon) ? menuItem.MenuIcon : Path.Combine(Path.GetDirectoryName(configFile), menuItem.MenuIcon);
+                        menuItem.MenuIcon = menuItem.MenuIcon == null || Path.IsPathRooted(menuItem.MenuIcon) ? menuItem.MenuIcon : Path.Combine(Path.GetDirectoryName(configFile), menuItem.MenuIcon);
                         menus.Add(menuItem);
                     }
                 }
