@@ -226,7 +226,7 @@ namespace DalvoZa.Popup.Application
 
                     // Events are reset only while the loop is still running, so a close signal set
                     // during a download is kept and ends the next wait at once.
-                    if (!_Exit)
+                    if (!_Exit && _thread == Thread.CurrentThread)
                     {
                         foreach (WaitHandle wh in events)
                         {
@@ -237,11 +237,13 @@ namespace DalvoZa.Popup.Application
                     }
                     LogManager.Trace("ActivityPollingThread", TraceCategoryType.Information, new string[] { "after reset events entering into loop" });
 
-                } while (!_Exit);
+                } while (!_Exit && _thread == Thread.CurrentThread);
             }
             catch (Exception ex)
             {
                 LogManager.Trace("ActivityPolling.ThreadMain", ex);
+                if (_thread == Thread.CurrentThread)
+                    _bIsRunning = false;
             }
             LogManager.Trace("ActivityPolling", TraceCategoryType.Information, new string[] { "Thread end" });
         }
