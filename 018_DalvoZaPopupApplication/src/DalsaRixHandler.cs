@@ -30,6 +30,7 @@ namespace DalvoZa.Popup.Application
         SendFilesOrderDetails _OrderHistory = new SendFilesOrderDetails();
         FileCollection _sharedFilesList;
         SendFileResponse _sendfileResp;
+        string _uploadError;
 
         public DalsaRixHandler(DalsaRixRequest request)
         {
@@ -349,6 +350,12 @@ namespace DalvoZa.Popup.Application
                     }
                 }
 
+                if (_uploadError != null)
+                {
+                    _OrderHistory.Status = false;
+                    _OrderHistory.Error = _uploadError;
+                }
+
                 data = null;
 
                 try
@@ -479,10 +486,13 @@ namespace DalvoZa.Popup.Application
             try
             {
                 LogManager.Trace("OnCompleteOrderUpload", TraceCategoryType.Debug, "status=" + bStatus + " error=" + Error);
-                // The history is posted before the finally block applies bStatus. On an upload
-                // error, the Status and Error fields are only overwritten after the record was
-                // already sent, and those new values are used only by the status dialog that
-                // follows.
+                // The history is posted before the finally block applies bStatus. An upload error
+                // is handed to the history update first, so both the record sent and the status
+                // dialog that follows carry the failure.
+                if (bStatus == false)
+                {
+                    _uploadError = Error;
+                }
                 if (UpdateOrderHistoryToAbacusServer() == false)
                 {
                     LogManager.Trace("iShipDocHandler.Execute", TraceCategoryType.Error, "Failed to update order status to Abacus Server");
@@ -510,9 +520,14 @@ namespace DalvoZa.Popup.Application
             try
             {
                 BuildPrintOrder();
-                // The return value is ignored. When the order fails, no status dialog is shown
-                // from here; one appears only through the upload events or the catch below.
-                SendPrintOrder();
+                // When the order fails, the history is posted and the status dialog is shown from
+                // here; otherwise it appears through the upload events or the catch below.
+                if (!SendPrintOrder())
+                {
+                    UpdateOrderHistoryToAbacusServer();
+                    DisplayStatusMessage();
+                    return false;
+                }
             }
             catch (Exception ex)
             {
@@ -521,8 +536,8 @@ namespace DalvoZa.Popup.Application
                 _OrderHistory.Error = ex.Message;
                 DisplayStatusMessage();
             }
-            // Always returns true, even when building or sending the order failed. Callers cannot
-            // use this result to detect failure.
+            // Returns true even when building the order failed. Callers cannot use this result
+            // to detect every failure.
             return true;
         }
 
@@ -888,7 +903,7 @@ namespace DalvoZa.Popup.Application
 
                 _sendfileResp = SendOrder(pwUserId, pwAcctId);
 
-                if (_sendfileResp != null)
+                if (_sendfileResp != null && _sendfileResp.Status == dalsarix.ResponseStatus.Successful)
                 {
                     UploadSharedFiles();
                 }
@@ -966,8 +981,8 @@ namespace DalvoZa.Popup.Application
                     fileItems[i] = new OrderItemInfo();
                     fileItems[i].FileName = fi.Name;
                     // fi.Directory is null for a root path, which would throw and return a failed
-                    // response. That failed response is non-null, so ProcessShareFilesRequest
-                    // still goes on to upload it.
+                    // response. ProcessShareFilesRequest then reports the failure instead of
+                    // uploading.
                     fileItems[i].FilePath = fi.Directory.FullName;
                     fileItems[i].FileSize = fi.Length.ToString();
                     ++i;
@@ -1009,8 +1024,8 @@ namespace DalvoZa.Popup.Application
                     dalsarix.ResponseStatus.Successful :
                     dalsarix.ResponseStatus.Failed;
                 Result.Error = string.IsNullOrEmpty(err) ? null : new Exception(err);
-                // A failed status is returned as an object rather than null. The caller tests only
-                // for null, so the upload is attempted on a failed order too.
+                // A failed status is returned as an object rather than null. The caller tests the
+                // status as well, so no upload is attempted on a failed order.
                 return Result;
             }
             catch (Exception ex)
