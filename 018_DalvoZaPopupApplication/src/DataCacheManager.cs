@@ -568,6 +568,10 @@ namespace DalvoZa.Popup.Application
                                                 return true;
                                             }
                                         }
+                                        else
+                                        {
+                                            return true;
+                                        }
                                     }
                                 }
                             }
