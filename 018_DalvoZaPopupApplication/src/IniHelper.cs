@@ -13,8 +13,8 @@ namespace DalvoZa.Popup.Application
         public static bool WriteValue(string section, string key, string value, string filePath)
         {
             // WritePrivateProfileString returns nonzero on success, so this method returns true
-            // only when the call returned 0.
-            if (WritePrivateProfileString(section, key, value, filePath) == 0)
+            // only when the call returned nonzero.
+            if (WritePrivateProfileString(section, key, value, filePath) != 0)
                 return true;
             return false;
         }
