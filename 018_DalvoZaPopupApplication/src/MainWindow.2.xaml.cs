@@ -17,6 +17,7 @@ namespace DalvoZa.Popup.Application
     using System.Linq;
     using Cyvaro.FrameWork.LogManagement;
     using System.Windows.Input;
+    using System.Xml.Linq;
     /// <summary>
     /// Main 
     /// </summary>
@@ -650,7 +651,7 @@ namespace DalvoZa.Popup.Application
                     for (int i = 0; i < sortedlist.Count; i++)
                     {
                         RoutingItem ri = sortedlist[i];
-                        if (cat.Length == 0 || !cat.Equals(ri.Category))
+                        if (i == 0 || !string.Equals(cat, ri.Category))
                         {
                             cat = ri.Category;
                             RoutingItem ri1 = new RoutingItem();
@@ -744,6 +745,31 @@ namespace DalvoZa.Popup.Application
         }
         #region Utilties
 
+        /// <summary>
+        /// True when markup sent by the server holds only flow text elements, with no markup
+        /// extensions, so that parsing it creates no other objects.
+        /// </summary>
+        private static bool IsFlowTextMarkup(string xaml)
+        {
+            string[] allowed = { "FlowDocument", "Section", "Paragraph", "List", "ListItem", "Table", "TableColumn", "TableRowGroup",
+                                 "TableRow", "TableCell", "Run", "Span", "Bold", "Italic", "Underline", "LineBreak", "Hyperlink" };
+            foreach (XElement element in XElement.Parse(xaml).DescendantsAndSelf())
+            {
+                if (element.Name.NamespaceName != "http://schemas.microsoft.com/winfx/2006/xaml/presentation" ||
+                    Array.IndexOf(allowed, element.Name.LocalName.Split('.')[0]) < 0)
+                    return false;
+                foreach (XAttribute attribute in element.Attributes())
+                {
+                    if (attribute.IsNamespaceDeclaration)
+                        continue;
+                    if ((attribute.Name.Namespace != XNamespace.None && attribute.Name.Namespace != XNamespace.Xml) ||
+                        (attribute.Value.StartsWith("{") && !attribute.Value.StartsWith("{}")))
+                        return false;
+                }
+            }
+            return true;
+        }
+
         private void SetHTMLTextBlock(string html, FlowDocumentScrollViewer flowViewer)
         {
             string xaml;
@@ -752,6 +778,8 @@ namespace DalvoZa.Popup.Application
             {
                 if (html.IndexOf("<FlowDocument", 0, System.StringComparison.OrdinalIgnoreCase) == 0)
                 {
+                    if (!IsFlowTextMarkup(html))
+                        return;
                     xaml = html;
                 }
                 else
@@ -782,6 +810,8 @@ namespace DalvoZa.Popup.Application
             {
                 if (html.IndexOf("<Section", 0) == 0)
                 {
+                    if (!IsFlowTextMarkup(html))
+                        return;
                     xaml = html;
                 }
                 else
