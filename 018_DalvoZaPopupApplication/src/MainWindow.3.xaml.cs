@@ -290,7 +290,7 @@ namespace DalvoZa.Popup.Application
                                 {
                                     if (string.Compare(value, "enable", true) == 0)
                                     {
-                                        Button_snooze_notification.IsEnabled = false;
+                                        Button_snooze_notification.IsEnabled = true;
                                     }
                                     else if (string.Compare(value, "hide", true) == 0)
                                     {
@@ -298,7 +298,7 @@ namespace DalvoZa.Popup.Application
                                     }
                                     else if (string.Compare(value, "show", true) == 0)
                                     {
-                                        Button_snooze_notification.Visibility = System.Windows.Visibility.Collapsed;
+                                        Button_snooze_notification.Visibility = System.Windows.Visibility.Visible;
                                     }
                                     else if (string.Compare(value, "disable", true) == 0)
                                     {
@@ -841,9 +841,9 @@ namespace DalvoZa.Popup.Application
                     Label_FilterSummary.Content = _selCount;
                 }
 
-                // When the cache returns no departments, recDisplayItems is null, and the recount
-                // below then iterates a null source.
-                Combobox_departmentfilter.ItemsSource = recDisplayItems;
+                // When the cache returns no departments, recDisplayItems is null, and an empty
+                // list is bound instead so the recount below has a source to iterate.
+                Combobox_departmentfilter.ItemsSource = recDisplayItems ?? new List<DepartmentDisplay>();
                 SortDescription sd = new SortDescription("Name", ListSortDirection.Ascending);
                 Combobox_departmentfilter.Items.SortDescriptions.Add(sd);
                 // Recomputes the summary label from the items, including on the locked
@@ -924,6 +924,8 @@ namespace DalvoZa.Popup.Application
             ProcessFilterIcon(search_filterpanel.Visibility == System.Windows.Visibility.Hidden ? false : true);
         }
 
+        private readonly HashSet<ContextMenu> _widenedFilterMenus = new HashSet<ContextMenu>();
+
         /// <summary>
         /// Occurs when the departments filter context menu is loaded.
         /// resize width of the context menu as the header texts are converted to multi lines
@@ -933,6 +935,10 @@ namespace DalvoZa.Popup.Application
         private void menuFilter_Loaded(object sender, RoutedEventArgs args)
         {
             ContextMenu contextMenu = sender as ContextMenu;
+            if (!_widenedFilterMenus.Add(contextMenu))
+            {
+                return;
+            }
             // Widens the menu by 2.5 times its measured width so the multi-line headers fit. The
             // sender must be a ContextMenu holding only MenuItems.
             contextMenu.Width = contextMenu.ActualWidth * 2.5;
