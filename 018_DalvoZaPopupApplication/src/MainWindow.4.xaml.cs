@@ -162,6 +162,7 @@ namespace DalvoZa.Popup.Application
                 {
                     menuItem.Click -= new System.Windows.RoutedEventHandler(MenuItemClick);
                     contextMenu.Items.Remove(menuItem);
+                    i--;
                 }
             }
         }
