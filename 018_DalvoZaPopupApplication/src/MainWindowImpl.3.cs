@@ -472,8 +472,8 @@ namespace DalvoZa.Popup.Application
                     int max = ListBox_favourites.Items.Count - 1;
                     if (max < 0) max = 0;
 
-                    int target = 0;
                     int current = ListBox_favourites.SelectedIndex;
+                    int target = current;
 
                     // With nothing selected, any key selects the first favourite.
                     if (current == -1)
@@ -555,25 +555,25 @@ namespace DalvoZa.Popup.Application
         {
             try
             {
-                // The virtual screen spans all monitors, starting at 0,0.
-                System.Windows.Rect bound = new Rect(new Size(SystemParameters.VirtualScreenWidth, SystemParameters.VirtualScreenHeight));
+                // The virtual screen spans all monitors, starting at its own left and top origin.
+                System.Windows.Rect bound = new Rect(SystemParameters.VirtualScreenLeft, SystemParameters.VirtualScreenTop, SystemParameters.VirtualScreenWidth, SystemParameters.VirtualScreenHeight);
                 System.Windows.Rect box = new Rect(Left, Top, Width, Height);
 
 
                 // Keeps the window fully inside that area. For example, with a width of 1920, a
                 // window 400 wide at Left 1700 is moved back to Left 1520.
-                if (box.Left < 0)
+                if (box.Left < bound.Left)
                 {
-                    box = new Rect(0, box.Top, box.Width, box.Height);
+                    box = new Rect(bound.Left, box.Top, box.Width, box.Height);
                 }
                 else if (box.Right > bound.Right)
                 {
                     box = new Rect(bound.Right - box.Width, box.Top, box.Width, box.Height);
                 }
 
-                if (box.Top < 0)
+                if (box.Top < bound.Top)
                 {
-                    box = new Rect(box.Left, 0, box.Width, box.Height);
+                    box = new Rect(box.Left, bound.Top, box.Width, box.Height);
                 }
                 else if (box.Bottom > bound.Bottom)
                 {
