@@ -284,7 +284,7 @@ namespace DalvoZa.Popup.Application
 
                     }
                     string uclu = MPUtility.GetCurrentLoggedOnUserName().ToLower();
-                    user = uclu;
+                    user = user.ToLower();
                     if (user.ToLower() == uclu)
                     {
                         ActivityDownloader req = new ActivityDownloader();
