@@ -441,8 +441,7 @@ namespace DalvoZa.Popup.Application
         }
 
         /// <summary>
-        /// Defaults to true before preferences are loaded. DisplayPreferences is not null-checked
-        /// here, unlike the other display properties.
+        /// Defaults to true before preferences are loaded or when no display preferences exist.
         /// </summary>
         public bool ShowFavorites
         {
@@ -452,7 +451,7 @@ namespace DalvoZa.Popup.Application
                 bool bShowFavs = true;
                 lock (_prefLock)
                 {
-                    if (_preferences != null)
+                    if (_preferences != null && _preferences.DisplayPreferences != null)
                     {
                         bShowFavs = _preferences.DisplayPreferences.ShowOnlyFavourites;
                         
@@ -468,7 +467,7 @@ namespace DalvoZa.Popup.Application
                
                 lock (_prefLock)
                 {
-                    if (_preferences != null)
+                    if (_preferences != null && _preferences.DisplayPreferences != null)
                     {
                         _preferences.DisplayPreferences.ShowOnlyFavourites = value;
                         _preferences.Flags.PopupPreferencesFlag = true;
