@@ -159,7 +159,7 @@ namespace DalvoZa.Popup.Application.dalsarix
                 else
                     builder.Append("&");
 
-                builder.Append(key).Append("=").Append(parameters[key]);
+                builder.Append(key).Append("=").Append(WebUtility.UrlEncode(parameters[key]));
             }
 
             return builder.ToString();
