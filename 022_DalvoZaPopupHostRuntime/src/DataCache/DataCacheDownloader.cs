@@ -235,7 +235,7 @@ namespace DalvoZa.Popup.Host.Runtime.DataCache
                     {
                         memoryStreamOut = new MemoryStream();
                         zipStream.CopyTo(memoryStreamOut);
-                        datacacheraw = memoryStreamOut.GetBuffer();
+                        datacacheraw = memoryStreamOut.ToArray();
                         break;
                     }
                 }
