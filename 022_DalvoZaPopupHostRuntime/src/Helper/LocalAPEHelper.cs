@@ -132,7 +132,7 @@ namespace DalvoZa.Popup.Host.Runtime.Helper
                     {
                         memoryStreamOut = new MemoryStream();
                         zipStream.CopyTo(memoryStreamOut);
-                        rawdata = memoryStreamOut.GetBuffer();
+                        rawdata = memoryStreamOut.ToArray();
                         break;
                     }
                 }
@@ -166,7 +166,7 @@ namespace DalvoZa.Popup.Host.Runtime.Helper
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.IgnoreComments = true;
                 settings.IgnoreWhitespace = true;
-                XmlReader reader = XmlReader.Create(sr);
+                XmlReader reader = XmlReader.Create(sr, settings);
                 while (reader.Read())
                 {
                     if (reader.NodeType == XmlNodeType.Element)
@@ -182,7 +182,11 @@ namespace DalvoZa.Popup.Host.Runtime.Helper
                                     ExternalPluginFile epf = new ExternalPluginFile();
                                     epf.FileName = reader.GetAttribute("name");
                                     epf.Target = reader.GetAttribute("target");
-                                    ProcessFile(path, epf, reader);
+                                    using (XmlReader fileReader = reader.ReadSubtree())
+                                    {
+                                        fileReader.Read();
+                                        ProcessFile(path, epf, fileReader);
+                                    }
                                     files.Add(epf);
                                 } while (reader.ReadToNextSibling("file"));
                                 break;
