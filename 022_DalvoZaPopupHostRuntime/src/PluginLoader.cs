@@ -123,7 +123,7 @@ namespace DalvoZa.Popup.Host.Runtime
                             memoryStream = new MemoryStream();
                             outStream.CopyTo(memoryStream);
 
-                            rawdata = memoryStream.GetBuffer();
+                            rawdata = memoryStream.ToArray();
                             break;
                         }
                     }
@@ -217,7 +217,7 @@ namespace DalvoZa.Popup.Host.Runtime
                 settings.IgnoreComments = true;
                 settings.IgnoreWhitespace = true;
 
-                XmlReader xReader = XmlReader.Create(theReader);
+                XmlReader xReader = XmlReader.Create(theReader, settings);
                 while (xReader.Read())
                 {
                     if ((xReader.NodeType == XmlNodeType.Element) &&
@@ -233,7 +233,15 @@ namespace DalvoZa.Popup.Host.Runtime
                                 ExternalPluginFile file = new ExternalPluginFile();
                                 file.FileName = xReader.GetAttribute("name");
                                 file.Target = xReader.GetAttribute("target");
-                                ProcessFile(path, file, xReader);
+                                using (XmlReader fileReader = xReader.ReadSubtree())
+                                {
+                                    fileReader.Read();
+                                    if (!ProcessFile(path, file, fileReader))
+                                    {
+                                        LogHelper.LogError($"PluginLoader -> DeSerilize -> failed to process file '{file.FileName}' for plugin={_plugin.Name}");
+                                        return false;
+                                    }
+                                }
                                 files.Add(file);
                             }
 
@@ -306,7 +314,8 @@ namespace DalvoZa.Popup.Host.Runtime
                         }
                     }
                 }
-                return false;
+                // An entry without data has nothing to write, so it is no failure.
+                return true;
             }
             catch(Exception ex)
             {
