@@ -174,8 +174,6 @@ namespace DalvoZa.Popup.Host.Runtime
             {
                 LogHelper.LogException(ee);
             }
-
-            _userContext = userContext;
         }
 
         public override bool IsPluginAvailable(string Name)
