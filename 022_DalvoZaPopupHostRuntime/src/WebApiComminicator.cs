@@ -433,6 +433,7 @@ namespace DalvoZa.Popup.Host.Runtime
                         // appended rather than assigned.
                         parser.FileHandler += (name, fileName, contentType, contentDisposition, buffer, bytes, partNumber, additionalProperties) =>
                         {
+                            buffer = buffer.Take(bytes).ToArray();
                             if (fileName == popupConfigMultipartkey_RuntimeConfiguration)
                                 runtimeConfigBuffer = CombineBytes(runtimeConfigBuffer, buffer);
 
@@ -515,6 +516,7 @@ namespace DalvoZa.Popup.Host.Runtime
 
                         parser.FileHandler += (name, fileName, contentType, contentDisposition, buffer, bytes, partNumber, additionalProperties) =>
                         {
+                            buffer = buffer.Take(bytes).ToArray();
                             if (fileName == popupConfigMultipartkey_CacheData)
                                 cacheDataBuffer = CombineBytes(cacheDataBuffer, buffer);
                         };
