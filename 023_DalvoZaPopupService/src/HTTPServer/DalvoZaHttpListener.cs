@@ -61,6 +61,7 @@ namespace DalvoZa.Popup.Service.HTTPServer
                 if ((_httpServer == null) && (!_IsRunning))//not running and not already started
                 {
                     _httpServer = new HttpListener();
+                    _StopSignal = false;
 
                     LogHelper.LogInformation("-- starting http server port={0},ssl={1}", _Port.ToString(), _SSL);
 
