@@ -83,7 +83,10 @@ namespace DalvoZa.PrinterDiscoveryLite.DiscoveryAgents
                 LogHelper.LogInformation(string.Format("Wsd printer discovery process started...."));
 
                 // Clear previous queues.
-                _probeResponses.Clear();
+                lock (_probeResponses)
+                {
+                    _probeResponses.Clear();
+                }
 
                 // Retrieve active interfaces.
                 List<IPAddress> ipAddresses = RetrieveActiveIPAddresses();
@@ -226,27 +229,30 @@ namespace DalvoZa.PrinterDiscoveryLite.DiscoveryAgents
                         if (probeResponse != null)
                         {
                             // Consider valid response and not received before. Add and query metadata for further details.
-                            if (!_probeResponses.Exists(item => item.BaseUri.Host.Equals(probeResponse.BaseUri.Host) &&
-                                                                item.BaseUri.Port == probeResponse.BaseUri.Port))
+                            lock (_probeResponses)
                             {
-                                if (IPAddress.TryParse(probeResponse.BaseUri.Host, out address))
+                                if (!_probeResponses.Exists(item => item.BaseUri.Host.Equals(probeResponse.BaseUri.Host) &&
+                                                                    item.BaseUri.Port == probeResponse.BaseUri.Port))
                                 {
-                                    // Retrieve metadata.
-                                    RetrieveMetadata(probeResponse);
-
-                                    // Add to local cache.
-                                    _probeResponses.Add(probeResponse);
-
-                                    // Convert to discovery printer information.
-                                    if (ConvertToPrinterInformation(probeResponse) != null)
+                                    if (IPAddress.TryParse(probeResponse.BaseUri.Host, out address))
                                     {
-                                        DiscoveryProgressEventArgs args = new DiscoveryProgressEventArgs()
-                                        {
-                                            DiscoveredPrinterInfo = ConvertToPrinterInformation(probeResponse)
-                                        };
+                                        // Retrieve metadata.
+                                        RetrieveMetadata(probeResponse);
 
-                                        // Notify progress of discovery.
-                                        OnDiscoveryTaskProgress(this, args);
+                                        // Add to local cache.
+                                        _probeResponses.Add(probeResponse);
+
+                                        // Convert to discovery printer information.
+                                        if (ConvertToPrinterInformation(probeResponse) != null)
+                                        {
+                                            DiscoveryProgressEventArgs args = new DiscoveryProgressEventArgs()
+                                            {
+                                                DiscoveredPrinterInfo = ConvertToPrinterInformation(probeResponse)
+                                            };
+
+                                            // Notify progress of discovery.
+                                            OnDiscoveryTaskProgress(this, args);
+                                        }
                                     }
                                 }
                             }
