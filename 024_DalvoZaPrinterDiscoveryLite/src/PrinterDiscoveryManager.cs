@@ -128,17 +128,23 @@ namespace DalvoZa.PrinterDiscoveryLite
 
         /// <summary>
         /// Raised from the multicast receive path, which can run on threads other than the one that
-        /// started discovery; the list is touched here without a lock.
+        /// started discovery; the list is touched here under a lock.
         /// </summary>
         private void IppDiscoveryAgent_OnDiscoveryTaskProgress(object source, DiscoveryProgressEventArgs e)
         {
             //Add discovered printer into list.
-            if (!_retrievedPrinters.Exists(item => item.InterfaceType == PrinterInterfaceType.Ipp && item.IPAddressOrQueueName.Equals(e.DiscoveredPrinterInfo.IPAddressOrQueueName)) &&
-                 e.DiscoveredPrinterInfo.InterfaceType != PrinterInterfaceType.Unknown)
+            bool isNewPrinter;
+            lock (_retrievedPrinters)
+            {
+                isNewPrinter = !_retrievedPrinters.Exists(item => item.InterfaceType == PrinterInterfaceType.Ipp && item.IPAddressOrQueueName.Equals(e.DiscoveredPrinterInfo.IPAddressOrQueueName)) &&
+                     e.DiscoveredPrinterInfo.InterfaceType != PrinterInterfaceType.Unknown;
+                if (isNewPrinter)
+                    _retrievedPrinters.Add(e.DiscoveredPrinterInfo);
+            }
+            if (isNewPrinter)
             {
                 // Add, log, then post: the local list holds the printer even if the post that
                 // follows fails.
-                _retrievedPrinters.Add(e.DiscoveredPrinterInfo);
                 LogDiscoveredPrinter(e.DiscoveredPrinterInfo);
                 UpdateDiscoveryProgress(false, e.DiscoveredPrinterInfo);
             }
@@ -151,10 +157,16 @@ namespace DalvoZa.PrinterDiscoveryLite
         private void WsdDiscoveryAgent_OnDiscoveryTaskProgress(object source, DiscoveryProgressEventArgs e)
         {
             //Add discovered printer into list.
-            if (!_retrievedPrinters.Exists(item => item.InterfaceType == PrinterInterfaceType.Wsd && item.IPAddressOrQueueName.Equals(e.DiscoveredPrinterInfo.IPAddressOrQueueName)) &&
-                 e.DiscoveredPrinterInfo.InterfaceType != PrinterInterfaceType.Unknown)
+            bool isNewPrinter;
+            lock (_retrievedPrinters)
             {
-                _retrievedPrinters.Add(e.DiscoveredPrinterInfo);
+                isNewPrinter = !_retrievedPrinters.Exists(item => item.InterfaceType == PrinterInterfaceType.Wsd && item.IPAddressOrQueueName.Equals(e.DiscoveredPrinterInfo.IPAddressOrQueueName)) &&
+                     e.DiscoveredPrinterInfo.InterfaceType != PrinterInterfaceType.Unknown;
+                if (isNewPrinter)
+                    _retrievedPrinters.Add(e.DiscoveredPrinterInfo);
+            }
+            if (isNewPrinter)
+            {
                 LogDiscoveredPrinter(e.DiscoveredPrinterInfo);
                 UpdateDiscoveryProgress(false, e.DiscoveredPrinterInfo);
             }
@@ -253,12 +265,13 @@ namespace DalvoZa.PrinterDiscoveryLite
                 }
 
                 //Count each types of printers.
-                int totalPrintersCount = _retrievedPrinters.Count;
-                int ippPrinterCounts = _retrievedPrinters.Where(item => item.InterfaceType == PrinterInterfaceType.Ipp).ToList().Count;
-                int wsdPrinterCounts = _retrievedPrinters.Where(item => item.InterfaceType == PrinterInterfaceType.Wsd).ToList().Count;
+                List<DiscoveredPrinterInformation> printers = SnapshotPrinters();
+                int totalPrintersCount = printers.Count;
+                int ippPrinterCounts = printers.Where(item => item.InterfaceType == PrinterInterfaceType.Ipp).ToList().Count;
+                int wsdPrinterCounts = printers.Where(item => item.InterfaceType == PrinterInterfaceType.Wsd).ToList().Count;
                 // Both handlers reject Unknown before adding, so this count only goes above zero
                 // if something else adds to the list.
-                int unknownPrinterCounts = _retrievedPrinters.Where(item => item.InterfaceType == PrinterInterfaceType.Unknown).ToList().Count;
+                int unknownPrinterCounts = printers.Where(item => item.InterfaceType == PrinterInterfaceType.Unknown).ToList().Count;
 
                 string printerStatistics = string.Format("Printer discovery completed with following statistics:{0}", Environment.NewLine);
                 printerStatistics += string.Format("Total Printer Count: {0}{1}", totalPrintersCount, Environment.NewLine);
@@ -268,7 +281,7 @@ namespace DalvoZa.PrinterDiscoveryLite
                 printerStatistics += string.Format("Total Unknown Printer Count: {0}{1}{1}", unknownPrinterCounts, Environment.NewLine);
                 printerStatistics += string.Format("Discovered Printers:{0}", Environment.NewLine);
 
-                foreach (DiscoveredPrinterInformation discoveredPrinter in _retrievedPrinters)
+                foreach (DiscoveredPrinterInformation discoveredPrinter in printers)
                 {
                     printerStatistics += string.Format("IP/Queue Name: {0} Manufacturer: {1} Name/Model: {2} Interface: {3} UUID: {4} Url: {5}{6}",
                         discoveredPrinter.IPAddressOrQueueName, discoveredPrinter.VendorOrManufacturer, discoveredPrinter.NameOrModel,
@@ -280,6 +293,14 @@ namespace DalvoZa.PrinterDiscoveryLite
             catch
             {
                 throw;
+            }
+        }
+
+        private List<DiscoveredPrinterInformation> SnapshotPrinters()
+        {
+            lock (_retrievedPrinters)
+            {
+                return _retrievedPrinters.ToList();
             }
         }
         #endregion
