@@ -41,6 +41,7 @@ namespace AbacusSync.Entities
             // Guid.Empty is written as an empty string, so an unset account never shows as a zero
             // Guid.
             get => AccountID != Guid.Empty ? AccountID.ToString() : string.Empty;
+            set => AccountID = string.IsNullOrEmpty(value) ? Guid.Empty : Guid.Parse(value);
         }
 
         [System.Xml.Serialization.XmlIgnore]
@@ -51,6 +52,7 @@ namespace AbacusSync.Entities
         {
             // A Guid? with a value gives the plain Guid text. Null gives an empty string.
             get => LocationID.HasValue ? LocationID.ToString() : string.Empty;
+            set => LocationID = string.IsNullOrEmpty(value) ? (Guid?)null : Guid.Parse(value);
         }
 
     }
