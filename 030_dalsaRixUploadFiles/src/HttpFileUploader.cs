@@ -340,10 +340,10 @@ namespace dalsaRix.UploadFiles
 
                // Decides whether this piece is the last one. The piece size is ChunkSize or
                // whatever remains of the segment, whichever is smaller. With FileSize 1000000,
-               // _dataSent 900000 and EndFileIndex - CurrentFileIndex 100000, that gives 900000 +
+               // _dataSent 900000 and _dataLength - _dataSent 100000, that gives 900000 +
                // 100000 >= 1000000, so it is true.
-               isLastChunk = _dataSent + (ChunkSize > (_file.EndFileIndex - _file.CurrentFileIndex) ?
-                    (_file.EndFileIndex - _file.CurrentFileIndex) : ChunkSize) >= _file.FileSize;
+               isLastChunk = _dataSent + (ChunkSize > (_dataLength - _dataSent) ?
+                    (_dataLength - _dataSent) : ChunkSize) >= _file.FileSize;
 
                LogManager.Trace("HTTPFileUploader::StartUpload", TraceCategoryType.Information,
                 "StartFileIndex", this._dataSent.ToString(),
@@ -587,6 +587,7 @@ namespace dalsaRix.UploadFiles
             byte[] buff;
             Stream writeStream = null;
             long length  = 0;
+            bool indexAdvanced = false;
             FileStream streamFile = null;
             try
             {
@@ -790,6 +791,7 @@ namespace dalsaRix.UploadFiles
                 {
                     // CurrentFileIndex moves only by what this request actually wrote.
                     this._file.CurrentFileIndex += bytesSent;
+                    indexAdvanced = true;
                 }
 
                 if (streamFile != null)
@@ -857,18 +859,19 @@ namespace dalsaRix.UploadFiles
                     "FileName", this._file.FileName,
                     "UserFileIDentifier", this._file.Identifier);
                 
-                 // On a write error, CurrentFileIndex is reduced by the whole _dataSent and
-                 // clamped at 0, unless this was a cancel.
+                 // On a write error, both counters are moved back by this piece's bytes and
+                 // CurrentFileIndex is clamped at 0, unless this was a cancel.
                  if(this._isCancelledInitiated == true)
                             {
                                 this.IsCancelled = true;
                             }
                             else
                             {
-                                if (this._dataSent > 0)
+                                if (indexAdvanced)
                                 {
-                                    this._file.CurrentFileIndex -= this._dataSent;
+                                    this._file.CurrentFileIndex -= bytesSent;
                                 }
+                                this._dataSent -= bytesSent;
 
                                 if (this._file.CurrentFileIndex < 0)
                                 {
@@ -914,6 +917,11 @@ namespace dalsaRix.UploadFiles
 
             // The state is the dictionary built in Write2Stream.
             Dictionary<string, object> context = (Dictionary<string,object>)asynchronousResult.AsyncState;
+            // A request aborted by TimeoutCallback has already been rolled back and retried there.
+            if (context.ContainsKey("TimedOut"))
+            {
+                return;
+            }
             HttpFileUploader httpUploader = null;
             IAsyncResult readCallbackasynresult = null;
             if (context.ContainsKey("AsyncResult"))
@@ -1025,9 +1033,8 @@ namespace dalsaRix.UploadFiles
                         httpUploader.IsCancelled = true;
                         return;
                     }
-                            // The response counts as an error only when string.Compare against
-                            // "Error" returns exactly 1.
-                            bool blIsErrMsg = string.Compare(responseString.Substring(0), "Error") == 1 ? true : false;
+                            // The response counts as an error only when it starts with "Error".
+                            bool blIsErrMsg = responseString.StartsWith("Error");
 
                             if (responseString != string.Empty && blIsErrMsg == true)
                             {
@@ -1326,6 +1333,7 @@ namespace dalsaRix.UploadFiles
             {
                 if (timedOut)
                 {
+                    context["TimedOut"] = true;
                     LogManager.Trace("HttpFileUploader::TimeoutCallback", TraceCategoryType.Information,
                 "Inside timeout loop - StartIdx", httpUploader._dataSent.ToString(),
                 "orderid", httpUploader._file.OrderID.ToString(),
@@ -1554,7 +1562,7 @@ namespace dalsaRix.UploadFiles
 
                 if (responseString != string.Empty)
                 {
-                            bool blIsErrMsg = string.Compare(responseString.Substring(0), "Error") == 1 ? true : false;
+                            bool blIsErrMsg = responseString.StartsWith("Error");
 
                             if (responseString != string.Empty && blIsErrMsg == true)
                             {
