@@ -864,9 +864,9 @@ namespace dalsaRix.UploadFiles
                 if (lfu_.File != null)
                 {
                     uf2 = lfu_.File;
-                    // A file with NoOfSegments 1 closes its stream and raises completion here. A
-                    // split parent completes in item_PropertyChanged.
-                    if (uf2.NoOfSegments == 1)
+                    // A top-level file with NoOfSegments 1 closes its stream and raises completion
+                    // here. A split parent completes in item_PropertyChanged.
+                    if (uf2.NoOfSegments == 1 && uf2.ParentUserFile == null)
                     {
                         temp = uf2.OrderID;
                         temp2 = uf2.OrderItemID;
@@ -922,7 +922,8 @@ namespace dalsaRix.UploadFiles
             try
             {
                 SegmentFiles = new List<UserFile>();
-                // Each missing range is cut into pieces of at most FileSize/5. Example: FileSize
+                // Each missing range is cut into pieces of at most FileSize/5, or kept whole when
+                // that step is zero. Example: FileSize
                 // 10,000,000 gives a step of 2,000,000. A missing range 3,000,000–7,500,000 then
                 // becomes 3,000,000–5,000,000, 5,000,000–7,000,000 and 7,000,000–7,500,000.
                 long StepFileSize = (long)(FileSize / 5);
@@ -948,7 +949,7 @@ namespace dalsaRix.UploadFiles
                         // CurrentFileIndex, which is the chunk's StartByte or the running offset.
                         uf.StartFileIndex = originalStartbyte;
                         uf.CurrentFileIndex = Convert.ToInt64(LocalStart);
-                        if (LocalStart + StepFileSize > Convert.ToInt64(mfInfo.EndByte))
+                        if (StepFileSize <= 0 || LocalStart + StepFileSize > Convert.ToInt64(mfInfo.EndByte))
                         {
                             uf.EndFileIndex = Convert.ToInt64(mfInfo.EndByte);
                             LocalStart = uf.EndFileIndex;
@@ -1093,7 +1094,7 @@ namespace dalsaRix.UploadFiles
             try
             {
                 // Reading Result throws when the request failed. The status then stays InProcess
-                // and FileCreateRequestCompleted is not raised.
+                // and FileCreateRequestCompleted is still raised.
                 retData = e.Result;
                 // Only a body of exactly "success" in any letter case marks the file as created.
                 // Any other reply leaves InProcess but still raises the event.
@@ -1106,6 +1107,10 @@ namespace dalsaRix.UploadFiles
             catch (Exception exc)
             {
                 LogManager.Trace("SendCreateFileRequest_ProcessCompleted", exc, "Exception", e.Error.Message);
+                if (e.Error != null && uploadfile.FileCreateRequestCompleted != null)
+                {
+                    uploadfile.FileCreateRequestCompleted(uploadfile, e);
+                }
             }
         }
 
