@@ -244,7 +244,7 @@ namespace DalvoZa.Business.Entity.SM
                 if (StartDate == null)
                     return null;
                 else
-                    return StartDate.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                    return StartDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -259,7 +259,7 @@ namespace DalvoZa.Business.Entity.SM
                     // local time.
                     try
                     {
-                        CultureInfo ci = System.Globalization.CultureInfo.CurrentCulture;
+                        CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
                         string[] dateFormat = new[] { "yyyy-MM-dd HH:mm:ss" };
                         StartDate = DateTime.ParseExact(value, dateFormat, ci, System.Globalization.DateTimeStyles.AssumeLocal);
                     }
@@ -287,7 +287,7 @@ namespace DalvoZa.Business.Entity.SM
                 if (EndDate == null)
                     return null;
                 else
-                    return EndDate.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                    return EndDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -299,7 +299,7 @@ namespace DalvoZa.Business.Entity.SM
                 {
                     try
                     {
-                        CultureInfo ci = System.Globalization.CultureInfo.CurrentCulture;
+                        CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
                         string[] dateFormat = new[] { "yyyy-MM-dd HH:mm:ss" };
                         EndDate = DateTime.ParseExact(value, dateFormat, ci,System.Globalization.DateTimeStyles.AssumeLocal);
                     }

@@ -319,7 +319,7 @@ namespace DalvoZa.Business.Entity.SM
                 // earlier returns null, and one in 2001 or later is formatted.
                 if (LastRunTime.HasValue && LastRunTime.Value.Year > 2000)
                 {
-                    return LastRunTime.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                    return LastRunTime.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 return null;
             }
@@ -334,10 +334,10 @@ namespace DalvoZa.Business.Entity.SM
                 // clears LastRunTime instead of throwing.
                 try
                 {
-                    var culture = System.Globalization.CultureInfo.CurrentCulture;
+                    var culture = System.Globalization.CultureInfo.InvariantCulture;
                     var dateFormates = new string[] { "yyyy-MM-dd HH:mm:ss" };
-                    // Both the getter and this parse use the current culture, so ':' maps to that
-                    // culture's time separator. AssumeLocal treats the result as local time.
+                    // Both the getter and this parse use the invariant culture, so the text is the
+                    // same on every machine. AssumeLocal treats the result as local time.
                     LastRunTime = DateTime.ParseExact(value, dateFormates, culture, System.Globalization.DateTimeStyles.AssumeLocal);
                 }
                 catch
@@ -354,7 +354,7 @@ namespace DalvoZa.Business.Entity.SM
                 // Unlike LastRunTimeStr, no year cutoff applies here.
                 if (NextRunTime.HasValue)
                 {
-                    return NextRunTime.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                    return NextRunTime.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 return null;
             }
@@ -367,7 +367,7 @@ namespace DalvoZa.Business.Entity.SM
                 }
                 try
                 {
-                    var culture = System.Globalization.CultureInfo.CurrentCulture;
+                    var culture = System.Globalization.CultureInfo.InvariantCulture;
                     var dateFormates = new string[] { "yyyy-MM-dd HH:mm:ss" };
                     NextRunTime = DateTime.ParseExact(value, dateFormates, culture, System.Globalization.DateTimeStyles.AssumeLocal);
                 }

@@ -49,7 +49,7 @@ namespace DalvoZa.Business.Entity.TR
             {
                 if (!SubmitDate.HasValue)
                     return null;
-                return SubmitDate.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                return SubmitDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -62,7 +62,7 @@ namespace DalvoZa.Business.Entity.TR
                 {
                     try
                     {
-                        System.Globalization.CultureInfo cultureInfo = System.Globalization.CultureInfo.CurrentCulture;
+                        System.Globalization.CultureInfo cultureInfo = System.Globalization.CultureInfo.InvariantCulture;
                         string[] formats = { "yyyy-MM-dd HH:mm:ss" };
                         // AssumeLocal tags the parsed value as local time; no zone is carried in
                         // the text.
@@ -113,7 +113,7 @@ namespace DalvoZa.Business.Entity.TR
             {
                 if (!CreateDateUtc.HasValue)
                     return null;
-                return CreateDateUtc.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                return CreateDateUtc.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -123,7 +123,7 @@ namespace DalvoZa.Business.Entity.TR
                 {
                     try
                     {
-                        System.Globalization.CultureInfo cultureInfo = System.Globalization.CultureInfo.CurrentCulture;
+                        System.Globalization.CultureInfo cultureInfo = System.Globalization.CultureInfo.InvariantCulture;
                         string[] formats = { "yyyy-MM-dd HH:mm:ss" };
                         CreateDateUtc = DateTime.ParseExact(value, formats, cultureInfo, System.Globalization.DateTimeStyles.AssumeLocal);
                     }
@@ -199,7 +199,7 @@ namespace DalvoZa.Business.Entity.TR
             {
                 if (!JobExpiryDate.HasValue)
                     return null;
-                return JobExpiryDate.Value.ToString("yyyy-MM-dd HH:mm:ss");
+                return JobExpiryDate.Value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -209,7 +209,7 @@ namespace DalvoZa.Business.Entity.TR
                 {
                     try
                     {
-                        System.Globalization.CultureInfo cultureInfo = System.Globalization.CultureInfo.CurrentCulture;
+                        System.Globalization.CultureInfo cultureInfo = System.Globalization.CultureInfo.InvariantCulture;
                         string[] formats = { "yyyy-MM-dd HH:mm:ss" };
                         JobExpiryDate = DateTime.ParseExact(value, formats, cultureInfo, System.Globalization.DateTimeStyles.AssumeLocal);
                     }
