@@ -91,9 +91,7 @@ namespace DalvoZa.Popup.Service
                             rawbuffer = new MemoryStream();
                             data.CopyTo(rawbuffer);
 
-                            // GetBuffer returns the whole internal buffer, which can be longer
-                            // than the copied data, with zero bytes after the end of the content.
-                            rawdata = rawbuffer.GetBuffer();
+                            rawdata = rawbuffer.ToArray();
                             break;
                         }
                     }
@@ -140,7 +138,7 @@ namespace DalvoZa.Popup.Service
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.IgnoreComments = true;
                 settings.IgnoreWhitespace = true;
-                XmlReader reader = XmlReader.Create(strReader);
+                XmlReader reader = XmlReader.Create(strReader, settings);
 
                 while (reader.Read())
                 {
@@ -159,10 +157,14 @@ namespace DalvoZa.Popup.Service
                                 file.FileName = reader.GetAttribute("name");
                                 file.Target = reader.GetAttribute("target");
 
-                                // ProcessFile moves the reader into the data child.
-                                // ReadToNextSibling then continues from the file element's level.
+                                // ProcessFile reads the file element's own subtree, so
+                                // ReadToNextSibling continues from the file element's level.
                                 // A failed write does not stop the loop.
-                                ProcessFile(path, file, reader);
+                                using (XmlReader fileReader = reader.ReadSubtree())
+                                {
+                                    fileReader.Read();
+                                    ProcessFile(path, file, fileReader);
+                                }
                                 pluginFiles.Add(file);
                             } while (reader.ReadToNextSibling("file"));
                             break;

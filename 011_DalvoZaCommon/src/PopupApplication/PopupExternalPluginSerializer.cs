@@ -42,7 +42,11 @@ namespace DalvoZa.Common.PopupApplication
                                 ExternalPluginFile epf = new ExternalPluginFile();
                                 epf.FileName = reader.GetAttribute("name");
                                 epf.Target = reader.GetAttribute("target");
-                                ProcessFile(installPath, epf, reader);
+                                using (XmlReader fileReader = reader.ReadSubtree())
+                                {
+                                    fileReader.Read();
+                                    ProcessFile(installPath, epf, fileReader);
+                                }
                                 files.Add(epf);
                             } while (reader.ReadToNextSibling("file"));
                             break;
