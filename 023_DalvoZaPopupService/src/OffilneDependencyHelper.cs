@@ -247,8 +247,7 @@ namespace DalvoZa.Popup.Service
 
 
         /// <summary>
-        /// Same logic as APEProcessor.UnzipAndGetPluginRawData, but errors go to LogHelper. The
-        /// returned array may carry trailing zero bytes from GetBuffer.
+        /// Same logic as APEProcessor.UnzipAndGetPluginRawData, but errors go to LogHelper.
         /// </summary>
         private static bool UnzipAndGetPluginRawData(byte[] compressedData, out byte[] rawdata)
         {
@@ -280,7 +279,7 @@ namespace DalvoZa.Popup.Service
                             rawbuffer = new MemoryStream();
                             data.CopyTo(rawbuffer);
 
-                            rawdata = rawbuffer.GetBuffer();
+                            rawdata = rawbuffer.ToArray();
                             break;
                         }
                     }

@@ -182,9 +182,7 @@ namespace DalvoZa.Net.Pipe
                         } while (_pipeStream.IsMessageComplete == false);
                        
                         byte[] data;
-                        // GetBuffer returns the whole backing array, which can be longer than the
-                        // bytes written; the handler may see trailing zero bytes.
-                        data = ms.GetBuffer();
+                        data = ms.ToArray();
                         // The first message is parsed as the header and the second is kept raw as
                         // the request data; after two messages the loop stops.
                         if (rcvhdr == 0)
