@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 using Abacus.Cache.Entity;
 using Abacus.ServiceApi.Helpers;
@@ -8,7 +10,9 @@ using Belnetor.ServiceApi.Web.Proxy;
 using DalvoZa.Business.Entity;
 using DalvoZa.Business.Entity.AB;
 using DalvoZa.Business.Entity.SM;
+using DalvoZa.Business.Entity.TR;
 using DalvoZa.Common;
+using Microsoft.Win32;
 using Tests.Shared;
 using Xunit;
 
@@ -93,6 +97,51 @@ namespace Api.Tests
             DSAgentWebProxy agent = new DSAgentWebProxy(filter);
             Assert.Equal(new[] { new KeyValuePair<int, string>(1, "created"), new KeyValuePair<int, string>(2, "failed") }, agent.ManageWTSTasks(new List<WTSDSTask>()));
             Assert.Equal(new KeyValuePair<int, string>(7, "created"), agent.CreateWTSTask(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void EachAccountReadsItsOwnGlobalSetting()
+        {
+            // The shared row and the caller's own one, as the web services answer.
+            _standIn.Server.AddRoute("/AbacusWebServices/api/DSAgent/GetAllGlobalSettings", null, (request, response) =>
+            {
+                Guid account = new Guid(request.Http.Headers["X-AccountVerificationToken"]);
+                StandInFixture.ReplyDeflated(response, new List<GlobalSettingsEntity> { new GlobalSettingsEntity { Name = "SessionTimeOut", Value = "10" },
+                    new GlobalSettingsEntity { Name = "SessionTimeOut", Value = account == Account ? "20" : "30", AccountID = account } });
+            });
+            ApiFilter other = Filter(_standIn.WebServicesUrl);
+            other.AccountID = new Guid("9d8c7b6a-5f4e-4d3c-8b2a-1f0e9d8c7b6a");
+
+            Assert.Equal("20", new DSAgentWebProxy(Filter(_standIn.WebServicesUrl)).GetGlobalSettingsValue("SessionTimeOut"));
+            Assert.Equal("30", new DSAgentWebProxy(other).GetGlobalSettingsValue("SessionTimeOut"));
+        }
+
+        [Fact]
+        public void SentDumpRowsAreDeletedAsOneBatch()
+        {
+            // The dump database goes to <TempDirectory>\DumpFiles; under Mono the registry is this run's.
+            // xunit loads a shadow copy of System.Data.SQLite, so its native part goes beside that copy.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Abacus"))
+                    key.SetValue("TempDirectory", Path.Combine(Path.GetTempPath(), "api-tests-dump-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar);
+                string native = Path.Combine(Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location), "SQLite.Interop.dll");
+                if (!File.Exists(native))
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLite.Interop.dll"), native);
+            }
+            SqlLiteJobStoreDA jobStores = new SqlLiteJobStoreDA();
+            SqlLiteUserDA users = new SqlLiteUserDA();
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            jobStores.Insert(new DumpJobstoreEntity { JobstoreId = first, JobstoreData = "a" });
+            jobStores.Insert(new DumpJobstoreEntity { JobstoreId = second, JobstoreData = "b" });
+            users.Insert(new DumpUserEntity { UserId = first, UserData = "a" });
+            users.Insert(new DumpUserEntity { UserId = second, UserData = "b" });
+
+            jobStores.DeleteMultiple(first + "," + second);
+            users.DeleteMultiple("'" + first + "', '" + second + "'");
+
+            Assert.Equal(0, jobStores.GetCount());
+            Assert.Equal(0, users.GetCount());
         }
 
         [Fact]

@@ -73,6 +73,36 @@ namespace Api.Tests
         }
 
         [Fact]
+        public void AHostThatAnswersWithTheRangeGetsTheWholeFileAndItsLastChunk()
+        {
+            // An upload host that answers each chunk with its range, "SI:<start>~~EI:<end>".
+            List<string> lastFlags = new List<string>();
+            _standIn.Server.AddRoute("/ranged/HttpUploadHandler.ashx", null, (request, response) =>
+            {
+                long offset = long.Parse(request.Param("offset"));
+                lock (lastFlags)
+                    lastFlags.Add(request.Param("last"));
+                StandInServer.Reply(response, 200, "SI:" + offset + "~~EI:" + (offset + request.Body.Length), System.Text.Encoding.ASCII);
+            });
+            byte[] content;
+            UserFile file = NewFile("ranged.bin", 600000, 1, "/ranged/HttpUploadHandler.ashx", out content);
+            // The whole stream, with no end index.
+            file.EndFileIndex = 0;
+            file.FileStream = File.OpenRead(file.FilePath);
+            FileCollection files = new FileCollection("", 1) { file };
+            ManualResetEvent finished = new ManualResetEvent(false);
+            bool failed = false;
+            files.AllFilesFinished += (s, e) => finished.Set();
+            files.ErrorOccurred += (s, e) => { failed = true; finished.Set(); };
+
+            files.UploadFiles(null);
+
+            Assert.True(finished.WaitOne(30000));
+            Assert.False(failed);
+            Assert.Equal(new[] { "False", "False", "True" }, lastFlags);
+        }
+
+        [Fact]
         public void ACancelledUploadStops()
         {
             // An upload host that holds its answer until the test has cancelled.

@@ -2,9 +2,12 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Text;
 using System.Threading;
+using AbacusServer;
 using Cyvaro.FrameWork;
 using DalvoZa.DataCache;
+using Tests.Shared;
 using Xunit;
 
 namespace DataCache.Tests
@@ -115,6 +118,97 @@ namespace DataCache.Tests
                 Assert.True(restarted.CacheBuilt.WaitOne(Wait), "the stored cache was not loaded");
                 Assert.Equal("1001", restarted.Cache.DataCacheVersion);
                 Assert.Empty(restarted.Completed);
+            }
+            finally
+            {
+                monitor.Stop();
+            }
+        }
+
+        [Fact]
+        public void ACacheArchiveWithNoFileIsAParseFailureNotTheStoredCache()
+        {
+            int port = Loopback.FreePort();
+            using (StandInServer server = new StandInServer(port, _standIn.DataFolder))
+            {
+                server.AddRoute(IsapiService.Path, "GetDataCacheEx", (request, response) =>
+                {
+                    response.Headers["UpdateAvailable"] = "1";
+                    response.Headers["DataCompressed"] = "1";
+                    StandInServer.Reply(response, 200, "not a zip archive", Encoding.ASCII);
+                });
+                server.Start();
+                TestApplication app = new TestApplication(port);
+                File.Copy(Path.Combine(_standIn.DataFolder, "datacache.xml"), CacheFile(app, ".xml"));
+
+                DalvoZa.DataCache.DataCache cache;
+                Assert.Equal(DataCacheDownloadStatus.FailedtoParseCache, new DataCacheDownloader(app, null).Download(out cache));
+                Assert.Null(cache);
+            }
+        }
+
+        [Fact]
+        public void StopDuringAPassEndsTheThreadAndStartRunsItAgain()
+        {
+            int requests = 0;
+            ManualResetEvent gate = new ManualResetEvent(false);
+            ManualResetEvent entered = new ManualResetEvent(false);
+            int port = Loopback.FreePort();
+            using (StandInServer server = new StandInServer(port, _standIn.DataFolder))
+            {
+                server.AddRoute(IsapiService.Path, "GetDataCacheEx", (request, response) =>
+                {
+                    // The first timed refresh, after the download at start, waits for the gate.
+                    if (Interlocked.Increment(ref requests) == 2)
+                    {
+                        entered.Set();
+                        gate.WaitOne(Wait);
+                    }
+                    response.Headers["UpdateAvailable"] = "0";
+                    StandInServer.Reply(response, 200, new byte[0]);
+                });
+                server.Start();
+                TestApplication app = new TestApplication(port);
+                app.CacheInterval = () => 1;
+                DataCacheMonitorThread monitor = new DataCacheMonitorThread();
+                try
+                {
+                    monitor.Start(app, app);
+                    Assert.True(entered.WaitOne(Wait), "no timed refresh");
+
+                    // Stopped while a refresh is waiting on the server: no refresh follows it.
+                    monitor.Stop();
+                    int atStop = requests;
+                    gate.Set();
+                    Thread.Sleep(3000);
+                    Assert.Equal(atStop, requests);
+
+                    monitor.Start(app, app);
+                    Assert.True(SpinWait.SpinUntil(() => requests > atStop + 1, Wait), "the restarted thread does not refresh");
+                }
+                finally
+                {
+                    monitor.Stop();
+                    gate.Set();
+                }
+            }
+        }
+
+        [Fact]
+        public void AThreadEndedByAnExceptionCanBeStartedAgain()
+        {
+            TestApplication app = new TestApplication(_standIn.Port);
+            app.CacheInterval = () => { throw new InvalidOperationException("settings unavailable"); };
+            DataCacheMonitorThread monitor = new DataCacheMonitorThread();
+            try
+            {
+                monitor.Start(app, app);
+                Assert.True(app.CacheBuilt.WaitOne(Wait));
+                Assert.True(SpinWait.SpinUntil(() => !monitor.IsRunning, Wait), "the ended thread still counts as running");
+
+                app.CacheInterval = () => 300;
+                monitor.Start(app, app);
+                Assert.True(app.CacheBuilt.WaitOne(Wait), "the thread did not start again");
             }
             finally
             {

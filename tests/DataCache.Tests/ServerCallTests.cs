@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
+using AbacusServer;
 using Cyvaro.FrameWork;
 using DalvoZa.Common.PopupApplication;
 using DalvoZa.Data;
 using DalvoZa.DataCache;
+using Tests.Shared;
 using Xunit;
 using Cache = DalvoZa.DataCache.DataCache;
 
@@ -96,6 +99,20 @@ namespace DataCache.Tests
             ActivityDispatchRequest left;
             new ActivityDownloader().Download(app.GetServerType(), app.GetServerAddress(), app.GetServerPort(), out left);
             Assert.Null(left.List.GetActivity(id));
+        }
+
+        [Fact]
+        public void AnEmptyPendingJobsReplyMeansNothingPending()
+        {
+            int port = Loopback.FreePort();
+            using (StandInServer server = new StandInServer(port, _standIn.DataFolder))
+            {
+                server.AddRoute(IsapiService.Path, "GetPendingJobs", (request, response) =>
+                    StandInServer.Reply(response, 200, "<reply status=\"success\" count=\"0\"/>", Encoding.ASCII));
+                server.Start();
+                ActivityDispatchRequest pending;
+                Assert.Equal(DataCacheDownloadStatus.NoUpdateAvailable, new ActivityDownloader().Download((int)EnumServerConnectionType.ServerGateway, "127.0.0.1", port, out pending));
+            }
         }
 
         [Fact]

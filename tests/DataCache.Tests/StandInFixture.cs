@@ -71,7 +71,8 @@ namespace DataCache.Tests
         public string GetBPHelperVersion() { return string.Empty; }
         public string GetAPLRefKey() { return string.Empty; }
         public string GetPreferenceRefKey() { return string.Empty; }
-        public int GetCacheInterval() { return 300; }
+        public Func<int> CacheInterval = () => 300;
+        public int GetCacheInterval() { return CacheInterval(); }
         public object GetActivityCallbackNotifier() { return this; }
         public bool ShowBalloonTip(EnumPopupUserMessage MessageType, string Title, string Message) { return false; }
         public bool OnError(string ModuleName, Exception eErrorInfo) { return false; }

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using DalvoZa.Business.Entity;
 using DalvoZa.Business.Entity.BI;
+using DalvoZa.Business.Entity.DO;
 using DalvoZa.Business.Entity.SM;
 using DalvoZa.Business.Entity.TR;
 using DalvoZa.Central.Business.Entity.Sync;
@@ -96,6 +99,40 @@ namespace Entities.Tests
             Activity occupancy = new Activity { ActivityEntity = new ActivityEntity { ServiceType = ServiceType.Occupancy, PrintActivity = new PrintActivityEntity { Originals = 150 } } };
 
             Assert.Equal("2 minutes 30 seconds", occupancy.TotalCopiesDisplay);
+        }
+
+        [Fact]
+        public void StoredSettingsReadBackAsWritten()
+        {
+            ScanSettingsConfigutaionEntity scan = new ScanSettingsConfigutaionEntity { ScanConfigSettingsValue = 1 };
+            Assert.Equal(1, scan.ScanConfigSettingsValue);
+
+            Assert.Equal(-1, new TaskAdditionalInfoPREntity { Hours = -1 }.ToXml().FromXMLToObject<TaskAdditionalInfoPREntity>().Hours);
+
+            DateTime submitted = new DateTime(2021, 3, 5, 14, 7, 9);
+            Assert.Equal(submitted, new JobReleaseState { CreateDateutc = submitted }.ToXml().FromXMLToObject<JobReleaseState>().CreateDateutc);
+
+            Assert.Equal(FieldType.PIN, new TaskPushJobXeroxJBAEntity { AuthenticationField = "PIN" }.AuthenticationType);
+        }
+
+        [Fact]
+        public void ActivityDatesAndPageSizeKeepTheirFormat()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            CultureInfo thai = new CultureInfo("th-TH");
+            thai.DateTimeFormat.Calendar = new ThaiBuddhistCalendar();
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = thai;
+                Assert.Equal("2021-03-05 14:07:09", new ActivityEntity { ActivityDate = new DateTime(2021, 3, 5, 14, 7, 9) }.ActivityDateStr);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+
+            Activity activity = new Activity { Units = Units.mm, ActivityEntity = new ActivityEntity { PrintActivity = new PrintActivityEntity { Width = 2100, Length = 2970 } } };
+            Assert.Equal("210 x 297 mm", activity.PageSizeDisplay);
         }
     }
 }

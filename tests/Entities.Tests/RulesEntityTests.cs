@@ -63,5 +63,19 @@ namespace Entities.Tests
             Assert.Equal("ActivityEntity.PrintActivity.TotalColorPages <= @0 AND ActivityEntity.ServiceType == @1", rule.LinqWhereExpression);
             Assert.Equal(new object[] { 5, ServiceType.Copy }, rule.LinqParameters);
         }
+
+        [Fact]
+        public void NotEqualSheetSizeMatchesEitherSideAndGroupValuesAreGuids()
+        {
+            Guid group = Guid.NewGuid();
+            RulesEntity rule = Rule(
+                Filter(RuleFilterType.SheetSize, RuleCompareOperator.NotEqualsTo, RuleJoinOperator.AND, "8.5x11"),
+                Filter(RuleFilterType.UserGroup, RuleCompareOperator.EqualsTo, RuleJoinOperator.AND, group.ToString()));
+
+            Assert.Equal("(ActivityEntity.PrintActivity.Width != @0 OR ActivityEntity.PrintActivity.Length != @1)"
+                + " AND ActivityEntity.UserInfo.Groups.GroupID == @2",
+                rule.LinqWhereExpression);
+            Assert.Equal(new object[] { 2159f, 2794f, group }, rule.LinqParameters);
+        }
     }
 }

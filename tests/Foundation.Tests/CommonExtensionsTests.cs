@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using DalvoZa.Common;
 using Xunit;
 
@@ -66,6 +67,38 @@ namespace Foundation.Tests
         private static bool EndsInSeparator(string path)
         {
             return path.EndsWith("\\") || path.EndsWith("/");
+        }
+
+        [Fact]
+        public void ExceptionMessageWithBracesAndNoArgumentsIsKept()
+        {
+            Assert.Equal("reply {not json}", new AbacusBusinessException("AM_1", "reply {not json}").Message);
+            Assert.Equal("server {a} down", new AbacusServiceUnavailableException("svc", "server {a} down").Message);
+        }
+
+        [Fact]
+        public void TabReportWithoutBillingFieldsWritesTheRow()
+        {
+            DataTable source = new DataTable("Activity");
+            foreach (string column in new[] { "JobName", "ServiceTypeName", "DepartmentNumber", "FieledValueName_1", "FieldValueNumber_1",
+                "FieledValueNumber_2", "FieledValueNumber_3", "Quantity", "Copies", "TotalQty", "TrackingModeName", "UserName", "Note",
+                "ActivityTypeName", "EqLocationName", "ProviderKey", "SFBWQTY", "SFCLQTY", "OutputCategory", "LocationID", "FormatType",
+                "BillingName", "BillCodeDesc", "DeviceName", "Medianame", "CalcType", "Width", "Length", "UnitSqft", "StdWidth",
+                "StdLength", "TrackingSource", "TotalColorPages" })
+                source.Columns.Add(column);
+            source.Columns.Add("ActivityDate", typeof(DateTime));
+            DataRow row = source.NewRow();
+            row["JobName"] = "report.pdf";
+            row["ActivityDate"] = new DateTime(2021, 3, 5, 14, 7, 9);
+            source.Rows.Add(row);
+            DataSet data = new DataSet();
+            data.Tables.Add(source);
+
+            DataTable report = null;
+            ReportTabFileGenerator.GenerateCyvonorTabReport(ref report, data);
+
+            Assert.Single(report.Rows);
+            Assert.Equal("report.pdf", report.Rows[0]["Job"]);
         }
     }
 }

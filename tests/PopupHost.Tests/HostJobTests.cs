@@ -10,6 +10,7 @@ using DalvoZa.Business.Entity.DC;
 using DalvoZa.Common;
 using DalvoZa.Net.Pipe;
 using DalvoZa.Popup.Host.Runtime;
+using ICSharpCode.SharpZipLib.Zip;
 using log4net.Appender;
 using log4net.Config;
 using Xunit;
@@ -105,6 +106,63 @@ namespace PopupHost.Tests
             while ((_host.Server.PopupEx.ConfigurationRequests.Count == sent || (bool)downloading.GetValue(Program.Instance.ConfigWatcher)) && DateTime.Now < until)
                 Thread.Sleep(50);
             Assert.Equal(sent + 1, _host.Server.PopupEx.ConfigurationRequests.Count);
+        }
+    }
+
+    [Collection("host")]
+    public class PluginPackageTests
+    {
+        // An indented package: whitespace between the file entries.
+        private const string IndentedFileList = "<FileList version=\"1.0.0.0\">\n"
+            + "  <metadata name=\"LocalDemo\" assemblyname=\"LocalDemo\" version=\"1.0.0.0\" />\n"
+            + "  <file name=\"a.txt\" target=\"install\">\n    <data>QQ==</data>\n  </file>\n"
+            + "  <file name=\"b.txt\" target=\"install\">\n    <data>Qg==</data>\n  </file>\n</FileList>\n";
+
+        public PluginPackageTests(HostFixture host)
+        {
+        }
+
+        [Fact]
+        public void IndentedPackageWritesEveryFile()
+        {
+            string installPath = Path.Combine(Program.Instance.CurrentMellaTiaSettings.UserTempPath, "plugin-" + Guid.NewGuid().ToString("N"));
+            PluginLoader loader = new PluginLoader(new DalvoZa.Business.Entity.AB.PluginsEntity { Name = "Demo", Path = "Demo" }, new PluginRuntimeManager());
+            IList<ExternalPluginFile> files;
+            string version;
+            Assert.True(loader.DeSerilize(installPath, Encoding.ASCII.GetBytes(IndentedFileList), out files, out version));
+            Assert.Equal(2, files.Count);
+            Assert.Equal("B", File.ReadAllText(Path.Combine(installPath, "b.txt")));
+
+            // The same package as a local APE file beside the host.
+            string localApe = Path.Combine(Program.Instance.GetInstallPath, "LocalAPE");
+            Directory.CreateDirectory(localApe);
+            try
+            {
+                using (ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(localApe, "LocalDemo.ape"))) { Password = "PLUGIN_PACKAGE_PASSWORD" })
+                {
+                    byte[] data = Encoding.ASCII.GetBytes(IndentedFileList);
+                    zip.PutNextEntry(new ZipEntry("LocalDemo"));
+                    zip.Write(data, 0, data.Length);
+                }
+                new DalvoZa.Popup.Host.Runtime.Helper.LocalAPEHelper().VerifyLocalPlugin();
+                Assert.Equal("B", File.ReadAllText(Path.Combine(Program.Instance.CurrentMellaTiaSettings.UserAppDataPath, "AddIns", "LocalDemo", "b.txt")));
+            }
+            finally
+            {
+                Directory.Delete(localApe, true);
+            }
+        }
+
+        [Fact]
+        public void ANullUserContextKeepsTheKnownUser()
+        {
+            PluginRuntimeManager runtime = new PluginRuntimeManager();
+            runtime.OnChangeUserContext(new DalvoZa.Popup.Data.UserContext { FirstName = "Ann", PIN = "1234" });
+
+            runtime.OnChangeUserContext(null);
+
+            Assert.Equal("Ann", runtime.FirstName());
+            Assert.Equal("1234", runtime.PIN());
         }
     }
 

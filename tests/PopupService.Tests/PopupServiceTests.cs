@@ -126,6 +126,54 @@ namespace PopupService.Tests
         }
     }
 
+    public class HttpListenerTests
+    {
+        private class Hello : DalvoZa.Popup.Service.HTTPServer.IDalvoZaHttpListenerHandler
+        {
+            public void OnNewRequest(HttpListenerContext context)
+            {
+                byte[] body = Encoding.ASCII.GetBytes("hello");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        }
+
+        private static void WaitUntilRunning(DalvoZa.Popup.Service.HTTPServer.DalvoZaHttpListener listener)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (!listener.IsRunning && DateTime.Now < until)
+                System.Threading.Thread.Sleep(50);
+            System.Threading.Thread.Sleep(200);
+        }
+
+        [Fact]
+        public void StartAfterStop_ServesEveryRequest()
+        {
+            int port = global::Tests.Shared.Loopback.FreePort();
+            string url = "http://127.0.0.1:" + port + "/hello";
+            var listener = new DalvoZa.Popup.Service.HTTPServer.DalvoZaHttpListener((uint)port, 100, false, new Hello());
+            using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
+            {
+                Assert.True(listener.Start());
+                WaitUntilRunning(listener);
+                Assert.Equal("hello", client.GetStringAsync(url).Result);
+                Assert.True(listener.Stop());
+
+                Assert.True(listener.Start());
+                WaitUntilRunning(listener);
+                try
+                {
+                    Assert.Equal("hello", client.GetStringAsync(url).Result);
+                    Assert.Equal("hello", client.GetStringAsync(url).Result);
+                }
+                finally
+                {
+                    listener.Stop();
+                }
+            }
+        }
+    }
+
     public class PrinterStatsHelperTests
     {
         [Fact]

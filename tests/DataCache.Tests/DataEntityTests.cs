@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Data;
+using DalvoZa.Data;
+using DalvoZa.DataAccess.Core;
+using Xunit;
+
+namespace DataCache.Tests
+{
+    public class DataEntityTests
+    {
+        [Fact]
+        public void BillingFieldsTakeTheLastValueAssigned()
+        {
+            Billing billing = new Billing();
+            billing.Project = "P100";
+            billing.Project = "P200";
+            billing.CustomField1 = "C1";
+            billing.CustomField1 = "C2";
+            billing.CustomField2 = "D1";
+            billing.CustomField2 = "D2";
+
+            Assert.Equal("P200", billing.Project);
+            Assert.Equal("C2", billing.CustomField1);
+            Assert.Equal("D2", billing.CustomField2);
+            Assert.Equal(string.Empty, billing.Phase);
+        }
+
+        [Fact]
+        public void ActivitiesWithTheSameIdAreOneKey()
+        {
+            HashSet<ActivityDispatch> activities = new HashSet<ActivityDispatch>
+            {
+                new ActivityDispatch { Id = "A1" },
+                new ActivityDispatch { Id = "A1" }
+            };
+            Assert.Single(activities);
+        }
+
+        public class PricedMedia : Media
+        {
+            [DatabaseColumn(DBColName = "Price")]
+            public decimal Price { get; set; }
+        }
+
+        [Fact]
+        public void FillManySetsADecimalColumn()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("Price", typeof(decimal));
+            table.Rows.Add("A4 Plain", 0.25m);
+
+            IList<PricedMedia> media;
+            using (IDataReader reader = table.CreateDataReader())
+                media = new Media().FillMany<PricedMedia>(reader);
+
+            Assert.Equal(0.25m, media[0].Price);
+        }
+    }
+}
