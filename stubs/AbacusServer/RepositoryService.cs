@@ -26,8 +26,7 @@ namespace AbacusServer
             {
                 foreach (string file in Directory.GetFiles(_folder))
                 {
-                    string path = file;
-                    server.AddRoute("/repository/" + System.Uri.EscapeDataString(Path.GetFileName(file)), null, (request, response) => SendFile(response, path));
+                    server.AddRoute("/repository/" + System.Uri.EscapeDataString(Path.GetFileName(file)), null, (request, response) => SendFile(response, file));
                 }
             }
             server.AddRoute("/AbacusWebServices/api/RemotePrint/DownloadProfile", null,
