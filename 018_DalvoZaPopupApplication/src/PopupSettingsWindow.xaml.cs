@@ -34,7 +34,7 @@ namespace DalvoZa.Popup.Application
         /// Opens at the popup's position.
         /// </summary>
         public PopupSettingsWindow(double left, double top)
-            : this((string)null)
+            : this(null)
         {
             WindowStartupLocation = WindowStartupLocation.Manual;
             Left = left;
