@@ -113,7 +113,7 @@ namespace DalvoZa.Popup.Application {
                     }
                     else
                     {
-                        System.EventHandler<System.EventArgs> handler = an;
+                        System.EventHandler<System.EventArgs> handler = _onCompleteRequest;
                         if (handler != null)
                         {
                             EventArgs e = new EventArgs();

@@ -32,10 +32,10 @@ namespace DalvoZa.Popup.Application
         private bool gResizeStandard;
 
         /// <summary>Backing field of OnCompleteRequest.</summary>
-        private EventHandler<EventArgs> an;
+        private EventHandler<EventArgs> _onCompleteRequest;
 
         /// <summary>The completion event (OnCompleteRequest) under the name a notification's answer raises it by.</summary>
-        private EventHandler<EventArgs> RequestProcessingCompleted { get { return an; } }
+        private EventHandler<EventArgs> RequestProcessingCompleted { get { return _onCompleteRequest; } }
 
         /// <summary>The foreground of the project and phase text before an unlisted entry turned it red.</summary>
         private Brush Brush_default_projectphase;

@@ -600,7 +600,7 @@ namespace DalvoZa.Popup.Application
                     _currentRequest.List.Activities.Count <= 0)
                 {
                     LogManager.Trace("mainWindiwImpl.OnStartNewRequest", TraceCategoryType.Information, "--Invalid activities with 0 count");
-                    EventHandler<EventArgs> h1 = this.an;
+                    EventHandler<EventArgs> h1 = this._onCompleteRequest;
                     if (h1 != null)
                     {
                         h1(this, new EventArgs());
@@ -617,7 +617,7 @@ namespace DalvoZa.Popup.Application
                 {
                     // there are no pending activities. Cannot pop back the UI since it will go blank
                     LogManager.Trace("OnStartNewRequest", TraceCategoryType.Debug, "--o pending activities endging request onstartup");
-                    EventHandler<EventArgs> h1 = this.an;
+                    EventHandler<EventArgs> h1 = this._onCompleteRequest;
                     if (h1 != null)
                     {
                         h1(this, new EventArgs());
@@ -908,7 +908,7 @@ namespace DalvoZa.Popup.Application
             try
             {
                 LogManager.Trace("OnNoUpdateForCurrentRequest", TraceCategoryType.Information, "-- Force closing the current request as no update aval request received from server");
-                EventHandler<EventArgs> h1 = this.an;
+                EventHandler<EventArgs> h1 = this._onCompleteRequest;
                 if (h1 != null)
                 {
                     h1(this, new EventArgs());

@@ -25,8 +25,8 @@ namespace DalvoZa.Popup.Application
 
         public event EventHandler<EventArgs> OnCompleteRequest
         {
-            add { an += value; }
-            remove { an -= value; }
+            add { _onCompleteRequest += value; }
+            remove { _onCompleteRequest -= value; }
         }
         
        

@@ -502,13 +502,13 @@ namespace DalvoZa.Popup.Application {
                     }
                     else
                     {
-                        if (an != null)
+                        if (_onCompleteRequest != null)
                         {
-                            // The 'an' handler is raised before OnPreEndRequest, and
+                            // The _onCompleteRequest handler is raised before OnPreEndRequest, and
                             // _currentRequest is cleared before OnEndRequest. HandleRecordEvent
                             // and RenderActivities keep this same order.
                             EventArgs DataArgs = new EventArgs();
-                            an(this, DataArgs);
+                            _onCompleteRequest(this, DataArgs);
                         }
                         OnPreEndRequest();
                         _currentRequest = null;
@@ -603,10 +603,10 @@ namespace DalvoZa.Popup.Application {
                         Combobox_comments.Text = string.Empty;
                         Combobox_reimbursable.IsEnabled = true;
 
-                        if (an != null)
+                        if (_onCompleteRequest != null)
                         {
                             EventArgs DataArgs = new EventArgs();
-                            an(this, DataArgs);
+                            _onCompleteRequest(this, DataArgs);
                         }
 
                         OnPreEndRequest();
@@ -955,10 +955,10 @@ namespace DalvoZa.Popup.Application {
                     ListBox_activities.ItemsSource = docs;
                     if (docs == null)
                     {
-                        if (an != null)
+                        if (_onCompleteRequest != null)
                         {
                             EventArgs DataArgs = new EventArgs();
-                            an(this, DataArgs);
+                            _onCompleteRequest(this, DataArgs);
                         }
 
                         OnPreEndRequest();
