@@ -971,7 +971,7 @@ namespace DalvoZa.Popup.Application
                 {
                     if (_preferences == null)
                     {
-                        _preferences = new UserPreferences(); //Do Not Show Pach for issue 630 where the flag value is not savving.
+                        _preferences = new UserPreferences(); //Do Not Show Pach where the flag value is not savving.
                     }
 
                     if (_preferences != null)
