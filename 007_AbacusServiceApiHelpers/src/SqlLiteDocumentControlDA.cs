@@ -118,20 +118,7 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                var ids = (documentControlIds ?? string.Empty).Split(',');
-                var paramNames = new List<string>();
-                var paramList = new List<object>();
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    string paramName = "@DocumentControlId" + i;
-                    paramNames.Add(paramName);
-                    paramList.Add(paramName);
-                    paramList.Add(ids[i].Trim().Trim('\''));
-                }
-
-                string deleteQuery = @"DELETE FROM [TR_DumpDocumentControl] WHERE  [Id] IN (" + string.Join(", ", paramNames) + ")";
-                var cmdParams = paramList.ToArray();
-                SqlLiteHelper.Delete(deleteQuery, cmdParams);
+                SqlLiteHelper.DeleteIn("TR_DumpDocumentControl", "Id", documentControlIds);
                 #endregion
 
             }

@@ -119,20 +119,7 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                var ids = (documentControlPostProcessIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                var paramNames = new List<string>();
-                var paramList = new List<object>();
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    string paramName = "@DocumentControlPostProcessId" + i;
-                    paramNames.Add(paramName);
-                    paramList.Add(paramName);
-                    paramList.Add(ids[i].Trim().Trim('\''));
-                }
-
-                string deleteQuery = @"DELETE FROM [TR_DumpDocumentControlPostProcess] WHERE  [Id] IN (" + string.Join(", ", paramNames) + ")";
-                var cmdParams = paramList.ToArray();
-                SqlLiteHelper.Delete(deleteQuery, cmdParams);
+                SqlLiteHelper.DeleteIn("TR_DumpDocumentControlPostProcess", "Id", documentControlPostProcessIds);
                 #endregion
 
             }

@@ -81,6 +81,24 @@ namespace Abacus.ServiceApi.Helpers
         }
 
         /// <summary>
+        /// Deletes the rows of table whose column holds one of the comma-separated ids. Each id,
+        /// trimmed of spaces and quotes, is bound as its own value inside IN.
+        /// </summary>
+        public static void DeleteIn(string table, string column, string ids)
+        {
+            string[] values = (ids ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            List<string> names = new List<string>();
+            List<object> parms = new List<object>();
+            for (int i = 0; i < values.Length; i++)
+            {
+                names.Add("@Id" + i);
+                parms.Add("@Id" + i);
+                parms.Add(values[i].Trim().Trim('\'', '"').Trim());
+            }
+            Delete("DELETE FROM [" + table + "] WHERE  [" + column + "] IN (" + string.Join(",", names) + ")", parms.ToArray());
+        }
+
+        /// <summary>
         /// Builds the select statement for the criteria, paged when paging is requested
         /// </summary>
         public static string CreateSQLString(Criterion criteria, string tableName)

@@ -109,18 +109,7 @@ namespace Abacus.ServiceApi.Helpers
         {
             try
             {
-                string[] ids = (jobstoreIds ?? string.Empty).Split(',');
-                List<string> names = new List<string>();
-                List<object> pramList = new List<object>();
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    names.Add("@JobstoreId" + i);
-                    pramList.Add("@JobstoreId" + i);
-                    pramList.Add(ids[i].Trim().Trim('\''));
-                }
-                string cmdText = "DELETE FROM [TR_DumpJobstore] WHERE  [JobstoreId] IN (" + string.Join(",", names) + ")";
-                object[] pram = pramList.ToArray();
-                SqlLiteHelper.Delete(cmdText, pram);
+                SqlLiteHelper.DeleteIn("TR_DumpJobstore", "JobstoreId", jobstoreIds);
             }
             catch (Exception ex)
             {

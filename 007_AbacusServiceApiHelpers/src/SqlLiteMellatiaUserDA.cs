@@ -103,19 +103,7 @@ namespace Abacus.ServiceApi.Helpers
         {
             try
             {
-                string[] ids = (mellatiaUserIds ?? string.Empty).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                List<string> names = new List<string>();
-                List<object> pramList = new List<object>();
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    string name = "@MellatiaUserId" + i;
-                    names.Add(name);
-                    pramList.Add(name);
-                    pramList.Add(ids[i].Trim().Trim('\'', '"').Trim());
-                }
-                string cmdText = "DELETE FROM [TR_DumpMellatiaUser] WHERE  [MellatiaUserId] IN (" + string.Join(", ", names) + ")";
-                object[] pram = pramList.ToArray();
-                SqlLiteHelper.Delete(cmdText, pram);
+                SqlLiteHelper.DeleteIn("TR_DumpMellatiaUser", "MellatiaUserId", mellatiaUserIds);
             }
             catch (Exception ex)
             {

@@ -103,17 +103,7 @@ namespace Abacus.ServiceApi.Helpers
         {
             try
             {
-                string[] ids = (scanHistoryIds ?? string.Empty).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                string[] names = new string[ids.Length];
-                object[] pram = new object[ids.Length * 2];
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    names[i] = "@ScanHistoryId" + i;
-                    pram[2 * i] = names[i];
-                    pram[2 * i + 1] = ids[i].Trim().Trim('\'', '"');
-                }
-                string cmdText = "DELETE FROM [TR_DumpScanHistory] WHERE  [ScanHistoryId] IN (" + string.Join(", ", names) + ")";
-                SqlLiteHelper.Delete(cmdText, pram);
+                SqlLiteHelper.DeleteIn("TR_DumpScanHistory", "ScanHistoryId", scanHistoryIds);
             }
             catch (Exception ex)
             {

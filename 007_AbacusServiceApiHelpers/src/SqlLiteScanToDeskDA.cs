@@ -101,17 +101,7 @@ namespace Abacus.ServiceApi.Helpers
         {
             try
             {
-                string[] ids = (scanToDeskIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                string[] names = new string[ids.Length];
-                object[] pram = new object[ids.Length * 2];
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    names[i] = "@ScanToDeskId" + i;
-                    pram[2 * i] = names[i];
-                    pram[2 * i + 1] = ids[i].Trim().Trim('\'', '"').Trim();
-                }
-                string cmdText = "DELETE FROM [TR_DumpScanToDesk] WHERE  [ScanToDeskId] IN (" + string.Join(",", names) + ")";
-                SqlLiteHelper.Delete(cmdText, pram);
+                SqlLiteHelper.DeleteIn("TR_DumpScanToDesk", "ScanToDeskId", scanToDeskIds);
             }
             catch (Exception ex)
             {

@@ -119,19 +119,7 @@ namespace Abacus.ServiceApi.Helpers
             {
                 #region  Query & Command & Params
 
-                var ids = (userIds ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                var paramNames = new List<string>();
-                var cmdParams = new List<object>();
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    string paramName = "@UserId" + i;
-                    paramNames.Add(paramName);
-                    cmdParams.Add(paramName);
-                    cmdParams.Add(ids[i].Trim().Trim('\''));
-                }
-
-                string deleteQuery = @"DELETE FROM [TR_DumpUser] WHERE  [UserId] IN (" + string.Join(",", paramNames) + ")";
-                SqlLiteHelper.Delete(deleteQuery, cmdParams.ToArray());
+                SqlLiteHelper.DeleteIn("TR_DumpUser", "UserId", userIds);
                 #endregion
 
             }
