@@ -388,15 +388,15 @@ namespace DalvoZa.DataCache
                         // Requests favorite projects, user details and popup preferences together.
                         try
                         {
-                        UserPrefDownloader updownloader = new UserPrefDownloader((EnumServerConnectionType)application.GetServerType(), application.GetServerAddress(), application.GetServerPort(), MPUtility.GetCurrentLoggedOnUserName(), application.GetVersion(), application.GetClientPort());
-                        PreferencesStatusFlags psflags = new PreferencesStatusFlags();
-                        psflags.FavoriteProjectsFlag = true;
-                        psflags.UserDetailsFlag = true;
-                        psflags.PopupPreferencesFlag = true;
-                        UserPreferences upref = null;
-                        DataCacheDownloadStatus upstatus = updownloader.Download(psflags, out upref);
-                        if (callbackHandler != null)
-                            callbackHandler.OnDownloadManualPreferences(psflags, upref, upstatus, true);
+                            UserPrefDownloader updownloader = new UserPrefDownloader((EnumServerConnectionType)application.GetServerType(), application.GetServerAddress(), application.GetServerPort(), MPUtility.GetCurrentLoggedOnUserName(), application.GetVersion(), application.GetClientPort());
+                            PreferencesStatusFlags psflags = new PreferencesStatusFlags();
+                            psflags.FavoriteProjectsFlag = true;
+                            psflags.UserDetailsFlag = true;
+                            psflags.PopupPreferencesFlag = true;
+                            UserPreferences upref = null;
+                            DataCacheDownloadStatus upstatus = updownloader.Download(psflags, out upref);
+                            if (callbackHandler != null)
+                                callbackHandler.OnDownloadManualPreferences(psflags, upref, upstatus, true);
                         }
                         catch (System.Exception ex)
                         {
