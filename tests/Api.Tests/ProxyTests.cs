@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Abacus.Cache.Entity;
@@ -120,14 +119,10 @@ namespace Api.Tests
         public void SentDumpRowsAreDeletedAsOneBatch()
         {
             // The dump database goes to <TempDirectory>\DumpFiles; under Mono the registry is this run's.
-            // xunit loads a shadow copy of System.Data.SQLite, so its native part goes beside that copy.
             if (Type.GetType("Mono.Runtime") != null)
             {
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Abacus"))
                     key.SetValue("TempDirectory", Path.Combine(Path.GetTempPath(), "api-tests-dump-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar);
-                string native = Path.Combine(Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location), "SQLite.Interop.dll");
-                if (!File.Exists(native))
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SQLite.Interop.dll"), native);
             }
             SqlLiteJobStoreDA jobStores = new SqlLiteJobStoreDA();
             SqlLiteUserDA users = new SqlLiteUserDA();
