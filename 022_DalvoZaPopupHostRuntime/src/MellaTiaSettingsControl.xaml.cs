@@ -217,9 +217,9 @@ namespace DalvoZa.Popup.Host.Runtime
              {
                 try
                 {                   
-                    int iServer = 80;
+                    int iServer;
                     if (!int.TryParse(TextBox_serverport.Text, out iServer)) iServer = 80;
-                    int iPopup = 9090;
+                    int iPopup;
                     if (!int.TryParse(TextBox_popupport.Text, out iPopup)) iPopup = 9090;
 
                     Program.Instance.CurrentMellaTiaSettings.AbacusServerAddress = TextBox_serveraddress.Text.Trim();
