@@ -846,11 +846,8 @@ namespace Abacus.ServiceApi.Web.Proxy
             try
             {
                 ScanFilter.ApiFilterRequest = apiFilter;
+                // Any exception from the post is swallowed below and status stays false.
                 status = ApiProxyHandler.PostDeflatedObjectAsync<ScanToDeskFilter, bool>(apiFilter.BaseUrl, "api/Common/ProcessScanToDeskRequestInMainServer", ScanFilter, apiFilter.AccountIDStr);
-                // Any exception from the post is swallowed below and status stays false, so the
-                // returned true means only that the post returned without throwing; the server's
-                // bool reply is discarded on this line.
-                status = true;
             }
             catch(Exception ex)
             {
