@@ -6,6 +6,6 @@ namespace Abacus.ServiceApi.Helpers
     [Serializable()]
     public class GetUsersRequest : BaseFilter
     {
-        public IEnumerable<string> userEmails { get; set; }
+        public List<string> userEmails { get; set; }
     }
 }

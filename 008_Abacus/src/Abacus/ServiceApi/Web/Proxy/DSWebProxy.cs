@@ -1635,7 +1635,7 @@ namespace Abacus.ServiceApi.Web.Proxy
         }
 
         /// <summary>
-        /// The request holds only the account filter.
+        /// The request holds the account filter and the emails to look up.
         /// </summary>
         public List<UsersEntity> GetUsersByEmail(IEnumerable<string> userEmails)
         {
@@ -1644,6 +1644,7 @@ namespace Abacus.ServiceApi.Web.Proxy
             {
                 GetUsersRequest filters = new GetUsersRequest();
                 filters.ApiFilterRequest = apiProviderFilter;
+                filters.userEmails = new List<string>(userEmails);
 
                 return ApiProxyHandler.PostDeflatedObjectAsync<GetUsersRequest, List<UsersEntity>>(this.apiProviderFilter.BaseUrl, "api/DS/GetUsersByEmail", filters, apiProviderFilter.AccountIDStr);
             }
