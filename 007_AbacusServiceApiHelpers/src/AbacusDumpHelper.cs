@@ -197,6 +197,9 @@ namespace Abacus.ServiceApi.Helpers
                 foreach (PrintServerAuthenticatedUser user in userModel)
                 {
                     dumpUserModel = new DumpUserEntity();
+                    dumpUserModel.UserId = Guid.NewGuid();
+                    dumpUserModel.UserData = user.ToXml();
+                    dumpUserModel.CreateDate = DateTime.Now;
 
                     sqlLiteUserDA.Insert(dumpUserModel);
                 }
