@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Abacus.Cache.Entity;
 using Abacus.ServiceApi.Helpers;
 using Abacus.ServiceApi.Web.Proxy;
 using Belnetor.ServiceApi.Web.Proxy;
 using DalvoZa.Business.Entity;
 using DalvoZa.Business.Entity.AB;
+using DalvoZa.Business.Entity.AM;
+using DalvoZa.Business.Entity.DO;
 using DalvoZa.Business.Entity.SM;
 using DalvoZa.Business.Entity.TR;
 using DalvoZa.Common;
@@ -76,6 +79,35 @@ namespace Api.Tests
         }
 
         [Fact]
+        public void TheMainServersScanToDeskReplyIsReturned()
+        {
+            // Its own server, so the shared one keeps no route for this request.
+            using (AbacusServer.StandInServer server = new AbacusServer.StandInServer(Loopback.FreePort(), _standIn.DataFolder))
+            {
+                server.Start();
+                server.AddRoute("/AbacusWebServices/api/Common/ProcessScanToDeskRequestInMainServer", null, (request, response) => StandInFixture.ReplyDeflated(response,
+                    Encoding.UTF8.GetString(request.Body).FromXMLToObject<ScanToDeskFilter>().ScanToDeskRequests.Count > 0));
+                CommonWebProxy proxy = new CommonWebProxy(Filter(server.BaseAddress + "AbacusWebServices/"));
+                bool mainServerNotAvailable;
+
+                Assert.False(proxy.ProcessScanToDeskRequestInMainServer(new ScanToDeskFilter { ScanToDeskRequests = new List<ScanToDeskRequestEntity>() }, out mainServerNotAvailable));
+                Assert.False(mainServerNotAvailable);
+                Assert.True(proxy.ProcessScanToDeskRequestInMainServer(new ScanToDeskFilter { ScanToDeskRequests = new List<ScanToDeskRequestEntity> { new ScanToDeskRequestEntity() } }, out mainServerNotAvailable));
+            }
+        }
+
+        [Fact]
+        public void UsersAreLookedUpByTheGivenEmails()
+        {
+            _standIn.Server.AddRoute("/AbacusWebServices/api/DS/GetUsersByEmail", null, (request, response) => StandInFixture.ReplyDeflated(response,
+                Encoding.UTF8.GetString(request.Body).FromXMLToObject<GetUsersRequest>().userEmails.Select(email => new UsersEntity { Email = email }).ToList()));
+
+            List<UsersEntity> users = new DSWebProxy(Filter(_standIn.WebServicesUrl)).GetUsersByEmail(new[] { "ann@example.org", "bob@example.org" });
+
+            Assert.Equal(new[] { "ann@example.org", "bob@example.org" }, users.Select(u => u.Email));
+        }
+
+        [Fact]
         public void PairRepliesBecomeDictionariesAndPairs()
         {
             // Replies the stand-in has no route for, sent the way the handler reads pairs.
@@ -137,6 +169,22 @@ namespace Api.Tests
 
             Assert.Equal(0, jobStores.GetCount());
             Assert.Equal(0, users.GetCount());
+        }
+
+        [Fact]
+        public void FailedUsersAreDumpedWithTheirData()
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Abacus"))
+                    key.SetValue("TempDirectory", Path.Combine(Path.GetTempPath(), "api-tests-dump-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar);
+            }
+            List<PrintServerAuthenticatedUser> failed = new List<PrintServerAuthenticatedUser> { new PrintServerAuthenticatedUser { User = "ann", Pin = "1234" }, new PrintServerAuthenticatedUser { User = "bob", Cardid = "77" } };
+
+            AbacusDumpHelper.DumpFailedUser(failed.ToXml(), Filter(_standIn.WebServicesUrl));
+
+            List<DumpUserEntity> rows = new SqlLiteUserDA().GetList(10);
+            Assert.Equal(new[] { "ann", "bob" }, rows.Select(r => r.UserData.FromXMLToObject<PrintServerAuthenticatedUser>().User).OrderBy(u => u));
         }
 
         [Fact]
