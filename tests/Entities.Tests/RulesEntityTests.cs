@@ -77,5 +77,15 @@ namespace Entities.Tests
                 rule.LinqWhereExpression);
             Assert.Equal(new object[] { 2159f, 2794f, group }, rule.LinqParameters);
         }
+
+        [Fact]
+        public void ANotificationKeepsTheRoutingListItIsGiven()
+        {
+            string routingList = new PrintRuleNotificationsEntity { RoutingItems = new List<RuleRoutingItemsEntity> { new RuleRoutingItemsEntity { EquipmentName = "Lobby" } } }.Redirection_List;
+
+            PrintRuleNotificationsEntity notification = new PrintRuleNotificationsEntity(Guid.NewGuid(), Guid.NewGuid(), "pc1", "9100", Guid.NewGuid(), 0, 2, "Reroute?", routingList);
+
+            Assert.Equal("Lobby", Assert.Single(notification.RoutingItems).EquipmentName);
+        }
     }
 }

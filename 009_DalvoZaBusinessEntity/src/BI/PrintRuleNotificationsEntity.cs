@@ -51,8 +51,8 @@ namespace DalvoZa.Business.Entity.BI
         [XmlAttribute("options")]
         public byte PromptFlags { get; set; }
         /// <summary>
-        /// Setting any non-empty string replaces RoutingItems with a new empty list and does not
-        /// parse the value; null or empty leaves RoutingItems as it was. Reading returns the XML of
+        /// Setting any non-empty string replaces RoutingItems with the list parsed from that XML;
+        /// null or empty leaves RoutingItems as it was. Reading returns the XML of
         /// RoutingItems, or an empty string when the list is null or empty.
         /// </summary>
         public string Redirection_List
@@ -61,7 +61,7 @@ namespace DalvoZa.Business.Entity.BI
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    this.RoutingItems = new List<RuleRoutingItemsEntity>();
+                    this.RoutingItems = value.FromXMLToObject<List<RuleRoutingItemsEntity>>();
 
                 }
 
