@@ -134,5 +134,22 @@ namespace Entities.Tests
             Activity activity = new Activity { Units = Units.mm, ActivityEntity = new ActivityEntity { PrintActivity = new PrintActivityEntity { Width = 2100, Length = 2970 } } };
             Assert.Equal("210 x 297 mm", activity.PageSizeDisplay);
         }
+
+        [Fact]
+        public void RecordedDateReadsBackUnderAnotherCulture()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                string written = new ActivityEntity { RecordedDate = new DateTime(2021, 3, 5, 14, 7, 9) }.RecordedDateStr;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+                Assert.Equal(new DateTime(2021, 3, 5, 14, 7, 9), new ActivityEntity { RecordedDateStr = written }.RecordedDate);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
     }
 }

@@ -394,15 +394,15 @@ namespace DalvoZa.Business.Entity.TR
         }
 
         /// <summary>
-        /// Unlike the other dates this uses the current culture's default format both ways, so text
-        /// written under one culture may not parse, or may parse differently, under another.
+        /// Unlike the other dates this uses the default format, of the invariant culture both ways,
+        /// so the text reads back the same under any culture.
         /// </summary>
         [XmlAttribute("recorddate")]
         public string RecordedDateStr
         {
             get
             {
-                return _RecordedDate?.ToString();
+                return _RecordedDate?.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -414,7 +414,7 @@ namespace DalvoZa.Business.Entity.TR
                 {
                     // DateTime.Parse throws FormatException on unparseable text, which fails the
                     // whole deserialization instead of yielding null.
-                    _RecordedDate = DateTime.Parse(value);
+                    _RecordedDate = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
         }
