@@ -43,7 +43,7 @@ namespace DalvoZa.Data
         /// DevicePaperSizes SrcCode 
         /// </summary>
         [DatabaseColumn(DBColName = "SrcCode")]
-        public DateTime SrcCode
+        public string SrcCode
         {
             set;
             get;
@@ -54,7 +54,7 @@ namespace DalvoZa.Data
         /// DevicePaperSizes AliasName 
         /// </summary>
         [DatabaseColumn(DBColName = "AliasName")]
-        public DateTime AliasName
+        public string AliasName
         {
             set;
             get;
