@@ -460,14 +460,14 @@ public class BuildDataCacheRequest
 
         public JobAttributesCollection() 
         {
-            // The other constructor starts from this same empty state only when the passed
-            // collection has entries.
+            // The other constructor starts from this same empty state before it copies the passed
+            // pairs.
             this.properties = new System.Collections.Specialized.NameValueCollection();
         }
 
         public JobAttributesCollection(NameValueCollection properties)
         {
-            if (this.properties == null && properties.Count > 0)
+            if (this.properties == null)
             { this.properties= new System.Collections.Specialized.NameValueCollection(); }
             // iterate the collection
            foreach(string key in properties)

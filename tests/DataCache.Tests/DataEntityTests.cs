@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using DalvoZa.Data;
 using DalvoZa.DataAccess.Core;
@@ -55,6 +56,33 @@ namespace DataCache.Tests
                 media = new Media().FillMany<PricedMedia>(reader);
 
             Assert.Equal(0.25m, media[0].Price);
+        }
+
+        [Fact]
+        public void DevicePaperSizesKeepTheirSourceCodeAndAlias()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("SrcCode", typeof(string));
+            table.Columns.Add("AliasName", typeof(string));
+            table.Rows.Add("259", "Letter Plain");
+
+            IList<DevicePaperSizes> sizes;
+            using (IDataReader reader = table.CreateDataReader())
+                sizes = new DevicePaperSizes().FillMany(reader);
+
+            Assert.Equal("259", sizes[0].SrcCode);
+            Assert.Equal("Letter Plain", sizes[0].AliasName);
+        }
+
+        [Fact]
+        public void AttributesCopiedFromAnEmptyCollectionTakeLaterPairs()
+        {
+            JobAttributesCollection attributes = new JobAttributesCollection(new NameValueCollection());
+
+            attributes.Add("color", "yes");
+
+            Assert.Equal("yes", attributes.Properties["color"]);
+            Assert.True(attributes.IsColorOverride);
         }
     }
 }
