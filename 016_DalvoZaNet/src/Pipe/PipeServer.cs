@@ -130,8 +130,8 @@ namespace DalvoZa.Net.Pipe
 
         }
         /// <summary>
-        /// Runs on a callback thread for each connection and always re-arms the wait in the finally
-        /// block, so only one client is served at a time.
+        /// Runs on a callback thread for each connection and re-arms the wait in the finally block
+        /// once the client is disconnected, so only one client is served at a time.
         /// </summary>
         private void RequestHandlerThread(IAsyncResult connection)
         {
@@ -153,8 +153,8 @@ namespace DalvoZa.Net.Pipe
                 catch (System.Exception ex)
                 {
                     Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread",ex);
-                    // Returning here still runs the finally block, which writes a reply and
-                    // re-arms the wait.
+                    // Returning here still runs the finally block; with no client connected its
+                    // reply and Disconnect fail, so the wait is not re-armed.
                     return;
                 }
                 try
@@ -249,11 +249,20 @@ namespace DalvoZa.Net.Pipe
                 }
                 byte[] data;
                 data = PipeMessageHeader.UnMarchal(respheader);
-                ProcessResponse(data, messagedata);
-                // Disconnect must come before BeginWaitForConnection, because the same stream
-                // instance is reused for the next client.
-                _pipeStream.Disconnect();
-                _pipeStream.BeginWaitForConnection(new AsyncCallback(RequestHandlerThread), null);
+                // Disconnect throws when no client is connected (the wait failed) or when Stop has
+                // closed the stream; the wait is then not re-armed.
+                try
+                {
+                    ProcessResponse(data, messagedata);
+                    // Disconnect must come before BeginWaitForConnection, because the same stream
+                    // instance is reused for the next client.
+                    _pipeStream.Disconnect();
+                    _pipeStream.BeginWaitForConnection(new AsyncCallback(RequestHandlerThread), null);
+                }
+                catch (System.Exception ex)
+                {
+                    Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", ex);
+                }
                 Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.RequestHandlerThread", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "end");
             }
         }
