@@ -93,8 +93,8 @@ namespace DalvoZa.Net.Pipe
                 Cyvaro.FrameWork.LogManagement.LogManager.Trace("PipeServer.Stop", Cyvaro.FrameWork.LogManagement.TraceCategoryType.System, "Resetting for stop");
                 _StopServerEvent = null;
                 _mainServerThread = null;
-                // The stream is only dereferenced here, not closed or disposed; the pending wait
-                // callback still holds that stream's handle.
+                // Closing the stream ends its pending wait and frees the pipe name for a later Start.
+                _pipeStream.Close();
                 _pipeStream = null;
                 return true;
             }
