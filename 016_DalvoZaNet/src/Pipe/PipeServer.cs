@@ -269,7 +269,8 @@ namespace DalvoZa.Net.Pipe
        
         /// <summary>
         /// The header and the data are written as two separate messages, matching the two-message
-        /// request format; a null part is skipped.
+        /// request format; a null part is skipped. It returns once the client has read them, so the
+        /// Disconnect that follows drops nothing.
         /// </summary>
         private void ProcessResponse(byte[] hedaerdata,byte[] responsedata)
         {
@@ -286,6 +287,7 @@ namespace DalvoZa.Net.Pipe
                     if (_pipeStream.CanWrite)
                         _pipeStream.Write(responsedata, 0, responsedata.Length);
                 }
+                _pipeStream.WaitForPipeDrain();
             }
             catch (System.Exception ex)
             {
