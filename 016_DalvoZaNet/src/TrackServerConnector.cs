@@ -253,8 +253,8 @@ namespace DalvoZa.Net
         }
        
         /// <summary>
-        /// Return codes are 0 when a Status element is found, 1 when the request fails or the reply
-        /// is empty, and 2 when the reply has no Status element or an exception was thrown.
+        /// Return codes are 0 when a Status element is found, 1 when the request fails, the reply
+        /// is empty or an exception was thrown, and 2 when the reply has no Status element.
         /// </summary>
         public int  TestConnection(string TrackServerAddress, int ServerPort, out string Error)
         {
@@ -305,9 +305,8 @@ namespace DalvoZa.Net
             {
                 Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection",ex);
                 Error = "Failed to connect to CommServer Error";
+                return notconected;
             }
-            // This value is also reached after an exception, so 2 does not by itself prove the
-            // server was reached; check Error.
             return conected;
             
         }
@@ -362,6 +361,7 @@ namespace DalvoZa.Net
             {
                 Cyvaro.FrameWork.LogManagement.LogManager.Trace("TrackServerConnector.TestConnection", ex);
                 Error = "Failed to connect to CommServer Error";
+                return notconected;
             }
             return conected;
 
