@@ -282,25 +282,25 @@ namespace DalvoZa.Popup.Application
                 if (!string.IsNullOrEmpty(info1.Name))
                 {
                     string name1 = info1.Name.ToLower();
-                    if ((name1 == info2.Name.ToLower()) ||
+                    if ((name1 == (info2.Name ?? string.Empty).ToLower()) ||
                          (name1 == info2.IPAddress) ||
-                           (name1 == info2.Fqdn.ToLower()))
+                           (name1 == (info2.Fqdn ?? string.Empty).ToLower()))
                         status = true;
                 }
                 else if (!string.IsNullOrEmpty(info1.Fqdn))
                 {
                     string name2 = info1.Fqdn.ToLower();
-                    if ((name2 == info2.Name.ToLower()) ||
+                    if ((name2 == (info2.Name ?? string.Empty).ToLower()) ||
                          (name2 == info2.IPAddress) ||
-                           (name2 == info2.Fqdn.ToLower()))
+                           (name2 == (info2.Fqdn ?? string.Empty).ToLower()))
                         status = true;
                 }
                 else if (!string.IsNullOrEmpty(info1.IPAddress))
                 {
                     string name3 = info1.IPAddress;
-                    if ((name3 == info2.Name.ToLower()) ||
+                    if ((name3 == (info2.Name ?? string.Empty).ToLower()) ||
                          (name3 == info2.IPAddress) ||
-                           (name3 == info2.Fqdn.ToLower()))
+                           (name3 == (info2.Fqdn ?? string.Empty).ToLower()))
                         status = true;
                 }
             }
