@@ -93,9 +93,9 @@ namespace DalvoZa.PluginManagement
                             dtype = downloader.Download(plugin.Id, string.Empty).Status;
                             LogManager.Trace("PluginManager.EngagePlugins", TraceCategoryType.Enter, "Retry Status:" + dtype.ToString());
                         }
-                        // Each download overwrites the result, so the last downloaded plugin
-                        // decides between Loaded and Unchanged.
-                        isBusy = (dtype > EnumPluginDownloadStatus.Latest) ? PluginLoadStatus.Unchanged : PluginLoadStatus.Loaded;
+                        // A failed download keeps the result, so one plugin loaded earlier still
+                        // gives Loaded.
+                        isBusy = (dtype > EnumPluginDownloadStatus.Latest) ? isBusy : PluginLoadStatus.Loaded;
                     }
                 }
 

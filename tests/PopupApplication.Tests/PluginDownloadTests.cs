@@ -46,6 +46,19 @@ namespace PopupApplication.Tests
             Assert.False(Directory.Exists(Path.Combine(settings.PluginFolder, "gone")));
         }
 
+        [Fact]
+        public void PluginThatFailsAfterANewOneStillReportsTheNewOne()
+        {
+            PopupSettings settings = new PopupSettings(_standIn.Port);
+            PluginManager manager = new PluginManager(new PluginFactory(settings.PluginFolder));
+
+            PluginManager.PluginLoadStatus status = manager.EngagePlugins(new List<BPPlugin> {
+                new BPPlugin { Id = "demo", Name = "Demo", Version = "2", AssemblyName = "Demo.Plugin" },
+                new BPPlugin { Id = "gone", Name = "Gone", Version = "1", AssemblyName = "Gone.Plugin" } }, settings);
+
+            Assert.Equal(PluginManager.PluginLoadStatus.NewPluginRecieved, status);
+        }
+
         /// <summary>
         /// The popup's settings as Program gives them: the plug-ins go to the Plugins folder of its
         /// application-data folder.
