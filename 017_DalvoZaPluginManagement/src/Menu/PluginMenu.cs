@@ -31,10 +31,10 @@ namespace DalvoZa.PluginManagement.Menu
                     // For type Shell, reads every ShellMenuItem element anywhere in the document.
                     foreach (var desc in XDocument.Load(filePath).Descendants(type.ToString() + "MenuItem"))
                     {
-                        // Renames every occurrence of the type name in the element text to
-                        // "Plugin", including inside attribute values and content, so
-                        // PluginMenuItem.Parse sees one common element name.
-                        item = PluginMenuItem.Parse(desc.ToString().Replace(type.ToString(), "Plugin"));
+                        // Renames only the element itself, so PluginMenuItem.Parse sees one
+                        // common element name and the children and values stay as written.
+                        desc.Name = "PluginMenuItem";
+                        item = PluginMenuItem.Parse(desc.ToString());
                         if (item != null) items.Add(item);
                     }
                 }
