@@ -87,8 +87,8 @@ namespace DalvoZa.Popup.Application
         #region "Event Handlers"
 
         /// <summary>
-        /// Returns true without checking anything, and leaves ProjectNumber and PhaseNumber as they
-        /// were, when there is no cache or enumerator.
+        /// Returns true without checking anything when there is no cache or enumerator; the typed
+        /// values are taken either way.
         /// </summary>
         private bool ValidateData()
         {
@@ -119,12 +119,11 @@ namespace DalvoZa.Popup.Application
                         return false;
                     }
                 }
-
-                // The untrimmed text is stored, so leading and trailing spaces are kept.
-                ProjectNumber = TextBox_projectnumber.Text;
-                PhaseNumber = TextBox_phasenumber.Text;
             }
 
+            // The untrimmed text is stored, so leading and trailing spaces are kept.
+            ProjectNumber = TextBox_projectnumber.Text;
+            PhaseNumber = TextBox_phasenumber.Text;
             return true;
         }
 
