@@ -195,7 +195,11 @@ namespace DalvoZa.Popup.Application.dalsarix
         /// <summary>
         /// Refers to Response Status of Failed
         /// </summary>
-        Failed = 2
+        Failed = 2,
+        /// <summary>
+        /// Refers to Response Status of Completed, the same as Successful
+        /// </summary>
+        Completed = Successful
     }
     #endregion
 }
