@@ -460,15 +460,12 @@ public class BuildDataCacheRequest
 
         public JobAttributesCollection() 
         {
-            // The other constructor starts from this same empty state before it copies the passed
-            // pairs.
             this.properties = new System.Collections.Specialized.NameValueCollection();
         }
 
         public JobAttributesCollection(NameValueCollection properties)
+            : this()
         {
-            if (this.properties == null)
-            { this.properties= new System.Collections.Specialized.NameValueCollection(); }
             // iterate the collection
            foreach(string key in properties)
            {
