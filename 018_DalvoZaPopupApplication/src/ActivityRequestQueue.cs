@@ -279,28 +279,31 @@ namespace DalvoZa.Popup.Application
             bool status = false;
             if ((info1 != null) && (info2 != null))
             {
+                // A missing Name or Fqdn on info2 matches nothing.
+                string otherName = (info2.Name ?? string.Empty).ToLower();
+                string otherFqdn = (info2.Fqdn ?? string.Empty).ToLower();
                 if (!string.IsNullOrEmpty(info1.Name))
                 {
                     string name1 = info1.Name.ToLower();
-                    if ((name1 == (info2.Name ?? string.Empty).ToLower()) ||
+                    if ((name1 == otherName) ||
                          (name1 == info2.IPAddress) ||
-                           (name1 == (info2.Fqdn ?? string.Empty).ToLower()))
+                           (name1 == otherFqdn))
                         status = true;
                 }
                 else if (!string.IsNullOrEmpty(info1.Fqdn))
                 {
                     string name2 = info1.Fqdn.ToLower();
-                    if ((name2 == (info2.Name ?? string.Empty).ToLower()) ||
+                    if ((name2 == otherName) ||
                          (name2 == info2.IPAddress) ||
-                           (name2 == (info2.Fqdn ?? string.Empty).ToLower()))
+                           (name2 == otherFqdn))
                         status = true;
                 }
                 else if (!string.IsNullOrEmpty(info1.IPAddress))
                 {
                     string name3 = info1.IPAddress;
-                    if ((name3 == (info2.Name ?? string.Empty).ToLower()) ||
+                    if ((name3 == otherName) ||
                          (name3 == info2.IPAddress) ||
-                           (name3 == (info2.Fqdn ?? string.Empty).ToLower()))
+                           (name3 == otherFqdn))
                         status = true;
                 }
             }
