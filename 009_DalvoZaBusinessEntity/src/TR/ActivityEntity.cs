@@ -394,8 +394,8 @@ namespace DalvoZa.Business.Entity.TR
         }
 
         /// <summary>
-        /// Unlike the other dates this uses the default format, of the invariant culture both ways,
-        /// so the text reads back the same under any culture.
+        /// Unlike the other dates this uses the invariant culture's default format rather than a
+        /// fixed pattern, both ways, so the text reads back the same under any culture.
         /// </summary>
         [XmlAttribute("recorddate")]
         public string RecordedDateStr
