@@ -147,15 +147,20 @@ namespace Api.Tests
             Assert.Equal("30", new DSAgentWebProxy(other).GetGlobalSettingsValue("SessionTimeOut"));
         }
 
-        [Fact]
-        public void SentDumpRowsAreDeletedAsOneBatch()
+        /// <summary>The dump database goes to &lt;TempDirectory&gt;\DumpFiles; under Mono the registry is this run's.</summary>
+        private static void UseAFreshDumpFolder()
         {
-            // The dump database goes to <TempDirectory>\DumpFiles; under Mono the registry is this run's.
             if (Type.GetType("Mono.Runtime") != null)
             {
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Abacus"))
                     key.SetValue("TempDirectory", Path.Combine(Path.GetTempPath(), "api-tests-dump-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar);
             }
+        }
+
+        [Fact]
+        public void SentDumpRowsAreDeletedAsOneBatch()
+        {
+            UseAFreshDumpFolder();
             SqlLiteJobStoreDA jobStores = new SqlLiteJobStoreDA();
             SqlLiteUserDA users = new SqlLiteUserDA();
             Guid first = Guid.NewGuid(), second = Guid.NewGuid();
@@ -174,11 +179,7 @@ namespace Api.Tests
         [Fact]
         public void FailedUsersAreDumpedWithTheirData()
         {
-            if (Type.GetType("Mono.Runtime") != null)
-            {
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Abacus"))
-                    key.SetValue("TempDirectory", Path.Combine(Path.GetTempPath(), "api-tests-dump-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar);
-            }
+            UseAFreshDumpFolder();
             List<PrintServerAuthenticatedUser> failed = new List<PrintServerAuthenticatedUser> { new PrintServerAuthenticatedUser { User = "ann", Pin = "1234" }, new PrintServerAuthenticatedUser { User = "bob", Cardid = "77" } };
 
             AbacusDumpHelper.DumpFailedUser(failed.ToXml(), Filter(_standIn.WebServicesUrl));
